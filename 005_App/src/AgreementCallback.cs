@@ -1,0 +1,7 @@
+namespace App
+{
+    /// <summary>
+    /// Reports whether the user agreed.
+    /// </summary>
+    public delegate void AgreementCallback(bool agree);
+}

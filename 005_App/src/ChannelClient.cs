@@ -175,18 +175,18 @@ namespace App
 		/// The entry is loaded only when the base read succeeds. Otherwise the configured flag is
 		/// returned.
 		/// </summary>
-		public override bool CanRead(IRequestReader d, string e)
+		public override bool Load(IRequestReader d, string e)
 		{
-			if (base.CanRead(d, e))
+			if (base.Load(d, e))
 			{
 				return this.holder.entry.Load(d, e);
 			}
 			return ResourceLookup.GetFlag(81428) != 0;
 		}
 
-		public override bool CanWrite(IRequestReader d, string e)
+		public override bool Save(IRequestReader d, string e)
 		{
-			if (base.CanWrite(d, e))
+			if (base.Save(d, e))
 			{
 				return this.holder.entry.Save(d, e);
 			}

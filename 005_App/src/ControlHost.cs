@@ -83,7 +83,7 @@ namespace App
             }
             return ResourceLookup.GetFlag(11932) != 0;
         }
-        public bool IsReady
+        public bool IsFullyReady
         {
             get
             {

@@ -3,7 +3,6 @@ using System.Text;
 using System.Drawing;
 using System.Windows.Forms;
 using System.Media;
-using System.Windows.Automation;
 
 namespace App
 {

@@ -130,12 +130,12 @@ namespace App
             }
         }
 
-        public override bool IsKeyAllowed(IRequestReader reader, string name)
+        public override bool Load(IRequestReader reader, string name)
         {
             bool result;
             // When the base refuses the key, the cell is not loaded and a fixed flag is returned
             // instead.
-            if (base.IsKeyAllowed(reader, name))
+            if (base.Load(reader, name))
             {
                 result = this.state.Cell.Load(reader, name);
             }
@@ -146,10 +146,10 @@ namespace App
             return result;
         }
 
-        public override bool IsKeyWritable(IRequestReader reader, string name)
+        public override bool Save(IRequestReader reader, string name)
         {
             bool result;
-            if (base.IsKeyWritable(reader, name))
+            if (base.Save(reader, name))
             {
                 result = this.state.Cell.Save(reader, name);
             }

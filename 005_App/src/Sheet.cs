@@ -162,10 +162,10 @@ namespace App
 		/// Each link's holders are recreated before reading, so no value from an earlier load
 		/// survives into the new one.
 		/// </summary>
-		public override bool Match(IRequestReader reader, string path)
+		public override bool Load(IRequestReader reader, string path)
         {
             
-			base.Match(reader, path);
+			base.Load(reader, path);
 			string basePath = PathUtil.Combine(path, StringTable.GetString(76165));
 			{
 				string itemPath;
@@ -186,10 +186,10 @@ namespace App
 		/// <summary>
 		/// Writes every link, so the links must already be populated by Resize, Clone or Match.
 		/// </summary>
-		public override bool Exclude(IRequestReader reader, string path)
+		public override bool Save(IRequestReader reader, string path)
         {
             
-			bool baseResult = base.Exclude(reader, path);
+			bool baseResult = base.Save(reader, path);
 			string basePath = PathUtil.Combine(path, StringTable.GetString(76165));
 			{
 				string itemPath;

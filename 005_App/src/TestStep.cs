@@ -1084,6 +1084,61 @@ namespace App
         }
 
         /// <summary>
+        /// Reads the step's own settings from the plan, under the step's label below name. A
+        /// subclass reads its settings after these.
+        /// </summary>
+        public virtual bool Load(IRequestReader reader, string name)
+        {
+            string path = PathUtil.Combine(name, this.Label);
+            this.useTarget.Load(reader, path);
+            this.lowerTarget.Load(reader, path);
+            this.upperTarget.Load(reader, path);
+            this.target.Load(reader, path);
+            this.primaryTolerance.Load(reader, path);
+            this.secondaryTolerance.Load(reader, path);
+            this.tolerance.Load(reader, path);
+            this.autoTolerance.Load(reader, path);
+            this.alignment.Load(reader, path);
+            this.secondaryAlignment.Load(reader, path);
+            this.startPoint.Load(reader, path);
+            this.endPoint.Load(reader, path);
+            this.referencePoint.Load(reader, path);
+            this.demand.Load(reader, path);
+            this.lastMeasurement.Load(reader, path);
+            this.unit.Load(reader, path);
+            this.cloneSettings.Load(reader, path);
+            this.comment.Load(reader, path);
+            return true;
+        }
+
+        /// <summary>
+        /// Writes the settings that Load reads, under the same path.
+        /// </summary>
+        public virtual bool Save(IRequestReader reader, string name)
+        {
+            string path = PathUtil.Combine(name, this.Label);
+            this.useTarget.Save(reader, path);
+            this.lowerTarget.Save(reader, path);
+            this.upperTarget.Save(reader, path);
+            this.target.Save(reader, path);
+            this.primaryTolerance.Save(reader, path);
+            this.secondaryTolerance.Save(reader, path);
+            this.tolerance.Save(reader, path);
+            this.autoTolerance.Save(reader, path);
+            this.alignment.Save(reader, path);
+            this.secondaryAlignment.Save(reader, path);
+            this.startPoint.Save(reader, path);
+            this.endPoint.Save(reader, path);
+            this.referencePoint.Save(reader, path);
+            this.demand.Save(reader, path);
+            this.lastMeasurement.Save(reader, path);
+            this.unit.Save(reader, path);
+            this.cloneSettings.Save(reader, path);
+            this.comment.Save(reader, path);
+            return true;
+        }
+
+        /// <summary>
         /// Every step log entry goes through CrashReporter.LogEvent with this step as the source.
         /// </summary>
         protected void Log(string message)

@@ -20,9 +20,9 @@ namespace App
             Kind = mode;
         }
 
-        public double Value { get; private set; }
+        public double Value { get; }
 
-        public BindingMode Kind { get; private set; }
+        public BindingMode Kind { get; }
 
         public void Apply(double value, BindingMode mode) => this = new CacheKey(value, mode);
 

@@ -22,9 +22,9 @@ namespace App
             Kind = kind;
         }
 
-        public double Value { get; private set; }
+        public double Value { get; }
 
-        public TokenKind Kind { get; private set; }
+        public TokenKind Kind { get; }
 
         public void Apply(double value, TokenKind kind) => this = new Label2(value, kind);
 

@@ -31,6 +31,8 @@ namespace App
         {
             get { return name; }
         }
+        protected Sheet.SheetState Context { get => sheetState; set => sheetState = value; }
+        protected string StepResult { set => name = value; }
     }
     public sealed class StartState7 : ParserState3
     {
@@ -181,7 +183,7 @@ namespace App
             stepIndex = sheetState.Sequence;
             window =
                 sheetState.Steps[stepIndex]
-                 .Limits.Window;
+                 .FirstList.Cache;
             reading = new ChangeNotice(
                 ResourceLookup.GetNumber(82536),
                 (ChangeNotice.ChangeKind)
@@ -286,7 +288,7 @@ namespace App
             stepIndex = sheetState.Sequence;
             window =
                 sheetState.Steps[stepIndex]
-                 .Limits.Window;
+                 .FirstList.Cache;
             reading = new ChangeNotice(
                 ResourceLookup.GetNumber(82592),
                 (ChangeNotice.ChangeKind)

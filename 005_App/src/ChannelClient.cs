@@ -55,6 +55,19 @@ namespace App
 
 			public string data = string.Empty;
 
+			public ControlHost Device => host;
+			public ControlHost Channel => host;
+			public TestStep.ErrorType Error { get => ErrorType; set => ErrorType = value; }
+			public AppSettings Configuration => settings;
+			public EditorSnapshot Profile => snapshot;
+			public Label2 Countdown { get => timeLimit; set => timeLimit = value; }
+			public Label2 CountdownStart => timeout;
+			public TextValue Mode => textInfo;
+			public ChangeNotice Demand => demand;
+			public Label2[] StartPoint => points;
+			public Label2 ReferencePoint => referencePoint;
+			public ChannelHolder Results => holder;
+
 			public SessionContext()
 			{
 			}
@@ -83,6 +96,8 @@ namespace App
 		public struct ChannelHolder
 		{
 			public ValueHolder<ChangeNotice> entry;
+
+			public ValueHolder<ChangeNotice> Current => entry;
 		}
 
 		public ChannelClient()
@@ -286,7 +301,7 @@ namespace App
 				// Before the first state exists, the status text is empty.
 				if (this.state != null)
 				{
-					return this.state.Description;
+					return this.state.Title;
 				}
 				return "";
 			}
@@ -347,7 +362,7 @@ namespace App
 			// ChannelHolder is a struct, so the session gets a copy of the field. A later
 			// reassignment of this.holder.entry does not reach the session.
 			this.session.holder = this.holder;
-			this.session.primaryAxis = this.PrimaryAxis;
+			this.session.primaryAxis = this.Unit;
 			this.session.timeout = new Label2(ResourceLookup.GetReal(81508), (Label2.TokenKind)ResourceLookup.GetFlag(81516));
 			this.session.timeLimit = new Label2(ResourceLookup.GetReal(81520), (Label2.TokenKind)ResourceLookup.GetFlag(81528));
 			this.session.textInfo = new TextValue(ResourceLookup.GetReal(81532), (TextValue.ModeKind)ResourceLookup.GetFlag(81540));
@@ -361,18 +376,18 @@ namespace App
 		private void StartSession()
 		{
 			this.session.settings = this.Settings;
-			this.session.snapshot = this.Snapshot;
+			this.session.snapshot = this.Editor;
 			this.session.started = ResourceLookup.GetFlag(81548) != 0;
-			this.session.primaryAxis = this.PrimaryAxis;
+			this.session.primaryAxis = this.Unit;
 			this.session.timeout = this.StepTime;
 			this.session.timeLimit = this.StepTime;
-			this.session.textInfo = this.TextInfo;
+			this.session.textInfo = this.Tolerance;
 			this.session.points[ResourceLookup.GetFlag(81552)] = this.StartPoint2;
-			this.session.points[ResourceLookup.GetFlag(81556)] = this.StopPoint;
+			this.session.points[ResourceLookup.GetFlag(81556)] = this.EndPoint2;
 			this.session.referencePoint = this.ReferencePoint;
 			this.session.demand = this.Demand;
 			this.session.settings = this.Settings;
-			this.session.snapshot = this.Snapshot;
+			this.session.snapshot = this.Editor;
 			// Reset overwrites the entry value and mode, so the entry value for this run has to be
 			// set after it.
 			this.Reset();

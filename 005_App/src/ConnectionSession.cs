@@ -297,7 +297,7 @@ namespace App{
 		/// <summary>
 		/// Returns an empty string before the first Execute, while no state machine exists yet.
 		/// </summary>
-		public string CurrentStatus{ get{ if(currentState==null) return ""; return currentState.StatusText; } }
+		public string CurrentStatus{ get{ if(currentState==null) return ""; return currentState.Name; } }
 		#endregion
 
 		#region //IsMonitoring
@@ -332,7 +332,7 @@ namespace App{
 			state.Period=new Label2(ResourceLookup.GetNumber(80528),(Label2.TokenKind)ResourceLookup.GetFlag(80536));
 			state.Current=new Label2(ResourceLookup.GetNumber(80540),(Label2.TokenKind)ResourceLookup.GetFlag(80548));
 			state.Limit=new ComparableValue(ResourceLookup.GetNumber(80552),(ComparableValue.DateStyle)ResourceLookup.GetFlag(80560));
-			state.Summary=Threshold.Format();
+			state.Summary=Unit.Format();
 			state.Threshold=new ComparableValue(ResourceLookup.GetNumber(80564),(ComparableValue.DateStyle)ResourceLookup.GetFlag(80572));
 			// state holds the same list instance as this step, so limits edited here are seen by
 			// the running state machine.
@@ -348,15 +348,15 @@ namespace App{
 			secondLabel.Value=new Label2(ResourceLookup.GetNumber(80624),(Label2.TokenKind)ResourceLookup.GetFlag(80632));
 			state.SecondLabel=secondLabel.Value;
 			state.BaselineMeasurement=new Label2(ResourceLookup.GetNumber(80636),(Label2.TokenKind)ResourceLookup.GetFlag(80644));
-			base.Demand=new ChangeNotice(ResourceLookup.GetNumber(80648),(ChangeNotice.ChangeKind)ResourceLookup.GetFlag(80656)); Caption=new TextValue(ResourceLookup.GetNumber(80660),(TextValue.ModeKind)ResourceLookup.GetFlag(80668)); base.StartPoint2=new Label2(ResourceLookup.GetNumber(80672),(Label2.TokenKind)ResourceLookup.GetFlag(80680)); Period=new Label2(ResourceLookup.GetNumber(80684),(Label2.TokenKind)ResourceLookup.GetFlag(80692)); Threshold=new ComparableValue(ResourceLookup.GetNumber(80696),(ComparableValue.DateStyle)ResourceLookup.GetFlag(80704));
+			base.Demand=new ChangeNotice(ResourceLookup.GetNumber(80648),(ChangeNotice.ChangeKind)ResourceLookup.GetFlag(80656)); Tolerance=new TextValue(ResourceLookup.GetNumber(80660),(TextValue.ModeKind)ResourceLookup.GetFlag(80668)); base.StartPoint2=new Label2(ResourceLookup.GetNumber(80672),(Label2.TokenKind)ResourceLookup.GetFlag(80680)); Period=new Label2(ResourceLookup.GetNumber(80684),(Label2.TokenKind)ResourceLookup.GetFlag(80692)); Unit=new ComparableValue(ResourceLookup.GetNumber(80696),(ComparableValue.DateStyle)ResourceLookup.GetFlag(80704));
 		}
 
 		private void Prepare(){
 			state.Settings=Settings; state.Editor=Editor; state.LogHandler=new ConnectionSession.DataHandler(Log); state.Monitoring= ResourceLookup.GetFlag(80708)!=0;
 			// Current restarts from Period on every run. Tag shows Current, so the displayed value
 			// counts from the configured period.
-			state.Threshold=Threshold; state.Period=Period; state.Current=Period; state.Threshold=Threshold; state.Limit=Threshold; state.Summary=Threshold.Format();
-			state.Caption=Caption;
+			state.Threshold=Unit; state.Period=Period; state.Current=Period; state.Threshold=Unit; state.Limit=Unit; state.Summary=Unit.Format();
+			state.Caption=Tolerance;
 			state.Points[ResourceLookup.GetFlag(80712)]=StartPoint2; state.Points[ResourceLookup.GetFlag(80716)]=EndPoint2; state.ReferencePoint=ReferencePoint; state.Demand=Demand; state.FirstLabel=FirstLabel; state.SecondLabel=SecondLabel; state.AccumulatorLimits=accumulatorLimits; state.ThirdLabel=ThirdLabel; state.Settings=Settings; state.Editor=Editor;
 
 			// Reset runs after state has been filled, so slot defaults are applied on top of this
@@ -444,6 +444,31 @@ namespace App{
 			/// two indices that must fall below it.
 			/// </summary>
 			public Label2[] Points=new Label2[ResourceLookup.GetFlag(90132)];
+			public Label2 Delay, MeasureTime;
+			public ControlHost Device => Host;
+			public BindingSet Display => Bindings;
+			public BindingSet Results => Bindings;
+			public Label2 Elapsed { get => Current; set => Current = value; }
+			public Label2 ZeroTime => Period;
+			public Label2 DelayTime => FirstLabel;
+			public Label2 MeasureTimeLimit => SecondLabel;
+			public Label2 Timeout => ThirdLabel;
+			public BindableList<Accumulator> SourceRecord => AccumulatorLimits;
+			public BindableList<Accumulator> Schedule => AccumulatorLimits;
+			public BindableList<Accumulator> ActiveRecord { get => UpperList; set => UpperList = value; }
+			public BindableList<Accumulator> SnapshotRecord { get => LowerList; set => LowerList = value; }
+			public AppSettings CurrentStep => Settings;
+			public EditorSnapshot Parameters => Editor;
+			public TextValue Channel => Caption;
+			public Label2[] StartPoint2 => Points;
+			public Callback Handle => CompletedCallback;
+			public bool IsFinished { get => Monitoring; set => Monitoring = value; }
+			public DataHandler Log => LogHandler;
+			public DataHandler Logger => LogHandler;
+			public Accumulator StartTime { get => Start; set => Start = value; }
+			public Accumulator Position { get => Step; set => Step = value; }
+			public Accumulator LastTime { get => Total; set => Total = value; }
+			public ComparableValue Setpoint { get => Limit; set => Limit = value; }
 		}
 		#endregion
 
@@ -460,6 +485,14 @@ namespace App{
 			public ValueHolder<Dimension> DimensionSlot;
 			public ValueHolder<ChoiceItem> PrimaryChoiceSlot, SecondaryChoiceSlot;
 			public ValueHolder<ScaledValue> ScaleSlot, OffsetSlot;
+			public ValueHolder<ChangeNotice> FirstReading => NoticeSlot;
+			public ValueHolder<Label2> SecondReading => LabelSlot;
+			public ValueHolder<RangeItem> ThirdReading => RangeSlot;
+			public ValueHolder<Dimension> FourthReading => DimensionSlot;
+			public ValueHolder<ChoiceItem> FifthReading => PrimaryChoiceSlot;
+			public ValueHolder<ChoiceItem> SixthReading => SecondaryChoiceSlot;
+			public ValueHolder<ScaledValue> Rate => ScaleSlot;
+			public ValueHolder<ScaledValue> Measurement => OffsetSlot;
 		}
 		public delegate void Callback();
 		#endregion

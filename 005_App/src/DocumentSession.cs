@@ -322,20 +322,20 @@ namespace App {
 			this.contextData.Pages = this.pageState;
 			this.contextData.Label = this.TargetLabel;
 			this.contextData.DisplayLabel = this.TargetLabel;
-			this.contextData.SummaryValue = this.LimitValue;
-			this.contextData.Limit = this.LimitValue;
+			this.contextData.SummaryValue = this.Unit;
+			this.contextData.Limit = this.Unit;
 		}
 		private void PrepareContext() {
 			this.contextData.Settings = this.Settings;
-			this.contextData.Editor = this.EditorState;
+			this.contextData.Editor = this.Editor;
 			this.contextData.Output = new DataHandler(this.Log);
 			this.contextData.IsActive = ResourceLookup.GetFlag(75652) != 0;
-			this.contextData.Limit = this.LimitValue;
+			this.contextData.Limit = this.Unit;
 			this.contextData.Label = this.TargetLabel;
 			this.contextData.DisplayLabel = this.TargetLabel;
-			this.contextData.Limit = this.LimitValue;
-			this.contextData.SummaryValue = this.LimitValue;
-			this.contextData.Info = this.Info;
+			this.contextData.Limit = this.Unit;
+			this.contextData.SummaryValue = this.Unit;
+			this.contextData.Info = this.Tolerance;
 			// Both indices come from lookup flags and must be below the Points length fixed when
 			// ContextData was created.
 			this.contextData.Points[ResourceLookup.GetFlag(75656)] = this.StartPoint2;
@@ -347,10 +347,10 @@ namespace App {
 			// The alternate alignment replaces the normal one when the licensing check matches or
 			// licensing is enabled.
 			if (InstanceHolder0712.Invoke(SingletonHolder027.Apply(Licensing.Name), StringTable.GetString(70866)) || Licensing.IsEnabled) {
-				this.contextData.Alignment = this.AlternateAlignment;
+				this.contextData.Alignment = this.SecondaryAlignment;
 			}
 			this.contextData.Settings = this.Settings;
-			this.contextData.Editor = this.EditorState;
+			this.contextData.Editor = this.Editor;
 			this.contextData.MediaCache = this.MediaList.Cache;
 			this.contextData.TagCache = this.TagList.Cache;
 			this.contextData.PageCache = this.PageList.Cache;
@@ -358,7 +358,7 @@ namespace App {
 			// Reset runs after the caches are wired and before InitialState is built, so the state
 			// machine starts from the reset values.
 			this.Reset();
-			this.state = new InitialState(this.contextData);
+			this.state = new InitialState3(this.contextData);
 			// These subscriptions drive the state machine from outside: each scheduler tick or
 			// host event moves state by one step.
 			Scheduler.Register(new Scheduler.ScheduleTask(this.MoveToLast));
@@ -468,6 +468,13 @@ namespace App {
 			/// must fall inside it.
 			/// </summary>
 			public Label2[] Points = new Label2[ResourceLookup.GetFlag(90036)];
+			public ControlHost Instrument => Host;
+			public bool HasInternalData { get => IsActive; set => IsActive = value; }
+			public CommandHandler PendingHandle => Command;
+			public Label2[] ResponseData => Points;
+			public DataHandler LogChannel => Output;
+			public ItemCache<Dimension> StatusTable => MediaCache;
+			public ComparableValue MeasuredValue { get => SummaryValue; set => SummaryValue = value; }
 		}
 		public delegate void CommandHandler();
 		public struct PageState {

@@ -23,7 +23,7 @@ namespace App {
             // A reply that does not match keeps this step, so the next Advance checks again.
             if ( Label2.Matches ( this.Context.ResponseData [ ResourceLookup.GetFlag ( 75136 ) ] , new Label2 ( ResourceLookup.GetAmount ( 75140 ) , ( Label2.TokenKind ) ResourceLookup.GetFlag ( 75148 ) ) ) ) {
                 SingletonHolder1142.Write ( this.Context.LogChannel , Holder0652.Format ( StringTable.GetString ( 71190 ) , this.Context.Instrument.SerialNumber.ToString ( ) ) );
-                StateHelper.TryUpdateState < Dimension > ( this.Context.Instrument.SerialNumber , ResourceLookup.GetFlag ( 75152 ) , this.Context.Settings.Results , this.Context.StatusTable );
+                StateHelper.TryUpdateState < Dimension > ( this.Context.Instrument.SerialNumber , ResourceLookup.GetFlag ( 75152 ) , this.Context.Pages.CurrentMedia , this.Context.StatusTable );
                 // This restarts the running value that Retreat adds to.
                 this.Context.MeasuredValue = new ComparableValue ( ResourceLookup.GetAmount ( 75156 ) , ( ComparableValue.DateStyle ) ResourceLookup.GetFlag ( 75164 ) );
                 this.Context.Instrument.IsReady = ResourceLookup.GetFlag ( 75168 ) != 0;
@@ -37,7 +37,7 @@ namespace App {
             if ( this.IsDone ) {
                 return this;
             }
-            StateHelper.TryUpdateState < Dimension > ( this.Context.Instrument.SerialNumber , ResourceLookup.GetFlag ( 75180 ) , this.Context.Settings.Results , this.Context.StatusTable );
+            StateHelper.TryUpdateState < Dimension > ( this.Context.Instrument.SerialNumber , ResourceLookup.GetFlag ( 75180 ) , this.Context.Pages.CurrentMedia , this.Context.StatusTable );
             SingletonHolder1142.Write ( this.Context.LogChannel , SingletonHolder111.Format ( StringTable.GetString ( 71235 ) , this.Context.Instrument.PartNumber.ToString ( ) , this.Context.Instrument.SerialNumber.ToString ( ) ) );
             // Each Retreat adds to the running value. The step moves on only when the total equals
             // the configured value exactly.

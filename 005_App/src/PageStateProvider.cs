@@ -258,7 +258,7 @@ namespace App
             get
             {
                 // This is empty before the first Execute, since parser is created in Prepare.
-                return (this.parser == null) ? "" : this.parser.Text;
+                return (this.parser == null) ? "" : this.parser.Message;
             }
         }
 
@@ -324,24 +324,24 @@ namespace App
             {
                 this.CurrentPoint = limit;
             }
-            this.Slot = new TextValue(ResourceLookup.GetName(87916), (TextValue.ModeKind)ResourceLookup.GetFlag(87924));
+            this.Tolerance = new TextValue(ResourceLookup.GetName(87916), (TextValue.ModeKind)ResourceLookup.GetFlag(87924));
             this.ApplyIdleState();
         }
 
         private void Prepare()
         {
-            this.data.Request = this.Request;
+            this.data.Request = this.Settings;
             this.data.Response = this.Editor;
             this.data.IsReady = (ResourceLookup.GetFlag(87928) != 0);
-            this.data.Collection = this.Collection;
+            this.data.Collection = this.Unit;
             this.data.Current = this.CurrentPoint;
-            this.data.Slot = this.Slot;
+            this.data.Slot = this.Tolerance;
             // Both indices must lie inside Fields, whose length comes from resource flag 90312.
             this.data.Fields[ResourceLookup.GetFlag(87932)] = this.StartPoint2;
             this.data.Fields[ResourceLookup.GetFlag(87936)] = this.EndPoint2;
             this.data.Tag = this.ReferencePoint;
             this.data.Reference = this.Demand;
-            this.data.Request = this.Request;
+            this.data.Request = this.Settings;
             this.data.Response = this.Editor;
             // Reset overwrites the cell value and handler, so it must run before the cell value is
             // set below.
@@ -353,8 +353,8 @@ namespace App
             Scheduler.Register(new Scheduler.ScheduleTask(this.OnRefreshRequested));
             // Handlers are attached before the first Open, so events raised during that transition
             // already reach the state machine.
-            this.Events.ResetRequested += new ControlHost.ResetHandler(this.OnNodeChanged);
-            this.Events.StateChanged += new ControlHost.StateChangedHandler(this.OnPageChanged);
+            this.Host.ResetRequested += new ControlHost.ResetHandler(this.OnNodeChanged);
+            this.Host.StateChanged += new ControlHost.StateChangedHandler(this.OnPageChanged);
             this.parser = this.parser.Open();
         }
 
@@ -363,9 +363,9 @@ namespace App
             // Removing a freshly created delegate works because delegate equality compares target
             // and method. Detach must mirror each subscription in Prepare, or handlers stay
             // attached across runs.
-            this.Events.ResetRequested -= new ControlHost.ResetHandler(this.OnNodeChanged);
+            this.Host.ResetRequested -= new ControlHost.ResetHandler(this.OnNodeChanged);
             Scheduler.Unregister(new Scheduler.ScheduleTask(this.OnRefreshRequested));
-            this.Events.StateChanged -= new ControlHost.StateChangedHandler(this.OnPageChanged);
+            this.Host.StateChanged -= new ControlHost.StateChangedHandler(this.OnPageChanged);
         }
 
         /// <summary>
@@ -452,6 +452,8 @@ namespace App
         public struct StateHolder
         {
             public ValueHolder<NameValue> Cell;
+
+            public ValueHolder<NameValue> Summary => Cell;
         }
 
         public sealed class PageStateData

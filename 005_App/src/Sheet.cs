@@ -270,8 +270,8 @@ namespace App
 			copy.InitializeState();
 			copy.state.Sequence = ResourceLookup.GetFlag(82952);
 			StateSnapshot secondCopy = base.Clone(copy);
-			copy.PrimaryLabel = PrimaryLabel;
-			copy.Mode = Mode;
+			copy.StartPoint2 = StartPoint2;
+			copy.Tolerance = Tolerance;
 			copy.primaryFactor = primaryFactor;
 			copy.secondaryFactor = secondaryFactor;
 			copy.IndexLocked = IndexLocked;
@@ -361,7 +361,7 @@ namespace App
              get
              {
             
-                return state.TagLabel.ToString();
+                return state.StepTimer.ToString();
             }
         }
         
@@ -431,6 +431,16 @@ namespace App
 			    return state.IndexLocked;
             }
 		}
+		public int StepIndex { get => Sequence; set => Sequence = value; }
+		public int SelectedIndex => Sequence;
+		public int StepCount => count;
+		public Sheet.Cell[] Steps => cells;
+		public Sheet.Link[] Results => links;
+		public Callback PrimaryStatus { set => FirstHandler = value; }
+		public Callback SecondaryStatus { set => SecondHandler = value; }
+		public Callback TertiaryStatus { set => Status = value; }
+		public bool AutoAdjust { set => IndexLocked = value; }
+		public string ErrorDetail => ErrorText;
 		/// <summary>
 		/// These delegate to the current state object, and the name of each method does not match
 		/// the transition it calls. GoLast is scheduled, GoBack follows host state changes, and
@@ -472,7 +482,7 @@ namespace App
 			state.Host = ControlHost.GetInstance();
 			state.Sequence = ResourceLookup.GetFlag(83012);
 			state.IndexLocked = ResourceLookup.GetFlag(83016) != 0;
-			state.LimitLabel = new Label2((double)StaticHolder50.Invoke(Limit.ValueIn((ComparableValue.DateStyle)ResourceLookup.GetFlag(83020))), (Label2.TokenKind)ResourceLookup.GetFlag(83024));
+			state.LimitLabel = new Label2((double)StaticHolder50.Invoke(Unit.ValueIn((ComparableValue.DateStyle)ResourceLookup.GetFlag(83020))), (Label2.TokenKind)ResourceLookup.GetFlag(83024));
 			state.BaselineMeasurement = state.LimitLabel;
 		}
 		private void Start()
@@ -489,16 +499,16 @@ namespace App
 				state.Sequence = ResourceLookup.GetFlag(83028);
 			}
 			Label2[] labels = new Label2[ResourceLookup.GetFlag(83032)];
-			labels[ResourceLookup.GetFlag(83036)] = PrimaryLabel;
-			labels[ResourceLookup.GetFlag(83040)] = SecondaryLabel;
-			bool processed = Host.Process(Mode, base.Demand, labels, ReferenceLabel);
+			labels[ResourceLookup.GetFlag(83036)] = StartPoint2;
+			labels[ResourceLookup.GetFlag(83040)] = EndPoint2;
+			bool processed = Host.Process(Tolerance, base.Demand, labels, ReferencePoint);
 			// Arrays are bound again here because Resize may have replaced them since
 			// InitializeState ran.
 			state.Cells = cells;
 			state.Links = links;
 			state.Active = ResourceLookup.GetFlag(83044) != 0;
 			// The limit label is rebuilt on every start so that it follows the current Limit.
-			state.LimitLabel = new Label2((double)StaticHolder50.Invoke(Limit.ValueIn((ComparableValue.DateStyle)ResourceLookup.GetFlag(83048))), (Label2.TokenKind)ResourceLookup.GetFlag(83052));
+			state.LimitLabel = new Label2((double)StaticHolder50.Invoke(Unit.ValueIn((ComparableValue.DateStyle)ResourceLookup.GetFlag(83048))), (Label2.TokenKind)ResourceLookup.GetFlag(83052));
 			state.BaselineMeasurement = state.LimitLabel;
 			state.ElapsedLabel = ElapsedLabel;
 			state.PrimaryFactor = primaryFactor;
@@ -614,7 +624,7 @@ namespace App
 			public Sheet.Cell[] Cells;
 			public Sheet.Link[] Links;
 			public Label2 ElapsedLabel;
-			public Label2 TagLabel;
+			public Label2 StepTimer;
 			public int Sequence;
 			public bool IndexLocked;
 			public Label2 LimitLabel;
@@ -622,6 +632,16 @@ namespace App
 			public double SecondaryFactor;
 			public double PrimaryFactor;
 			public TestStep.ErrorType Error;
+			public ControlHost Device => Host;
+			public Sheet.Cell[] Steps => Cells;
+			public Sheet.Link[] Results => Links;
+			public double Gain => PrimaryFactor;
+			public double Offset => SecondaryFactor;
+			public Label2 BaselineDuration => LimitLabel;
+			public Label2 StepDuration => ElapsedLabel;
+			public bool Finished { get => Active; set => Active = value; }
+			public Sheet.ChangeHandler Report => Changed;
+			public bool Stopped => IndexLocked;
 		}
 		/// <summary>
 		/// One channel's measured value together with its two bound value lists.
@@ -633,6 +653,10 @@ namespace App
 			public ChangeNotice Value;
 			public BindableList<ChangeNotice> FirstList;
 			public BindableList<ChangeNotice> SecondList;
+			public bool IsEnabled => Selected;
+			public ChangeNotice Label => Value;
+			public BindableList<ChangeNotice> SourceView => FirstList;
+			public BindableList<ChangeNotice> SurfaceView => SecondList;
 		}
 		/// <summary>
 		/// The pair of limit holders for one channel, saved and loaded under an indexed path.
@@ -642,6 +666,8 @@ namespace App
 		
 			public ValueHolder<ChangeNotice> First;
 			public ValueHolder<ChangeNotice> Second;
+			public ValueHolder<ChangeNotice> Primary => First;
+			public ValueHolder<ChangeNotice> Secondary => Second;
 		}
 		public delegate void ChangeHandler();
 		public delegate void DataHandler(string Data);

@@ -55,8 +55,8 @@ namespace App {
                     if (d < ResourceLookup.GetDouble(79912)) {
                         d = ResourceLookup.GetDouble(79920);
                     }
-                    context.Results.Measurement.Speed = new ScaledValue(d, (ScaledValue.Unit)ResourceLookup.GetFlag(79928));
-                    StaticHolder31.Append(context.Log, SingletonHolder111.Format(StringTable.GetString(73533), Holder1392.Format(ref d), context.Results.Measurement.Speed.ToString()));
+                    context.Results.Measurement.Value = new ScaledValue(d, (ScaledValue.Unit)ResourceLookup.GetFlag(79928));
+                    StaticHolder31.Append(context.Log, SingletonHolder111.Format(StringTable.GetString(73533), Holder1392.Format(ref d), context.Results.Measurement.Value.ToString()));
                 }
             }
             return this;

@@ -1,10 +1,7 @@
 using System;
 using System.IO;
-using HCryptFn;
-using HXmlCryptRw;
 using HXmlDatRw;
 using HDiagnostics;
-using HProgInfo;
 
 namespace App.Messages
 {

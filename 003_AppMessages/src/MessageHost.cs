@@ -14,7 +14,12 @@ namespace App.Messages
             /// Faulted sits far outside the 0 to 5 run, so any comparison by numeric value places
             /// it after every other state.
             /// </summary>
-            Faulted = 999
+            Faulted = 999,
+            Success = Idle,
+            UploadFail = Starting,
+            Exception = Running,
+            NoExistDir = Paused,
+            Unknow = Faulted
         }
         internal struct UiText
         {

@@ -21,7 +21,7 @@ namespace App.Messages {
                 // The resource name is stored as Base64 of its UTF-8 text, so it is decoded before
                 // the lookup.
                 Stream stream = Assembly.GetExecutingAssembly().GetManifestResourceStream(key);
-                Blob = CompressedResourceLoader.ce8ad8ff8ce84b4243457eb6f75b622c1((long)97, stream);
+                Blob = ResourceDecoder.Decode((long)97, stream);
             }
         }
         

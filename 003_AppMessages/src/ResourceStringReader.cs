@@ -17,7 +17,7 @@ namespace App.Messages {
                 byte[] bytes = Convert.FromBase64String(key);
                 key = Encoding.UTF8.GetString(bytes, 0, bytes.Length);
                 Stream stream = Assembly.GetExecutingAssembly().GetManifestResourceStream(key);
-                Blob = CompressedResourceLoader.ce8ad8ff8ce84b4243457eb6f75b622c1((long)97, stream);
+                Blob = ResourceDecoder.Decode((long)97, stream);
             }
         }
         

@@ -1,0 +1,56 @@
+using System.Data;
+using System.IO;
+namespace App.Messages
+{
+    /// <summary>
+    /// インポーター: reads each comma-separated file into a table of one data set and writes the
+    /// data set to one XML file.
+    /// </summary>
+    internal sealed class c6db08df9f3096cc61b415c4015adeed2
+    {
+        private readonly DataSet data = new DataSet();
+
+        /// <summary>
+        /// DataSet 名
+        /// </summary>
+        internal string c5319cb177d6ef994925c3df60404e6c3
+        {
+            get { return data.DataSetName; }
+            set { data.DataSetName = value; }
+        }
+
+        /// <summary>
+        /// Adds a table named by the file's path; with a header, its first line names the columns,
+        /// otherwise the columns are named Column1, Column2, ...
+        /// </summary>
+        internal void c5f1b00e789955bf21f3630fb5c6585e6(string fileName, bool hasHeader)
+        {
+            string[] lines = File.ReadAllLines(fileName);
+            DataTable table = data.Tables.Add(fileName);
+            for (int i = 0; i < lines.Length; i++)
+            {
+                string[] fields = lines[i].Split(',');
+                if (i == 0)
+                {
+                    foreach (string field in fields)
+                    {
+                        table.Columns.Add(hasHeader ? field : null);
+                    }
+                    if (hasHeader)
+                    {
+                        continue;
+                    }
+                }
+                table.Rows.Add(fields);
+            }
+        }
+
+        /// <summary>
+        /// 出力ファイルに書き出します.
+        /// </summary>
+        internal void cb61864bc566e6d6b824cb81fbb56ba23(string outputFile)
+        {
+            data.WriteXml(outputFile);
+        }
+    }
+}

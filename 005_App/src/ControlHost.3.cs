@@ -273,7 +273,7 @@ namespace App
         /// Places h and a fixed label into the new array at their set positions and passes
         /// everything else through to Process unchanged.
         /// </summary>
-        public bool Evaluate(ContextInfo d, bool e, ContentAlign f, ChangeNotice g, Label2 h, Label2 i) {
+        public bool Evaluate(TextValue d, bool e, ContentAlign f, ChangeNotice g, Label2 h, Label2 i) {
             Label2[] jArray1 = new Label2[ResourceLookup.GetFlag(13296)];
             jArray1[ResourceLookup.GetFlag(13300)] = h;
             jArray1[ResourceLookup.GetFlag(13304)] = new Label2(ResourceLookup.GetNumber(13308), (Label2.TokenKind) ResourceLookup.GetFlag(13316));

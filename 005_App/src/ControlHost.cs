@@ -89,9 +89,9 @@ namespace App
             {
                 // The checks run in order and stop at the first false one, so IsReady1 to IsReady3
                 // never run once an earlier check fails.
-                if (this.IsReady0())
+                if (this.CheckConfiguration())
                 {
-                    if (this.IsReady1())
+                    if (this.CheckConfigurationDefault())
                     {
                         if (this.IsReady2())
                         {

@@ -255,6 +255,50 @@ namespace App
                 injectorFamilyDebug = value;
         }
 
+        public static ContainerPanel Items => container;
+        public static ContainerPanel CurrentSocketManager => container;
+        public static ContainerPanel Active => container;
+
+        /// <summary>
+        /// The sequencer context of the open plan; its creator assigns it.
+        /// </summary>
+        public static Context Current { get; set; }
+        public static Context Context => Current;
+        public static Context CurrentContext => Current;
+        public static Context Bridge => Current;
+        public static Context Connection => Current;
+        public static Context Events => Current;
+        public static bool IsServiceMode => Current.HasServiceMode;
+
+        public static RecentFileStore PrimaryCoder => recentFiles;
+        public static HistoryStore SecondaryCoder => history;
+        public static BookmarkStore ExportCoder => bookmarks;
+        public static List<string> SelectedInjectors => names;
+        public static string CurrentInjector => activeName;
+        public static int Machine => injectorFamilyDebug;
+        public static string CurrentLanguage => Torvomex.Library.Localise.LangID;
+        public static string CurrentJobId { get => currentPath; set => currentPath = value; }
+        public static string CurrentOriginalJobId { get => lastPath; set => lastPath = value; }
+        public static string UserName => headerText;
+        public static string StationName => footerText;
+        public static string DeviceName => spareText;
+        public static string SerialNumber => extraText;
+        public static bool ExtendedMode => option1;
+        public static bool ShowDetails => option1;
+        public static bool IsExtended => option1;
+        public static bool IsPrimaryMode => option2;
+        public static bool IsSecondaryMode => option3;
+        public static bool HasSecondChannel => option4;
+        public static bool HasSecondStage => option4;
+        public static bool IsEnabled { get; set; }
+        public static bool IsActive => IsEnabled;
+        public static bool ReportCreated { get; set; }
+        public static bool Ready => ReportCreated;
+        public static bool Modified { get => isModified; set => isModified = value; }
+        public static bool HasChanges { get => isModified; set => isModified = value; }
+        public static bool IsDirty { get => isModified; set => isModified = value; }
+        public static bool SettingsChanged { get => isModified; set => isModified = value; }
+
         public enum ZoomMode
         {
             FitPage,

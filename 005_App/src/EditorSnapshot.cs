@@ -31,6 +31,17 @@ namespace App
                 return StringTable.GetString(61531u);
             }
         }
+        public bool Active { get => this.GetVisible(); set => this.SetVisible(value); }
+        public bool IsEmpty => !this.GetVisible();
+        public Accumulator Start { get => this.GetTotal(); set => this.SetTotal(value); }
+        public ComparableValue Minimum { get => this.GetLower(); set => this.SetLower(value); }
+        public ComparableValue Maximum { get => this.GetUpper(); set => this.SetUpper(value); }
+        public Accumulator Offset { get => this.GetStart(); set => this.SetStart(value); }
+        public Accumulator Scale { get => this.GetEnd(); set => this.SetEnd(value); }
+        public Coordinate Position { get => this.GetPosition(); set => this.SetPosition(value); }
+        public ComparableValue Current { get => this.GetStep(); set => this.SetStep(value); }
+        public bool Kind { get => this.GetAutoScale(); set => this.SetAutoScale(value); }
+        public Dimension Size { get => this.GetSize(); set => this.SetSize(value); }
         public bool GetChecked()
         {
             return this.isChecked;
@@ -138,6 +149,42 @@ namespace App
         {
             this.size.Value = value;
         }
+        /// <summary>
+        /// Reads every setting below the given name joined with Title. Save writes the same
+        /// settings under the same path.
+        /// </summary>
+        public bool Load(IRequestReader reader, string name)
+        {
+            string path = PathUtil.Combine(name, this.Title);
+            this.enabled.Load(reader, path);
+            this.total.Load(reader, path);
+            this.lower.Load(reader, path);
+            this.upper.Load(reader, path);
+            this.start.Load(reader, path);
+            this.end.Load(reader, path);
+            this.position.Load(reader, path);
+            this.step.Load(reader, path);
+            this.autoScale.Load(reader, path);
+            this.size.Load(reader, path);
+            return true;
+        }
+        public bool Save(IRequestReader reader, string name)
+        {
+            string path = PathUtil.Combine(name, this.Title);
+            this.enabled.Save(reader, path);
+            this.total.Save(reader, path);
+            this.lower.Save(reader, path);
+            this.upper.Save(reader, path);
+            this.start.Save(reader, path);
+            this.end.Save(reader, path);
+            this.position.Save(reader, path);
+            this.step.Save(reader, path);
+            this.autoScale.Save(reader, path);
+            this.size.Save(reader, path);
+            return true;
+        }
+        bool IConfigurable.Check(IRequestReader reader, string path) => this.CanOpen(reader, path);
+        bool IConfigurable.Verify(IRequestReader reader, string path) => this.CanSave(reader, path);
         /// <summary>
         /// The answer depends only on a lookup flag, whatever reader and path are passed.
         /// </summary>

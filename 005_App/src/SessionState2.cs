@@ -292,9 +292,27 @@ namespace App
                 this.dimensions = value;
             }
         }
+        public BindableList<NameValue> Entries => this.nameValues;
+        public BindableList<ChangeNotice> HeaderList => this.changeNotices;
+        public BindableList<ChangeNotice> NoticeLimits => this.changeNotices;
+        public BindableList<ChangeNotice> PageList => this.changeNotices;
+        public BindableList<Label2> FooterList => this.labels;
+        public BindableList<Label2> LabelLimits => this.labels;
+        public BindableList<Label2> LinkList => this.labels;
+        public BindableList<RangeItem> SidebarList => this.rangeItems;
+        public BindableList<RangeItem> RangeLimits => this.rangeItems;
+        public BindableList<RangeItem> TagList => this.rangeItems;
+        public BindableList<Dimension> ToolbarList => this.dimensions;
+        public BindableList<Dimension> DimensionLimits => this.dimensions;
+        public BindableList<Dimension> MediaList => this.dimensions;
+        Callback StateSnapshot.Status { get => this.Tag; set => this.Tag = value; }
         #endregion
 
         #region メソッド
+        bool ICheckable.Load( IRequestReader n, string name ) => this.MatchRequest( n, name );
+        bool ICheckable.Save( IRequestReader n, string name ) => this.RejectRequest( n, name );
+        bool IConfigurable.Check( IRequestReader n, string name ) => this.ApplyPatch( n, name );
+        bool IConfigurable.Verify( IRequestReader n, string name ) => this.ForbidChange( n, name );
 
         /// <summary>
         /// フィールドへの設定
@@ -435,6 +453,8 @@ namespace App
                 // values.
                 return new BindableList<T>( this.name ) { Limit = new Anchor( this.threshold, (Anchor.AnnotationKind)ResourceLookup.GetFlag( 89592 ) ), Range = this.range };
             }
+            bool ICheckable.Load( IRequestReader reader, string recordName ) => this.MatchRecord( reader, recordName );
+            bool ICheckable.Save( IRequestReader reader, string recordName ) => this.RejectRecord( reader, recordName );
             public bool RejectRecord( IRequestReader reader, string recordName )
             {
                 throw SingletonHolder075.Create( StringTable.GetString( 80742 ) );

@@ -487,7 +487,7 @@ namespace App
         {
             this.errorKind = error;
             this.errorCode.Value = (uint)InstanceHolder128.Call(this.errorKind);
-            if (this.errorCode.Value >= (uint)ResourceLookup.GetFlag(83136) && (ulong)this.errorCode.Value < (long)this.errorTexts.Length)
+            if (this.errorCode.Value >= (uint)ResourceLookup.GetFlag(83136) && (long)this.errorCode.Value < (long)this.errorTexts.Length)
             {
                 this.resultText.Value = Converter2.Translate(this.errorTexts[(int)this.errorCode.Value]);
                 return;
@@ -923,10 +923,10 @@ namespace App
         {
             SessionState2 state = source as SessionState2;
             this.Status = state.Tag;
-            this.Tolerance = state.Tolerance;
-            this.StartPoint2 = state.StartPoint2;
-            this.Demand = state.Demand;
-            this.LastMeasurement = state.LastMeasurement;
+            this.Tolerance = state.Timing;
+            this.StartPoint2 = state.TimingCheck;
+            this.Demand = state.DisplayTarget;
+            this.LastMeasurement = state.DisplayTargetCheck;
             this.Settings = null;
             this.Unit = new ComparableValue(ResourceLookup.GetNumber(83520), (ComparableValue.DateStyle)ResourceLookup.GetFlag(83528));
             this.comment.Value = state.SessionKey;
@@ -1084,12 +1084,12 @@ namespace App
         }
 
         /// <summary>
-        /// Reads the step's own settings from the plan, under the step's label below name. A
-        /// subclass reads its settings after these.
+        /// Reads the step's own settings from the plan, under Title below name, as AppSettings
+        /// does under its BaseFolder. A subclass reads its settings after these.
         /// </summary>
         public virtual bool Load(IRequestReader reader, string name)
         {
-            string path = PathUtil.Combine(name, this.Label);
+            string path = PathUtil.Combine(name, this.Title);
             this.useTarget.Load(reader, path);
             this.lowerTarget.Load(reader, path);
             this.upperTarget.Load(reader, path);
@@ -1108,6 +1108,7 @@ namespace App
             this.unit.Load(reader, path);
             this.cloneSettings.Load(reader, path);
             this.comment.Load(reader, path);
+            this.flagged.Load(reader, path);
             return true;
         }
 
@@ -1116,7 +1117,7 @@ namespace App
         /// </summary>
         public virtual bool Save(IRequestReader reader, string name)
         {
-            string path = PathUtil.Combine(name, this.Label);
+            string path = PathUtil.Combine(name, this.Title);
             this.useTarget.Save(reader, path);
             this.lowerTarget.Save(reader, path);
             this.upperTarget.Save(reader, path);
@@ -1135,8 +1136,61 @@ namespace App
             this.unit.Save(reader, path);
             this.cloneSettings.Save(reader, path);
             this.comment.Save(reader, path);
+            this.flagged.Save(reader, path);
             return true;
         }
+
+        bool IConfigurable.Check(IRequestReader reader, string name) => this.Load(reader, name);
+
+        bool IConfigurable.Verify(IRequestReader reader, string name) => this.Save(reader, name);
+
+        public string Name => this.Label;
+        public string Code => this.Label;
+        public bool IsActive => this.IsPermitted;
+        public bool IsSelected => this.IsPermitted;
+        public bool Enabled => this.IsEnabled;
+        public bool HasRun => this.IsEnabled;
+        public bool Visible => this.IsVisible;
+        public bool Focused => this.IsReadOnly;
+        public bool IsLinked => this.IsRepeatable;
+        public bool RequiresConfirmation => this.IsSkippable;
+        public bool NeedsSecondarySensor => this.IsAutoStart;
+        public bool IsHidden => this.IsLoggable;
+        public int Id => this.Sequence;
+        public int Number => this.Sequence;
+        public int Version => this.RetryCount;
+        public string FilePath => this.DataPane;
+        public string AmountText => this.ResultText;
+        public Callback Result { get => this.Status; set => this.Status = value; }
+        public TestStep.ErrorType Classification => this.Error;
+        public bool HasStartDate => this.HasStarted;
+        public bool HasEndDate => this.HasFinished;
+        public bool HasSelection => this.HasPassed;
+        public bool HasAmount => this.WasAborted;
+        public bool HasImage => this.Locked;
+        public bool HasChoices => this.UseTarget;
+        public bool UsesChoices => this.UseTarget;
+        public bool HasSource => this.settings != null;
+        public AppSettings Source { get => this.Settings; set => this.Settings = value; }
+        public ChangeNotice StartDate { get => this.Demand; set => this.Demand = value; }
+        public ChangeNotice ChangeValue => this.Demand;
+        public ChangeNotice CurrentMarker => this.Demand;
+        public Label2 EndDate { get => this.StartPoint2; set => this.StartPoint2 = value; }
+        public Label2 DurationValue => this.StartPoint2;
+        public Label2 LowerValue => this.StartPoint2;
+        public Label2 EndPoint { get => this.EndPoint2; set => this.EndPoint2 = value; }
+        public Label2 LeftValue => this.EndPoint2;
+        public Label2 UpperValue => this.EndPoint2;
+        public Label2 Preview { get => this.ReferencePoint; set => this.ReferencePoint = value; }
+        public Label2 RightValue => this.ReferencePoint;
+        public Label2 PrimaryValue => this.ReferencePoint;
+        public Label2 TitleValue => this.ReferencePoint;
+        public Label2 Amount { get => this.LastMeasurement; set => this.LastMeasurement = value; }
+        public Label2 AmountValue => this.LastMeasurement;
+        public TextValue Selection { get => this.Tolerance; set => this.Tolerance = value; }
+        public TextValue ModeValue => this.Tolerance;
+        public ComparableValue Image { get => this.Unit; set => this.Unit = value; }
+        public ComparableValue AxisValue => this.Unit;
 
         /// <summary>
         /// Every step log entry goes through CrashReporter.LogEvent with this step as the source.
@@ -1151,6 +1205,7 @@ namespace App
         public enum ErrorType
         {
             NoError,
+            None = NoError, ErrorOk = NoError, Normal = NoError,
             UserStop,
             Interlock,
             PressureTol,

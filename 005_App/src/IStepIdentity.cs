@@ -1,0 +1,7 @@
+namespace App
+{
+    public interface IStepIdentity
+    {
+        uint RunCost { get; set; }
+    }
+}

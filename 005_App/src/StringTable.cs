@@ -22,6 +22,8 @@ namespace App
             }
         }
 
+        internal static string GetString(uint index) => GetString((int)index);
+
         internal static string GetString(int index)
         {
             int length = 0;

@@ -26,6 +26,10 @@ namespace App
 			}
 		}
 
+		public static bool RequireConfirmation => Instance[0];
+
+		public static bool ShowWarnings => Instance[1];
+
 		public static bool IsStandard
 		{
 			get

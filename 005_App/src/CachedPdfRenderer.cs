@@ -38,6 +38,10 @@ namespace App
             set { format80CTemplatePath = value; }
         }
 
+        public string DataPath { set => HeaderFolderPath = value; }
+
+        public string ProgramPath { set => Format80CTemplatePath = value; }
+
         #endregion
 
         #region Instance

@@ -48,7 +48,7 @@ namespace App {
             CultureInfo prevCulture = SingletonHolder0842.Get(InstanceHolder023.Get());
             var result = ResourceLookup.GetFlag(47976) != 0;
             try {
-                var reader = new IConfigReader(HostInfo2.ConfigPath);
+                var reader = new SettingsFile(HostInfo2.ConfigPath, FileAccessMode.Read);
                 var profile = new ProfileRecord();
                 // When Load returns false, no option is read and no dialog is shown; the result
                 // keeps its initial value.
@@ -227,7 +227,7 @@ namespace App {
                     fatr = SingletonHolder0812.GetAttributes(HostInfo2.ConfigPath);
                     SingletonHolder0762.SetAttributes(HostInfo2.ConfigPath, (FileAttributes)ResourceLookup.GetFlag(48092));
                 }
-                ISettingsWriter settings = new IConfigReader(HostInfo2.ConfigPath);
+                ISettingsWriter settings = new SettingsFile(HostInfo2.ConfigPath, FileAccessMode.Write);
                 settings.SelectSection(StringTable.GetString(39652));
                 settings.Overwrite = ResourceLookup.GetFlag(48096) != 0;
                 var profile = new ProfileRecord {

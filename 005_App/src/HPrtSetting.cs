@@ -134,6 +134,19 @@ namespace App {
             }
         }
 
+        public int Number => PaperKind;
+        public ChangeNotice Notice => PaperOffset;
+        public DecimalBinding Decimal1 => IpqcWriteOffsetX;
+        public CacheKey Key1 => IpqcXPitch;
+        public CacheKey Key2 => IpqcYPitch;
+        public Label2 Tag1 => IpqcFiducialCount;
+        public DecimalBinding DecimalValue => IpqcWriteOffsetX2;
+        public CacheKey Key5 => IpqcXPitch2;
+        public Label2 Tag3 => BasePcbColumn;
+        public Label2 Tag4 => RefColumn;
+        public double Factor => ZoomValue;
+        public DecimalBinding Decimal3 => LineNote;
+
         /// <summary>
         /// Runs only from the constructor, so every value is fixed when the object is built. There
         /// is no reload path, and a changed settings file needs a new ServerSettings.
@@ -142,8 +155,8 @@ namespace App {
             // The reader has to exist before any Read call below. It is kept in a field after
             // loading ends.
             this.reader
-                = new IRequestReader(
-                    this.settingsPath);
+                = new SettingsFile(
+                    this.settingsPath, FileAccessMode.Read);
             // Every key sits under the PRINT_INFORMATION section. PathUtil.Combine joins the
             // section and entry names into the path the reader looks up.
             this.imageGroupName

@@ -674,7 +674,7 @@ namespace App
             }
             // These settings load after the tier is chosen and load for every tier. Any read of
             // Licensing made while they load sees the selected tier, never a missing one.
-            MachineSettings.LoadSettings();
+            FlowSettings.LoadSettings();
             AppConfig.LoadSettings();
             ControlSettings.LoadSettings();
             PumpSettings.LoadSettings();
@@ -968,5 +968,32 @@ namespace App
                 return current.Option8Enabled;
             }
         }
+        public static string ConfigPath => HostInfo2.ConfigPath;
+        public static string Path => HostInfo2.Path;
+        public static string FilePath => HostInfo2.FilePath;
+        public static string FileName => HostInfo2.FileName;
+        public static string CalibrationFileName => HostInfo2.CalibrationFilePath;
+        public static string CalibrationFilePath => HostInfo2.CalibrationFilePath;
+        public static string DataPath => HostInfo2.DataFolder;
+        public static string ProgramPath => HostInfo2.ApplicationDirectory;
+        public static void Load(string key, double signature) => SetLicense(key, signature);
+        public static string LicenseKey => EnteredCode;
+        public static string ExpiryText => ThresholdText;
+        public static bool IsLicensed() => IsCodeValid;
+        public static bool IsRegistered => Verified;
+        public static bool IsValid() => MatchesCode();
+        public static bool IsCurrent() => CheckValue();
+        public static string Name => LicenseName;
+        public static LicenseKind Level => Kind;
+        public static LicenseKind Edition => Kind;
+        public static LicenseKind DisplayLevel => Kind;
+        public static ChangeNotice Current => FirstNotice;
+        public static bool IsEnabled => ExtendedMode;
+        public static bool IsUnrestricted => ExtendedMode;
+        public static bool IsPrivileged => ExtendedMode;
+        public static bool IsOverride => ExtendedMode;
+        public static bool IsRestricted => Option1Enabled;
+        public static bool IsActivated => Option2Enabled;
+        public static bool DisplayMode => Option3Enabled;
     }
 }

@@ -280,6 +280,14 @@ namespace App
             }
         }
 
+        public static DateTime LastTestDate { get => Date5; set => Date5 = value; }
+
+        public static bool IsDueSoon => IsDate5Current;
+
+        public static bool IsActive => IsDate5Current;
+
+        public static bool IsOverdue => IsDate5Overdue;
+
         public static bool IsDate5Current
         {
             get

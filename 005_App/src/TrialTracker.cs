@@ -297,7 +297,7 @@ namespace App
 			              );
 			try
 			{
-				var document = new IniDocument(path, (FileAccessMode)ResourceLookup.GetFlag(49384));
+				var document = new SettingsFile(path, (FileAccessMode)ResourceLookup.GetFlag(49384));
 				var record = new ProfileRecord();
 				if (record.TryRead(
 				(IRequestReader)document))
@@ -407,7 +407,7 @@ namespace App
 						attributes = SingletonHolder0812.Invoke(path);
 						SingletonHolder0762.Invoke(path, (FileAttributes)ResourceLookup.GetFlag(49428));
 					}
-					var document = new IniDocument(path, (FileAccessMode)ResourceLookup.GetFlag(49432));
+					var document = new SettingsFile(path, (FileAccessMode)ResourceLookup.GetFlag(49432));
 					((ISettingsWriter)document).BeginSection(
 					StringTable.GetString(41341));
 					var record = new ProfileRecord(){Name = StringTable.GetString(12531)};record.Key = StringTable.GetString(41241);record.Format = StringTable.GetString(38727);

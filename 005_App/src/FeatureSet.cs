@@ -1,0 +1,9 @@
+namespace App
+{
+    /// <summary>
+    /// The features a licence tier allows.
+    /// </summary>
+    public class FeatureSet
+    {
+    }
+}

@@ -1,0 +1,10 @@
+namespace App
+{
+    public enum FileAccessMode
+    {
+        Read,
+        Write,
+        Open = Read,
+        Create = Write,
+    }
+}

@@ -286,6 +286,14 @@ namespace App
 
         public static bool IsActive => IsDate5Current;
 
+        public static bool Active => IsActive;
+
+        public static DateTime Primary { set => Date1 = value; }
+
+        public static DateTime Reference { set => Date2 = value; }
+
+        public static DateTime Auxiliary { set => Date3 = value; }
+
         public static bool IsOverdue => IsDate5Overdue;
 
         public static bool IsDate5Current

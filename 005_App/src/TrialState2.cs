@@ -280,6 +280,22 @@ namespace App
             }
         }
 
+        public static DateTime LastTestDate { get => Date5; set => Date5 = value; }
+
+        public static bool IsDueSoon => IsDate5Current;
+
+        public static bool IsActive => IsDate5Current;
+
+        public static bool Active => IsActive;
+
+        public static DateTime Primary { set => Date1 = value; }
+
+        public static DateTime Reference { set => Date2 = value; }
+
+        public static DateTime Auxiliary { set => Date3 = value; }
+
+        public static bool IsOverdue => IsDate5Overdue;
+
         public static bool IsDate5Current
         {
             get

@@ -538,6 +538,7 @@ namespace App {
                 .GetFlag(69304) != 0;
         }
 
+        bool ICheckable.Load(IRequestReader d, string e) => Reload(d, e);
         public bool Reload(
             IRequestReader reader,
             string key) {

@@ -175,6 +175,9 @@ namespace App {
         /// Visits every field under this record's own path. When adding a field, list it here and
         /// in CheckAll in the same order, or it is skipped by one pass only.
         /// </summary>
+        bool ICheckable.Load(IRequestReader d, string e) => ValidateAll(d, e);
+        bool ICheckable.Save(IRequestReader d, string e) => CheckAll(d, e);
+        bool IConfigurable.Verify(IRequestReader d, string e) => Validate(d, e);
         public  bool ValidateAll(IRequestReader d,  string e)
         {
             // Children are addressed below the parent path joined with Name, so renaming Name

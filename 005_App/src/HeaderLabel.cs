@@ -4,7 +4,7 @@ using System.Windows.Forms;
 namespace App
 {
     /// <summary>Header text aligned left, centred or right; drawn bold while active.</summary>
-    public class HeaderLabel : Label
+    public class HeaderLabel : ImageSlot
     {
         private ButtonAlignmentKind alignment;
 

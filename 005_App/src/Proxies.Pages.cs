@@ -8,7 +8,7 @@ namespace App
 {
     internal static class AuditPolicy
     {
-        internal static bool Invoke(Control c) => c.Site?.DesignMode != true;
+        internal static bool Invoke(Control c) => c.Visible;
         internal static bool Call(Control c) => Invoke(c);
         internal static bool Confirm(Control c) => Invoke(c);
         internal static bool Run(Control c) => Invoke(c);

@@ -1,11 +1,10 @@
 namespace App
 {
-    /// <summary>
-    /// A named setting that holds a step status.
-    /// </summary>
-    public sealed class ChoiceBox : NamedValue<Callback>
+    /// <summary>Settings box bound to a fixed key that holds a Callback value.</summary>
+    public class ChoiceBox : ValueBox<Callback>
     {
-        public ChoiceBox(string name) : base(name)
+        public ChoiceBox(string name)
+            : base(name)
         {
         }
     }

@@ -230,6 +230,11 @@ namespace App
 			actionButton.Option4 = GetOption4();
 		}
 
+		private void UpdateControlStates()
+		{
+			nextPicture.Visible = choiceGroup.HasChangeable();
+		}
+
 		private bool GetOption3()
 		{
 			return ResourceLookup.GetFlag(42788) != 0;
@@ -517,7 +522,7 @@ namespace App
 		/// change it. Both arrays are sized from the item count when the group is built, so a later
 		/// change to the item list is not picked up.
 		/// </summary>
-		private sealed class ChoiceGroup
+		internal sealed class ChoiceGroup
 		{
 			private ContainerPanel items;
 			private bool[] changeable;
@@ -684,8 +689,8 @@ namespace App
 					&& (!selectable || (extendedMode && (AppState.Items.AllowChanges || primarySensorPresent)))
 					&& !step.IsMandatory
 					&& (!step.NeedsSecondarySensor || secondarySensorPresent)
-					&& ChangeNotice.Contains(step.AllowedLevels, ConfigReader.Invoke().Level)
-					&& ChangeNotice.Contains(step.AllowedLevels, step.Group.Level)
+					&& ConfigReader.Invoke().Contains(step.Demand)
+					&& LimitHolder.GetInstance().Contains(step.Demand)
 					&& (!step.RequiresConfirmation || (ConfirmState.Confirmed ? (TrialState2.Active ? 1 : 0) == ResourceLookup.GetFlag(89180) : ResourceLookup.GetFlag(89184) == 1));
 				if (!allowed)
 				{
@@ -712,8 +717,8 @@ namespace App
 					&& !IsSelectable(step)
 					&& (!step.NeedsSecondarySensor || secondarySensorPresent)
 					&& !step.IsHidden
-					&& ChangeNotice.Contains(step.AllowedLevels, ConfigReader.Invoke().Level)
-					&& ChangeNotice.Contains(step.AllowedLevels, step.Group.Level)
+					&& ConfigReader.Invoke().Contains(step.Demand)
+					&& LimitHolder.GetInstance().Contains(step.Demand)
 					&& !IsPageGrid(step)
 					&& (!step.RequiresConfirmation || (ConfirmState.Confirmed ? (TrialState2.Active ? 1 : 0) == ResourceLookup.GetFlag(89196) : ResourceLookup.GetFlag(89200) == 1));
 				if (!allowed)

@@ -1,0 +1,9 @@
+namespace App
+{
+    /// <summary>
+    /// A view of MainForm4's step-detail navigator.
+    /// </summary>
+    public sealed class StatisticsView : BaseForm2
+    {
+    }
+}

@@ -1,10 +1,13 @@
-using System.Diagnostics;
-
 namespace App
 {
-    /// <summary>Writes an audit entry (the action as category) to the trace listeners.</summary>
+    /// <summary>
+    /// Writes the audit trail: one log entry per recorded action, with the action as its title.
+    /// </summary>
     internal static class AuditWriter
     {
-        internal static void Write(CyviRel180.AuditAction action, string text) => Trace.WriteLine(text, action.ToString());
+        internal static void Write(CyviRel180.AuditAction action, string text)
+        {
+            Logger.GetInstance(nameof(AuditWriter)).Write(action.ToString(), text);
+        }
     }
 }

@@ -10,7 +10,7 @@ namespace App
         public abstract NodeState Backward();
         public NodeState(SlotController.SessionState context)
         {
-            this.displayText = StringTable.GetString(8665u);
+            this.displayText = StringTable.GetString(8665);
             this.context = context;
         }
         public string GetDisplayText()

@@ -39,7 +39,7 @@ namespace App
         /// </summary>
         public ResolveState2(SlotController.SessionState context) : base(context)
         {
-            this.displayText = StringTable.GetString(8680u);
+            this.displayText = StringTable.GetString(8680);
             this.context = context;
             this.context.Summary = this.context.Current;
             this.context.Detail = this.context.Timer;

@@ -193,7 +193,7 @@ namespace App
 		{
 			get
 			{
-				return this.nodeState.Name;
+				return this.nodeState.GetDisplayText();
 			}
 		}
 
@@ -273,7 +273,7 @@ namespace App
 			this.IsStarted = (ResourceLookup.GetFlag(84480) != 0);
 			this.IsPassed = (ResourceLookup.GetFlag(84484) != 0);
 			this.StartPoint2 = new Label2(ResourceLookup.GetValue(84488), (Label2.TokenKind)ResourceLookup.GetFlag(84496));
-			this.EndPoint = new Label2(ResourceLookup.GetValue(84500), (Label2.TokenKind)ResourceLookup.GetFlag(84508));
+			this.EndPoint2 = new Label2(ResourceLookup.GetValue(84500), (Label2.TokenKind)ResourceLookup.GetFlag(84508));
 			this.ReferencePoint = new Label2(ResourceLookup.GetValue(84512), (Label2.TokenKind)ResourceLookup.GetFlag(84520));
 			this.Demand = new ChangeNotice(ResourceLookup.GetValue(84524), (ChangeNotice.ChangeKind)ResourceLookup.GetFlag(84532));
 			Label2 limitTime = new Label2(ResourceLookup.GetValue(84536), (Label2.TokenKind)ResourceLookup.GetFlag(84544));
@@ -282,28 +282,28 @@ namespace App
 			{
 				this.StepTime = limitTime;
 			}
-			this.Limit = new TextValue(ResourceLookup.GetValue(84548), (TextValue.ModeKind)ResourceLookup.GetFlag(84556));
+			this.Tolerance = new TextValue(ResourceLookup.GetValue(84548), (TextValue.ModeKind)ResourceLookup.GetFlag(84556));
 			// Defaults end in the idle state. Initialize and Clone both rely on this.
 			this.ApplyIdleState();
 		}
 
 		private void PrepareSession()
 		{
-			this.session.Options = this.Options;
-			this.session.Tags = this.EditorSettings;
+			this.session.Options = this.Settings;
+			this.session.Tags = this.Editor;
 			this.session.IsConnected = (ResourceLookup.GetFlag(84560) != 0);
-			this.session.Timer = this.TimerValue;
+			this.session.Timer = this.Unit;
 			this.session.Current = this.StepTime;
-			this.session.Limit = this.Limit;
+			this.session.Limit = this.Tolerance;
 			this.session.Markers[ResourceLookup.GetFlag(84564)] = this.StartPoint2;
-			this.session.Markers[ResourceLookup.GetFlag(84568)] = this.EndPoint;
+			this.session.Markers[ResourceLookup.GetFlag(84568)] = this.EndPoint2;
 			this.session.Extra = this.ReferencePoint;
 			this.session.Layout = this.Demand;
 			// Without custom options the session works on a clone, so the Precision set below
 			// lands on the clone and not on this.Options.
-			if (!this.HasCustomOptions)
+			if (!this.CloneSettings)
 			{
-				this.session.Options = this.Options.Clone();
+				this.session.Options = this.Settings.Clone();
 				this.session.Options.Precision = new DecimalBinding(ResourceLookup.GetValue(84572), (DecimalBinding.DecimalStyle)ResourceLookup.GetFlag(84580));
 			}
 			// Reset runs after the session fields are copied and before the state machine starts,
@@ -312,8 +312,8 @@ namespace App
 			// These three registrations must match the removals in Unsubscribe. Otherwise a later
 			// run adds a second copy of each handler.
 			Scheduler.Register(new Scheduler.ScheduleTask(this.HandleAction));
-			this.Events.ResetRequested += new ControlHost.ResetHandler(this.HandleTick);
-			this.Events.StateChanged += new ControlHost.StateChangedHandler(this.HandleNotice);
+			this.Host.ResetRequested += new ControlHost.ResetHandler(this.HandleTick);
+			this.Host.StateChanged += new ControlHost.StateChangedHandler(this.HandleNotice);
 			// Each run starts from a fresh ResolveState2 and resolves it at once. The handlers are
 			// registered first, so events that arrive afterwards reach the new state.
 			this.nodeState = new ResolveState2(this.session);
@@ -324,9 +324,9 @@ namespace App
 		{
 			// A newly created delegate still removes the earlier one, because delegates compare
 			// equal by target and method.
-			this.Events.ResetRequested -= new ControlHost.ResetHandler(this.HandleTick);
+			this.Host.ResetRequested -= new ControlHost.ResetHandler(this.HandleTick);
 			Scheduler.Unregister(new Scheduler.ScheduleTask(this.HandleAction));
-			this.Events.StateChanged -= new ControlHost.StateChangedHandler(this.HandleNotice);
+			this.Host.StateChanged -= new ControlHost.StateChangedHandler(this.HandleNotice);
 		}
 
 		private void OnRefresh()
@@ -458,6 +458,12 @@ namespace App
 			public ValueHolder<Location> Left;
 
 			public ValueHolder<Waypoint> Right;
+
+			public ValueHolder<Location> Primary => Left;
+
+			public ValueHolder<Location> Reading => Left;
+
+			public ValueHolder<Waypoint> Secondary => Right;
 		}
 
 		public delegate void MessageHandler(string Data);

@@ -121,6 +121,20 @@ namespace App {
             }
         }
         
+        public bool IsOptional { get => this.autoStartSetting.Value; set => this.autoStartSetting.Value = value; }
+
+        public bool ShowDetails { get => this.confirmSetting.Value; set => this.confirmSetting.Value = value; }
+
+        public TextValue Description { get => this.startSetting.Value; set => this.startSetting.Value = value; }
+
+        public TextValue Category { get => this.limitSetting.Value; set => this.limitSetting.Value = value; }
+
+        public BindableList<ChangeNotice> Rates => this.headerList;
+
+        public int Station => this.Sequence;
+
+        public Dimension Measured => this.Toolbar;
+
         public override bool IsAllowed {
             get {
                 return this.allowedItem.Value;
@@ -388,7 +402,7 @@ namespace App {
                 if ((this.parser == null)) {
                     return "";
                 }
-                return this.parser.Name;
+                return this.parser.StateID;
             }
         }
         
@@ -452,10 +466,10 @@ namespace App {
             this.state.Slots = this.slots;
             // StartPoint and Limit may not be set yet at construction. Prepare assigns them again
             // on every Execute.
-            this.state.StartPoint = this.StartPoint;
-            this.state.CurrentPoint = this.StartPoint;
-            this.state.CurrentLimit = this.Limit;
-            this.state.Limit = this.Limit;
+            this.state.StartPoint = this.StepTime;
+            this.state.CurrentPoint = this.StepTime;
+            this.state.CurrentLimit = this.Unit;
+            this.state.Limit = this.Unit;
             this.state.OnData = new DocumentEditor.DataHandler(this.Log);
         }
         
@@ -466,18 +480,18 @@ namespace App {
         /// </summary>
         private void Prepare() {
             this.state.Settings = this.Settings;
-            this.state.Snapshot = this.Snapshot;
+            this.state.Snapshot = this.Editor;
             this.state.IsActive = (ResourceLookup.GetFlag(85084) != 0);
-            this.state.Limit = this.Limit;
-            this.state.StartPoint = this.StartPoint;
-            this.state.CurrentPoint = this.StartPoint;
-            this.state.Limit = this.Limit;
-            this.state.CurrentLimit = this.Limit;
-            this.state.Caption = this.Caption;
+            this.state.Limit = this.Unit;
+            this.state.StartPoint = this.StepTime;
+            this.state.CurrentPoint = this.StepTime;
+            this.state.Limit = this.Unit;
+            this.state.CurrentLimit = this.Unit;
+            this.state.Caption = this.Tolerance;
             // These indexes must fall inside the Points array, whose length comes from a lookup in
             // EditorState, or the store throws IndexOutOfRangeException.
             this.state.Points[ResourceLookup.GetFlag(85088)] = this.StartPoint2;
-            this.state.Points[ResourceLookup.GetFlag(85092)] = this.EndPoint;
+            this.state.Points[ResourceLookup.GetFlag(85092)] = this.EndPoint2;
             this.state.ReferencePoint = this.ReferencePoint;
             this.state.Demand = this.Demand;
             this.state.IsOptional = this.IsOptional;
@@ -486,12 +500,12 @@ namespace App {
             // alternate alignment replaces the normal one.
             if ((InstanceHolder0712.AreEqual(SingletonHolder027.Normalize(Licensing.Name), StringTable.GetString(70866)) 
                         || Licensing.IsUnrestricted)) {
-                this.state.Alignment = this.AlternateAlignment;
+                this.state.Alignment = this.SecondaryAlignment;
             }
             this.state.ShowDetails = this.ShowDetails;
             this.state.Settings = this.Settings;
-            this.state.Snapshot = this.Snapshot;
-            this.state.Snapshot = this.Snapshot;
+            this.state.Snapshot = this.Editor;
+            this.state.Snapshot = this.Editor;
             this.state.Choices = this.choices.Items;
             this.state.Timeout = this.Timeout;
             this.state.IsAllowed = this.IsAllowed;
@@ -550,11 +564,11 @@ namespace App {
                             // other error is shown and the run continues.
                             if ((((int)this.state.Error == ResourceLookup.GetFlag(85108)) 
                                         || ((int)this.state.Error == ResourceLookup.GetFlag(85112)))) {
-                                InstanceHolder1402.Get(this).ShowError(ref f, this.ErrorMessage);
+                                InstanceHolder1402.Get(this).ShowError(ref f, this.ResultText);
                                 InstanceHolder1402.Get(this).Abort();
                                 return;
                             }
-                            InstanceHolder1402.Get(this).ShowError(ref f, this.ErrorMessage);
+                            InstanceHolder1402.Get(this).ShowError(ref f, this.ResultText);
                             InstanceHolder1402.Get(this).Continue();
                             return;
                         }
@@ -631,6 +645,30 @@ namespace App {
             /// index.
             /// </summary>
             public Label2[] Points = new Label2[ResourceLookup.GetFlag(90144)];
+
+            public ControlHost Device => Host;
+            public ControlHost Board => Host;
+            public DocumentEditor.DataHandler Owner => OnData;
+            public DocumentEditor.DataHandler Handler => OnData;
+            public DocumentEditor.ActionHandler OnClose => OnAction;
+            public DocumentEditor.ActionHandler StatusView => OnAction;
+            public bool Started { get => IsActive; set => IsActive = value; }
+            public string StatusMessage { get => Message; set => Message = value; }
+            public TestStep.ErrorType ErrorCode { get => Error; set => Error = value; }
+            public AppSettings Setup => Settings;
+            public ItemCache<ChoiceItem> Limits => Choices;
+            public DocumentEditor.EditorSlots Results => Slots;
+            public DocumentEditor.EditorSlots Display => Slots;
+            public Label2 ElapsedTime { get => CurrentPoint; set => CurrentPoint = value; }
+            public Label2 StartTime => StartPoint;
+            public Label2 ZeroTime => StartPoint;
+            public ComparableValue CycleTime { get => CurrentLimit; set => CurrentLimit = value; }
+            public ComparableValue CycleStart => Limit;
+            public ComparableValue StableTime { get => CurrentLimit; set => CurrentLimit = value; }
+            public TextValue StartMode => Caption;
+            public bool StartLevel => IsOptional;
+            public ContentAlign StartRate => Alignment;
+            public Label2[] StartPoint2 => Points;
             
             public EditorState() {
             }
@@ -653,6 +691,19 @@ namespace App {
             public ValueHolder<ChoiceItem> Margin;
             
             public ValueHolder<ChoiceItem> Padding;
+
+            public ValueHolder<ChangeNotice> Gauge1 => Header;
+            public ValueHolder<Label2> Gauge2 => Footer;
+            public ValueHolder<Dimension> Gauge3 => Toolbar;
+            public ValueHolder<RangeItem> Gauge4 => Sidebar;
+            public ValueHolder<ChoiceItem> Gauge5 => Padding;
+            public ValueHolder<ChoiceItem> Gauge6 => Margin;
+            public ValueHolder<ChangeNotice> Channel1 => Header;
+            public ValueHolder<Label2> Channel2 => Footer;
+            public ValueHolder<ChoiceItem> Channel3 => Padding;
+            public ValueHolder<ChoiceItem> Channel4 => Margin;
+            public ValueHolder<Dimension> Channel5 => Toolbar;
+            public ValueHolder<RangeItem> Channel6 => Sidebar;
         }
         
         public delegate void ActionHandler();

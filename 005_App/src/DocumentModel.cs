@@ -29,6 +29,31 @@ namespace App
             public ValueHolder<ComparableValue> Value;
 
             public List<SlotInfo> Entries;
+
+            public List<SlotInfo> Samples => Entries;
+            public List<SlotInfo> Points => Entries;
+            public List<SlotInfo> Steps => Entries;
+            public ValueHolder<ChangeNotice> RangeValue => Notice;
+            public ValueHolder<ChangeNotice> RangeResult => Notice;
+            public ValueHolder<ChangeNotice> SecondarySlot => Notice;
+            public ValueHolder<Label2> ElapsedValue => FirstLabel;
+            public ValueHolder<Label2> DurationResult => FirstLabel;
+            public ValueHolder<Label2> TimeSlot => FirstLabel;
+            public ValueHolder<Label2> CycleTime => SecondLabel;
+            public ValueHolder<Label2> ButtonSlot => SecondLabel;
+            public ValueHolder<Dimension> DimensionValue => FirstDimension;
+            public ValueHolder<Dimension> ValueResult => FirstDimension;
+            public ValueHolder<Dimension> PrimarySurfaceSlot => FirstDimension;
+            public ValueHolder<Dimension> Measured => FirstDimension;
+            public ValueHolder<Dimension> SecondaryResult => SecondDimension;
+            public ValueHolder<Dimension> Channel => SecondDimension;
+            public ValueHolder<Dimension> CurrentStep => SecondDimension;
+            public ValueHolder<Dimension> SecondarySurfaceSlot => SecondDimension;
+            public ValueHolder<ChoiceItem> ResultValue => FirstChoice;
+            public ValueHolder<ChoiceItem> PrimaryTagSlot => FirstChoice;
+            public ValueHolder<ChoiceItem> Current => SecondChoice;
+            public ValueHolder<ChoiceItem> SecondaryTagSlot => SecondChoice;
+            public ValueHolder<ComparableValue> SampleCount => Value;
         }
 
         /// <summary>
@@ -40,6 +65,14 @@ namespace App
             public Label2 Label = new Label2(ResourceLookup.GetValue(90040), (Label2.TokenKind)ResourceLookup.GetFlag(90048));
 
             public Dimension Dimension = new Dimension(ResourceLookup.GetValue(90052), ResourceLookup.GetValue(90060), (Dimension.ElementKind)ResourceLookup.GetFlag(90068));
+
+            public Label2 Time { get => Label; set => Label = value; }
+            public Label2 Output { get => Label; set => Label = value; }
+            public Label2 Limit { get => Label; set => Label = value; }
+            public Dimension Size { get => Dimension; set => Dimension = value; }
+            public Dimension Input { get => Dimension; set => Dimension = value; }
+            public Dimension Measured { get => Dimension; set => Dimension = value; }
+            public Dimension Configuration { get => Dimension; set => Dimension = value; }
         }
 
         /// <summary>
@@ -132,6 +165,53 @@ namespace App
             /// that length.
             /// </summary>
             public Label2[] Points = new Label2[ResourceLookup.GetFlag(90072)];
+
+            public TestStep.ErrorType Stage { get => Error; set => Error = value; }
+            public ControlHost Controller => Host;
+            public ControlHost Device => Host;
+            public ControlHost Recorder => Host;
+            public ControlHost Monitor => Host;
+            public ActionCallback Handle => FinishCallback;
+            public ActionCallback Display => FinishCallback;
+            public MessageCallback Logger => LogCallback;
+            public bool Completed { get => Enabled; set => Enabled = value; }
+            public string StatusMessage { get => Message; set => Message = value; }
+            public SlotSet Results => Slots;
+            public SlotSet Run => Slots;
+            public ComparableValue ActiveSetting { get => SummaryValue; set => SummaryValue = value; }
+            public ComparableValue DefaultSetting => StepValue;
+            public Label2 RemainingTime { get => TagLabel; set => TagLabel = value; }
+            public Label2 Remaining { get => TagLabel; set => TagLabel = value; }
+            public Label2 DefaultTime => StepLabel;
+            public Label2 StepDuration => Timeout;
+            public Label2 StartDelay => OptionalItem;
+            public Label2 LastOutput => ConvertedLabel;
+            public ComparableValue Elapsed { get => SummaryValue; set => SummaryValue = value; }
+            public ComparableValue ValueStart => StepValue;
+            public ComparableValue Position { get => SummaryValue; set => SummaryValue = value; }
+            public double ScaleFactor => MainAnchor.Value;
+            public Anchor Factor => MainAnchor;
+            public Anchor Correction => SecondaryAnchor;
+            public ItemCache<Label2> CycleLimits => SecondLabels;
+            public ItemCache<Label2> TimeUpdated => FirstLabels;
+            public ItemCache<Label2> DurationLimits => FirstLabels;
+            public ItemCache<Label2> Tolerance => FirstLabels;
+            public ItemCache<ComparableValue> SampleLimits => Values;
+            public ItemCache<ComparableValue> Attempts => Values;
+            public ItemCache<ChangeNotice> RangeUpdated => Notices;
+            public ItemCache<ChangeNotice> RangeLimits => Notices;
+            public ItemCache<Dimension> DimensionUpdated => FirstDimensions;
+            public ItemCache<Dimension> ValueLimits => FirstDimensions;
+            public ItemCache<Dimension> SecondaryLimits => SecondDimensions;
+            public ItemCache<Dimension> Range => SecondDimensions;
+            public EditorSnapshot InitialParameters => Editor;
+            public TextValue PartNumber => Description;
+            public bool LotNumber => IsChecked;
+            public ContentAlign OperatorName => Alignment;
+            public ChangeNotice ProgramName => Demand;
+            public Label2[] Durations => Points;
+            public Label2[] Parameters => Points;
+            public Label2 Options => LimitLabel;
         }
 
         public delegate void MessageCallback(string Data);
@@ -269,6 +349,26 @@ namespace App
                 this.OptionalFlagSlot.Value = value;
             }
         }
+
+        public bool IsChecked { get => this.firstOption.Value; set => this.firstOption.Value = value; }
+
+        public bool IsStrict { get => this.secondOption.Value; set => this.secondOption.Value = value; }
+
+        public int Station => this.Sequence;
+
+        public string ErrorInfo => this.ErrorText;
+
+        public SlotSet Outputs => this.slots;
+
+        public BindableList<ChangeNotice> SecondarySettings => this.notices;
+
+        public BindableList<Label2> TimeSettings => this.firstLabels;
+
+        public BindableList<Label2> ButtonSettings => this.secondLabels;
+
+        public BindableList<Dimension> PrimarySurfaceSettings => this.firstDimensions;
+
+        public BindableList<Dimension> SecondarySurfaceSettings => this.secondDimensions;
 
         public Label2 PrimaryLabel
         {
@@ -467,7 +567,7 @@ namespace App
             this.slots.SecondChoice.Status = (Callback)ResourceLookup.GetFlag(77304);
             this.slots.SecondLabel.Value = new Label2(ResourceLookup.GetValue(77308), (Label2.TokenKind)ResourceLookup.GetFlag(77316));
             this.slots.SecondLabel.Status = (Callback)ResourceLookup.GetFlag(77320);
-            this.Outcome = (Callback)ResourceLookup.GetFlag(77324);
+            this.Status = (Callback)ResourceLookup.GetFlag(77324);
         }
 
         /// <summary>
@@ -582,7 +682,7 @@ namespace App
                 {
                     return "";
                 }
-                return this.state.Name;
+                return this.state.TabName;
             }
         }
 
@@ -660,10 +760,10 @@ namespace App
             // when the session is disabled, and that array is the one being filled here.
             this.session.Points[ResourceLookup.GetFlag(77364)] = new Label2(base.StartPoint2.ConvertTo((Label2.TokenKind)ResourceLookup.GetFlag(77368)), (Label2.TokenKind)ResourceLookup.GetFlag(77372));
             this.session.Host = ControlHost.GetCurrent();
-            this.session.StepLabel = this.StepLabel;
-            this.session.TagLabel = this.StepLabel;
-            this.session.SummaryValue = this.StepValue;
-            this.session.StepValue = this.StepValue;
+            this.session.StepLabel = this.StepTime;
+            this.session.TagLabel = this.StepTime;
+            this.session.SummaryValue = this.Unit;
+            this.session.StepValue = this.Unit;
             this.session.Descriptor = this.Descriptor;
         }
 
@@ -683,11 +783,11 @@ namespace App
             this.session.Settings = this.Settings;
             this.session.Editor = this.Editor;
             this.session.Enabled = (ResourceLookup.GetFlag(77376) != 0);
-            this.session.Description = this.Description;
+            this.session.Description = this.Tolerance;
             this.session.Points[ResourceLookup.GetFlag(77380)] = new Label2(base.StartPoint2.ConvertTo((Label2.TokenKind)ResourceLookup.GetFlag(77384)), (Label2.TokenKind)ResourceLookup.GetFlag(77388));
-            this.session.Points[ResourceLookup.GetFlag(77392)] = base.EndPoint;
+            this.session.Points[ResourceLookup.GetFlag(77392)] = base.EndPoint2;
             this.session.ConvertedLabel = new Label2(base.StartPoint2.ConvertTo((Label2.TokenKind)ResourceLookup.GetFlag(77396)), (Label2.TokenKind)ResourceLookup.GetFlag(77400));
-            this.session.Timeout = this.Timeout;
+            this.session.Timeout = this.OptionalItem;
             this.session.Demand = base.Demand;
             this.session.IsChecked = this.IsChecked;
             this.session.Alignment = this.Alignment;
@@ -696,7 +796,7 @@ namespace App
             // AlternateAlignment and a fixed label.
             if (InstanceHolder0712.Invoke(SingletonHolder027.Call(Licensing.Name), StringTable.GetString(70866)) || Licensing.IsOverride)
             {
-                this.session.Alignment = this.AlternateAlignment;
+                this.session.Alignment = this.SecondaryAlignment;
                 this.session.LimitLabel = new Label2(ResourceLookup.GetValue(77404), (Label2.TokenKind)ResourceLookup.GetFlag(77412));
             }
             this.session.IsStrict = this.IsStrict;
@@ -706,14 +806,14 @@ namespace App
             this.session.SecondLabels = this.secondLabels.Items;
             this.session.Notices = this.notices.Items;
             this.session.FirstLabels = this.firstLabels.Items;
-            this.session.StepValue = this.StepValue;
-            this.session.StepLabel = this.StepLabel;
+            this.session.StepValue = this.Unit;
+            this.session.StepLabel = this.StepTime;
             // TagLabel and StepLabel both come from StepLabel, and SummaryValue and StepValue both
             // come from StepValue. Tag and Summary therefore report the step's own label and
             // value.
-            this.session.TagLabel = this.StepLabel;
-            this.session.StepValue = this.StepValue;
-            this.session.SummaryValue = this.StepValue;
+            this.session.TagLabel = this.StepTime;
+            this.session.StepValue = this.Unit;
+            this.session.SummaryValue = this.Unit;
             this.session.Descriptor = this.Descriptor;
             this.session.PrimaryLabel = this.primaryLabel;
             this.session.MainAnchor = this.mainAnchor;
@@ -783,7 +883,7 @@ namespace App
                         if ((int)this.session.Error != 0)
                         {
                             bool refresh = ResourceLookup.GetFlag(77432) != 0;
-                            this.Outcome = (Callback)ResourceLookup.GetFlag(77436);
+                            this.Status = (Callback)ResourceLookup.GetFlag(77436);
                             // Worked example: if the error equals the offset plus 3, the result is
                             // recorded and then rejected. Offset plus 15 is cancelled, and offset
                             // plus 7 falls to the default and is finished.
@@ -791,7 +891,7 @@ namespace App
                             {
                             case 0:
                             case 15:
-                                InstanceHolder1402.Invoke(this).Record(ref refresh, this.ResultData);
+                                InstanceHolder1402.Invoke(this).Record(ref refresh, this.ResultText);
                                 InstanceHolder1402.Invoke(this).Cancel();
                                 return;
                             case 1:
@@ -801,11 +901,11 @@ namespace App
                             case 5:
                             case 6:
                             case 11:
-                                InstanceHolder1402.Invoke(this).Record(ref refresh, this.ResultData);
+                                InstanceHolder1402.Invoke(this).Record(ref refresh, this.ResultText);
                                 InstanceHolder1402.Invoke(this).Reject();
                                 return;
                             default:
-                                InstanceHolder1402.Invoke(this).Record(ref refresh, this.ResultData);
+                                InstanceHolder1402.Invoke(this).Record(ref refresh, this.ResultText);
                                 InstanceHolder1402.Invoke(this).Finish();
                                 return;
                             }
@@ -818,12 +918,12 @@ namespace App
                             if ((int)this.session.Slots.Notice.Status == ResourceLookup.GetFlag(77444) && (int)this.session.Slots.FirstLabel.Status == ResourceLookup.GetFlag(77448) && (int)this.session.Slots.FirstDimension.Status == ResourceLookup.GetFlag(77452) && (int)this.session.Slots.SecondLabel.Status == ResourceLookup.GetFlag(77456) && (int)this.session.Slots.Value.Status == ResourceLookup.GetFlag(77460) && (int)this.session.Slots.SecondDimension.Status == ResourceLookup.GetFlag(77464))
                             {
                                 int value = ResourceLookup.GetFlag(77472);
-                                this.Outcome = (Callback)value;
+                                this.Status = (Callback)value;
                             }
                             else
                             {
                                 int value = ResourceLookup.GetFlag(77468);
-                                this.Outcome = (Callback)value;
+                                this.Status = (Callback)value;
                             }
                             // Both outcome branches end with Finish, so only Outcome differs
                             // between them.

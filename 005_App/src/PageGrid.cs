@@ -58,6 +58,27 @@ namespace App {
       public Label2[] startPoints = new Label2[ResourceLookup.GetFlag(90076)];
 
       public Label2[] onPause = new Label2[ResourceLookup.GetFlag(90080)];
+
+      public Label2 Elapsed;
+      public Label2 LeftIndicator { get => position; set => position = value; }
+      public Label2 LeftIdleIndicator => start;
+      public ComparableValue RightIndicator { get => failure; set => failure = value; }
+      public ComparableValue RightIdleIndicator => end;
+      public Label2 RemainingTime { get => position; set => position = value; }
+      public Label2 StepTime => start;
+      public ComparableValue Position { get => failure; set => failure = value; }
+      public ComparableValue StartPosition => end;
+      public ChangeNotice Demand { get => current; set => current = value; }
+      public AppSettings Settings => items2;
+      public TextValue Channel => onStart;
+      public ChangeNotice SelectedRow => onStop;
+      public Label2[] SelectedKey => onPause;
+      public Label2 ReferencePoint => initialPosition;
+      public Label2 SettleTime => buffer;
+      public Label2 StartDelay => onResume;
+      public Label2 StopDelay => initialPosition;
+      public Label2 ElapsedLimit => maximum;
+      public PageGrid.RefreshHandler Handle => source;
     }
 
     public struct PageRow {
@@ -73,6 +94,15 @@ namespace App {
       public ValueHolder<ChangeNotice> Link;
 
       public ValueHolder<RangeItem> Parent;
+
+      public ChangeNotice Start { get => Key; set => Key = value; }
+      public ChangeNotice End { get => Value; set => Value = value; }
+      public ChangeNotice Demand => Key;
+      public BindableList<ChangeNotice> Span => Children;
+      public BindableList<ChangeNotice> Definition => Children;
+      public ValueHolder<ChangeNotice> Primary => Link;
+      public ValueHolder<ChangeNotice> Result => Link;
+      public ValueHolder<RangeItem> Secondary => Parent;
     }
 
     private PageGrid.PageRow[] rows;
@@ -214,6 +244,28 @@ namespace App {
         this.limits = value;
       }
     }
+
+    public PageGrid.PageRow[] Steps => this.rows;
+
+    public int CurrentStep => this.state.CurrentPageIndex;
+
+    public Callback Result { get => this.Status; set => this.Status = value; }
+
+    public Label2 Elapsed => this.state.Elapsed;
+
+    public string StepType => this.PageText;
+
+    public string ErrorKind => this.ErrorText;
+
+    public ChangeNotice GaugeValue { get => this.SelectedRow; set => this.SelectedRow = value; }
+
+    public TextValue ContextValue { get => this.StartValue; set => this.StartValue = value; }
+
+    public Label2 FirstTime { get => this.SelectedKey; set => this.SelectedKey = value; }
+
+    public Label2 SecondTime { get => this.InitialPosition; set => this.InitialPosition = value; }
+
+    public BindableList<Label2> TimeWindow => this.limits;
 
     public Label2 Buffer {
       get {
@@ -391,7 +443,7 @@ namespace App {
         if (this.navigator == null) {
           return "";
         }
-        return this.navigator.DisplayText;
+        return this.navigator.DisplayName;
       }
     }
 
@@ -456,9 +508,9 @@ namespace App {
       this.state.editor = this.Editor;
       this.state.IsReady = (ResourceLookup.GetFlag(78408) != 0);
       this.state.CurrentPageIndex = ResourceLookup.GetFlag(78412);
-      this.state.end = this.EndPoint;
-      this.state.start = this.StartPoint;
-      this.state.text = this.Caption;
+      this.state.end = this.Unit;
+      this.state.start = this.StepTime;
+      this.state.text = this.Tolerance;
       // The slot indices come from ResourceLookup and must be within the array sizes set in
       // PageGridState.
       this.state.startPoints[ResourceLookup.GetFlag(78416)] = this.StartPoint2;
@@ -517,11 +569,11 @@ namespace App {
               // Two specific error codes report and then stop. Any other error reports and then
               // finishes, and no error finishes without a report.
               if (this.state.LastError == (TestStep.ErrorType)ResourceLookup.GetFlag(78448) || this.state.LastError == (TestStep.ErrorType)ResourceLookup.GetFlag(78452)) {
-                InstanceHolder1402.Get(this).ReportError(ref flag2, this.Outcome);
+                InstanceHolder1402.Get(this).ReportError(ref flag2, this.ResultText);
                 InstanceHolder1402.Get(this).Stop();
               }
               else {
-                InstanceHolder1402.Get(this).ReportError(ref flag2, this.Outcome);
+                InstanceHolder1402.Get(this).ReportError(ref flag2, this.ResultText);
                 InstanceHolder1402.Get(this).Finish();
               }
             }

@@ -394,7 +394,7 @@ namespace App
         {
             get
             {
-                return ((this.currentState == null) ? "" : this.currentState.Name);
+                return ((this.currentState == null) ? "" : this.currentState.Description);
             }
         }
 
@@ -494,24 +494,24 @@ namespace App
             this.LabelResultMode = (Callback)ResourceLookup.GetFlag(87344);
             this.state.dataHandler = new ProcessingNode.DataHandler(this.Log);
             this.state.settings = this.Settings;
-            this.state.snapshot = this.EditorState;
+            this.state.snapshot = this.Editor;
             this.state.segments = this.segments;
             this.state.isActive = ResourceLookup.GetFlag(87348) != 0;
-            this.state.mode = this.RunMode;
+            this.state.mode = this.Tolerance;
             this.state.slots[ResourceLookup.GetFlag(87352)] = base.StartPoint2;
             this.state.slots[ResourceLookup.GetFlag(87356)] = base.EndPoint2;
-            this.state.title = base.TitleValue;
-            this.state.changeNotice = this.RangeSetting;
+            this.state.title = base.ReferencePoint;
+            this.state.changeNotice = this.Demand;
             this.state.isEnabled = this.IsEnabled;
             this.state.alignment = this.Alignment;
             // The alternate alignment replaces the normal one when the licensing check matches or
             // the licence is privileged.
             if (InstanceHolder0712.Invoke(SingletonHolder027.Call(Licensing.Name), StringTable.GetString(70866)) || Licensing.IsPrivileged)
             {
-                this.state.alignment = this.AlternateAlignment;
+                this.state.alignment = this.SecondaryAlignment;
             }
-            this.state.caption = this.CaptionValue;
-            this.state.suffix = this.SuffixValue;
+            this.state.caption = this.Unit;
+            this.state.suffix = this.StepTime;
             this.state.firstValue = this.valueParameter1.Value;
             this.state.secondValue = this.valueParameter2.Value;
             this.state.thirdValue = this.valueParameter3.Value;
@@ -531,9 +531,9 @@ namespace App
             // Every subscription here must be undone in Detach. Prepare runs on each Execute, so a
             // handler left attached would be added again and called twice on the next run.
             Scheduler.Register(new Scheduler.ScheduleTask(this.Collapse));
-            this.Events.ResetRequested += new ControlHost.ResetHandler(this.Compact);
-            this.Events.Completed += new ControlHost.CompleteHandler(this.Expand);
-            this.Events.StateChanged += new ControlHost.StateChangedHandler(this.Rebalance);
+            this.Host.ResetRequested += new ControlHost.ResetHandler(this.Compact);
+            this.Host.Completed += new ControlHost.CompleteHandler(this.Expand);
+            this.Host.StateChanged += new ControlHost.StateChangedHandler(this.Rebalance);
             this.currentState = this.currentState.Begin();
         }
 
@@ -544,10 +544,10 @@ namespace App
         private void Detach()
         {
             this.state.slots[ResourceLookup.GetFlag(87364)] = base.StartPoint2;
-            this.Events.Completed -= new ControlHost.CompleteHandler(this.Expand);
-            this.Events.ResetRequested -= new ControlHost.ResetHandler(this.Compact);
+            this.Host.Completed -= new ControlHost.CompleteHandler(this.Expand);
+            this.Host.ResetRequested -= new ControlHost.ResetHandler(this.Compact);
             Scheduler.Unregister(new Scheduler.ScheduleTask(this.Collapse));
-            this.Events.StateChanged -= new ControlHost.StateChangedHandler(this.Rebalance);
+            this.Host.StateChanged -= new ControlHost.StateChangedHandler(this.Rebalance);
         }
 
         /// <summary>
@@ -590,7 +590,7 @@ namespace App
                             {
                                 case 0:
                                 case 15:
-                                    InstanceHolder1402.Invoke(this).ShowResult(ref showNow, this.Description);
+                                    InstanceHolder1402.Invoke(this).ShowResult(ref showNow, this.ResultText);
                                     InstanceHolder1402.Invoke(this).CompleteWithFault();
                                     return;
 
@@ -601,12 +601,12 @@ namespace App
                                 case 5:
                                 case 6:
                                 case 8:
-                                    InstanceHolder1402.Invoke(this).ShowResult(ref showNow, this.Description);
+                                    InstanceHolder1402.Invoke(this).ShowResult(ref showNow, this.ResultText);
                                     InstanceHolder1402.Invoke(this).CompleteWithWarning();
                                     return;
 
                                 default:
-                                    InstanceHolder1402.Invoke(this).ShowResult(ref showNow, this.Description);
+                                    InstanceHolder1402.Invoke(this).ShowResult(ref showNow, this.ResultText);
                                     InstanceHolder1402.Invoke(this).Complete();
                                     return;
                             }
@@ -683,6 +683,12 @@ namespace App
             /// fall within this length.
             /// </summary>
             public Label2[] slots = new Label2[ResourceLookup.GetFlag(90308)];
+            public AppSettings setpoint => settings;
+            public EditorSnapshot profile => snapshot;
+            public ChangeNotice target => changeNotice;
+            public ChangeNotice tolerance => change;
+            public bool rate => isEnabled;
+            public ContentAlign duration => alignment;
         }
 
         public delegate void ActionHandler();

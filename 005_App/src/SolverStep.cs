@@ -10,18 +10,18 @@ namespace App {
 			label = StringTable.GetString(72005);
 			Context = session;
 			Context.RemainingTime = Context.StepDuration;
-			Context.CurrentMode = Context.DefaultMode;
+			Context.ActiveSetting = Context.DefaultSetting;
 			// The output must be calculated and stored in Values before Configure runs, because
 			// Configure is passed Values.
-			Context.Values[ResourceLookup.GetFlag(76732)] = CalculateOutput();
+			Context.Points[ResourceLookup.GetFlag(76732)] = CalculateOutput();
 			BindRequest();
-			bool configured = Context.Controller.Configure(Context.OutputChannel, Context.OutputMode, Context.OutputPattern, Context.OutputTiming, Context.Values, Context.OutputLimits);
+			bool configured = Context.Controller.Configure(Context.Description, Context.IsChecked, Context.Alignment, Context.Demand, Context.Points, Context.LimitLabel);
 			Context.Controller.Start();
 			ProcessState.Finished = ResourceLookup.GetFlag(76736) != 0;
 		}
 
 		public override ProcessState Advance() {
-			bool updated = StateHelper.TryUpdateState<Dimension>(Context.Controller.Readings, ResourceLookup.GetFlag(76208), Context.Results.Channel, Context.Range);
+			bool updated = StateHelper.TryUpdateState<Dimension>(Context.Controller.CurrentDimension, ResourceLookup.GetFlag(76208), Context.Results.Channel, Context.Range);
 			return this;
 		}
 
@@ -35,7 +35,7 @@ namespace App {
 			ProcessState.Finished = ResourceLookup.GetFlag(76212) != 0;
 			// An output below this threshold ends the sequence with an error rather than letting
 			// it keep running.
-			if (Label2.LessThan(Context.Values[ResourceLookup.GetFlag(76216)], new Label2(ResourceLookup.GetValue(76220), (Label2.TokenKind)ResourceLookup.GetFlag(76228)))) {
+			if (Label2.LessThan(Context.Points[ResourceLookup.GetFlag(76216)], new Label2(ResourceLookup.GetValue(76220), (Label2.TokenKind)ResourceLookup.GetFlag(76228)))) {
 				Context.Error = (TestStep.ErrorType) ResourceLookup.GetFlag(76232);
 				return new EndState(Context);
 			}

@@ -22,12 +22,12 @@ namespace App
 			// Runs before the next line reads, so if both offsets pick the same step, the current
 			// step gets this new reading.
 			ListAccess.GetAt(this.Context.Run.Steps, Holder0392.Count(this.Context.Run.Steps) - ResourceLookup.GetFlag(76740)).Configuration = this.Context.Recorder.Current;
-			this.Context.Run.CurrentStep.Configuration = ListAccess.GetAt(this.Context.Run.Steps, Holder0392.Count(this.Context.Run.Steps) - ResourceLookup.GetFlag(76744)).Configuration;
+			this.Context.Run.CurrentStep.Value = ListAccess.GetAt(this.Context.Run.Steps, Holder0392.Count(this.Context.Run.Steps) - ResourceLookup.GetFlag(76744)).Configuration;
 			if (ComparableValue.Matches(this.Context.Position, new ComparableValue(ResourceLookup.GetText(76748), (ComparableValue.DateStyle)ResourceLookup.GetFlag(76756))))
 			{
 				ProcessState.Finished = (ResourceLookup.GetFlag(76760) != 0);
 				// Checked before the limit, so a successful update ends the run without an error.
-				if (StateHelper.TryUpdateState<Dimension>(this.Context.Recorder.Current, ResourceLookup.GetFlag(76764), this.Context.Run.CurrentStep, this.Context.Options))
+				if (StateHelper.TryUpdateState<Dimension>(this.Context.Recorder.Current, ResourceLookup.GetFlag(76764), this.Context.Run.CurrentStep, this.Context.SecondDimensions))
 				{
 					return new EndState(this.Context);
 				}

@@ -70,7 +70,7 @@ namespace App
         public override ParserState2 Open()
         {
             bool setupStatus = Context.Device.ApplySetup(Context.Setup);
-            bool limitStatus = Context.Device.ApplyLimits(Context.Limits);
+            bool limitStatus = Context.Device.ApplyLimits(Context.Snapshot);
             Context.ErrorCode = (TestStep.ErrorType)ResourceLookup.GetFlag(80992);
 
             // The device is configured only after the setup and limits have been applied.

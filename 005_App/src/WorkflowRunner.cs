@@ -407,6 +407,16 @@ namespace App
 				this.statusSlot.Handler = value;
 			}
 		}
+		public CacheKey StartValue { get => this.PrimaryColumn; set => this.PrimaryColumn = value; }
+		public CacheKey EndValue { get => this.SecondaryColumn; set => this.SecondaryColumn = value; }
+		public DecimalBinding StartLevel { get => this.FirstParameter; set => this.FirstParameter = value; }
+		public DecimalBinding EndLevel { get => this.SecondParameter; set => this.SecondParameter = value; }
+		public Label2 Duration { get => this.ResultValue; set => this.ResultValue = value; }
+		public ComparableValue Average { get => this.LeftOption; set => this.LeftOption = value; }
+		public ComparableValue Deviation { get => this.RightOption; set => this.RightOption = value; }
+		public BindableList<Dimension> Limits => this.secondaryRanges;
+		public TextValue Options => this.Tolerance;
+		public string CodeText => this.StatusText;
 		public bool IsPrimaryComplete
 		{
 			get
@@ -517,7 +527,7 @@ namespace App
 				{
 					return "";
 				}
-				return this.stepState.Name;
+				return this.stepState.Label;
 			}
 		}
 		public bool IsActive
@@ -577,20 +587,20 @@ namespace App
 			// Takes a fresh copy of session for this run. Changes made to session after this line
 			// do not reach context.state until the next assignment.
 			this.context.state = this.session;
-			this.context.environment = this.Environment;
-			this.context.configuration = this.Configuration;
+			this.context.environment = this.Settings;
+			this.context.configuration = this.Editor;
 			this.context.active = ResourceLookup.GetFlag(79264) != 0;
 			this.context.options = this.Options;
-			this.context.values[ResourceLookup.GetFlag(79268)] = base.LowerValue;
-			this.context.values[ResourceLookup.GetFlag(79272)] = base.UpperValue;
-			this.context.primaryValue = base.PrimaryValue;
-			this.context.currentMarker = base.CurrentMarker;
-			this.context.defaultOption = this.DefaultOption;
-			this.context.secondaryValue = this.SecondaryValue;
+			this.context.values[ResourceLookup.GetFlag(79268)] = base.StartPoint2;
+			this.context.values[ResourceLookup.GetFlag(79272)] = base.EndPoint2;
+			this.context.primaryValue = base.ReferencePoint;
+			this.context.currentMarker = base.Demand;
+			this.context.defaultOption = this.Unit;
+			this.context.secondaryValue = this.StepTime;
 			this.context.markers = this.markers;
 			this.context.primaryRanges = this.primaryRanges;
-			this.context.column = this.Environment.DefaultColumn;
-			this.context.parameter = this.Environment.DefaultParameter;
+			this.context.column = this.Settings.DefaultColumn;
+			this.context.parameter = this.Settings.DefaultParameter;
 			this.context.primaryColumn = this.primaryColumnBox.Value;
 			this.context.secondParameter = this.secondParameterValue.Value;
 			this.context.firstParameter = this.firstParameterValue.Value;
@@ -610,9 +620,9 @@ namespace App
 			// null.
 			this.stepState = new ExpressionState(this.context);
 			Scheduler.Register(new Scheduler.ScheduleTask(this.OnShutdown));
-			this.Events.ResetRequested += new ControlHost.ResetHandler(this.OnProgress);
-			this.Events.Completed += new ControlHost.CompleteHandler(this.OnChange);
-			this.Events.StateChanged += new ControlHost.StateChangedHandler(this.OnCancel);
+			this.Host.ResetRequested += new ControlHost.ResetHandler(this.OnProgress);
+			this.Host.Completed += new ControlHost.CompleteHandler(this.OnChange);
+			this.Host.StateChanged += new ControlHost.StateChangedHandler(this.OnCancel);
 			// Runs after the subscriptions, so events raised while entering the first step are
 			// already received.
 			this.stepState = this.stepState.Accept();
@@ -620,13 +630,13 @@ namespace App
 		private void EndRun()
 		{
 			// Reads CurrentMarker before the handlers are removed.
-			this.context.currentMarker = base.CurrentMarker;
+			this.context.currentMarker = base.Demand;
 			// Removing with a new delegate works because delegates compare equal by target and
 			// method. The -= removes the instance added in BeginRun.
-			this.Events.ResetRequested -= new ControlHost.ResetHandler(this.OnProgress);
-			this.Events.Completed -= new ControlHost.CompleteHandler(this.OnChange);
+			this.Host.ResetRequested -= new ControlHost.ResetHandler(this.OnProgress);
+			this.Host.Completed -= new ControlHost.CompleteHandler(this.OnChange);
 			Scheduler.Unregister(new Scheduler.ScheduleTask(this.OnShutdown));
-			this.Events.StateChanged -= new ControlHost.StateChangedHandler(this.OnCancel);
+			this.Host.StateChanged -= new ControlHost.StateChangedHandler(this.OnCancel);
 		}
 		private void OnExecute()
 		{
@@ -655,11 +665,11 @@ namespace App
 							// ref, so SetResult may change accepted.
 							if ((int)this.context.lastError == ResourceLookup.GetFlag(79312) || (int)this.context.lastError == ResourceLookup.GetFlag(79316))
 							{
-								InstanceHolder1402.Get(this).SetResult(ref accepted, this.ResultInfo);
+								InstanceHolder1402.Get(this).SetResult(ref accepted, this.ResultText);
 								InstanceHolder1402.Get(this).Abort();
 								return;
 							}
-							InstanceHolder1402.Get(this).SetResult(ref accepted, this.ResultInfo);
+							InstanceHolder1402.Get(this).SetResult(ref accepted, this.ResultText);
 							InstanceHolder1402.Get(this).Complete();
 							return;
 						}

@@ -46,11 +46,11 @@ namespace App
 
             // Copied before the marker check, so currentSlot holds the current position whether or
             // not the check fails.
-            this.context.state.currentSlot.Position = this.context.events.CurrentPosition;
+            this.context.state.currentSlot.Value = this.context.events.CurrentPosition;
 
             // This step can fail only when the current position is not one of the markers.
             // Otherwise the state stays as it is.
-            if (!this.context.markers.Contains(this.context.state.currentSlot.Position))
+            if (!this.context.markers.Contains(this.context.state.currentSlot.Value))
             {
                 if ((ChangeNotice.Matches(this.context.markers.Sensor.Value, this.context.markers.Sensor.Value)))
                 {
@@ -88,12 +88,12 @@ namespace App
                 // logged.
                 InstanceHolder049.Invoke(this.context.state.Keys, this.snapshotEntry);
                 //PCB 배출 및 프로그램 마킹 동작의 성공을 확인하기 위해 라벨러가 동작한 Locbar를 저장
-                this.context.state.labelSlot.Position = this.context.events.LabelPosition;
+                this.context.state.labelSlot.Value = this.context.events.LabelPosition;
                 // Decreases on every pass through this block. lastError is set only while it
                 // differs from rightOption, so equal values fail with the previous lastError.
                 this.context.fallbackOption = (ComparableValue.Subtract(this.context.fallbackOption, new ComparableValue(ResourceLookup.GetValue(88444), (ComparableValue.DateStyle)ResourceLookup.GetFlag(88452))));
 
-                if (Dimension.NotEqual(this.context.state.labelSlot.Position, this.context.currentRange))
+                if (Dimension.NotEqual(this.context.state.labelSlot.Value, this.context.currentRange))
                 {
                     if (ComparableValue.NotEqual(this.context.fallbackOption, this.context.rightOption))
                     {

@@ -106,6 +106,13 @@ namespace App
 			public Label2 Value;
 
 			public List<WorkflowRunner.SnapshotEntry> Entries;
+
+			public List<WorkflowRunner.SnapshotEntry> Keys => Entries;
+			public ValueHolder<ChangeNotice> currentSlot => MarkerSlot;
+			public ValueHolder<Dimension> labelSlot => SecondaryRangeSlot;
+			public ComparableValue counter { get => Option; set => Option = value; }
+			public Label2 result { get => Value; set => Value = value; }
+			public Label2 SecondaryValue { get => Value; set => Value = value; }
 		}
 		private WorkflowRunner.SessionState session;
 

@@ -45,11 +45,11 @@ namespace App {
             this.confirmSetting = new NamedValue<bool>(StringTable.GetString(68822), (ResourceLookup.GetFlag(85124) != 0));
             this.startSetting = new NamedValue<TextValue>(StringTable.GetString(70879), new TextValue(ResourceLookup.GetValue(85128), ((TextValue.ModeKind)(ResourceLookup.GetFlag(85136)))));
             this.limitSetting = new NamedValue<TextValue>(StringTable.GetString(70906), new TextValue(ResourceLookup.GetValue(85140), ((TextValue.ModeKind)(ResourceLookup.GetFlag(85148)))));
-            this.headerList = new BindableList<ChangeNotice>(StringTable.GetString(38616), new ItemCache<ChangeNotice>(new ChangeNotice(ResourceLookup.GetValue(85152), ((ChangeNotice.ChangeKind)(ResourceLookup.GetFlag(85160)))), new ChangeNotice(ResourceLookup.GetValue(85164), ((ChangeNotice.ChangeKind)(ResourceLookup.GetFlag(85172)))), new Anchor(ResourceLookup.GetValue(85176), ((Anchor.AnnotationKind)(ResourceLookup.GetFlag(85184))))));
-            this.footerList = new BindableList<Label2>(StringTable.GetString(64464), new ItemCache<Label2>(new Label2(ResourceLookup.GetValue(85188), ((Label2.TokenKind)(ResourceLookup.GetFlag(85196)))), new Label2(ResourceLookup.GetValue(85200), ((Label2.TokenKind)(ResourceLookup.GetFlag(85208)))), new Anchor(ResourceLookup.GetValue(85212), ((Anchor.AnnotationKind)(ResourceLookup.GetFlag(85220))))));
-            this.sidebarList = new BindableList<RangeItem>(StringTable.GetString(64489), new ItemCache<RangeItem>(new RangeItem(ResourceLookup.GetValue(85224), ResourceLookup.GetValue(85232), ((RangeItem.ItemKind)(ResourceLookup.GetFlag(85240)))), new RangeItem(ResourceLookup.GetValue(85244), ResourceLookup.GetValue(85252), ((RangeItem.ItemKind)(ResourceLookup.GetFlag(85260)))), new Anchor(ResourceLookup.GetValue(85264), ((Anchor.AnnotationKind)(ResourceLookup.GetFlag(85272))))));
-            this.toolbarList = new BindableList<Dimension>(StringTable.GetString(64514), new ItemCache<Dimension>(new Dimension(ResourceLookup.GetValue(85276), ResourceLookup.GetValue(85284), ((Dimension.ElementKind)(ResourceLookup.GetFlag(85292)))), new Dimension(ResourceLookup.GetValue(85296), ResourceLookup.GetValue(85304), ((Dimension.ElementKind)(ResourceLookup.GetFlag(85312)))), new Anchor(ResourceLookup.GetValue(85316), ((Anchor.AnnotationKind)(ResourceLookup.GetFlag(85324))))));
-            this.choices = new BindableList<ChoiceItem>(StringTable.GetString(72250), new ItemCache<ChoiceItem>(new ChoiceItem(ResourceLookup.GetValue(85328), ((ChoiceItem.ChoiceKind)(ResourceLookup.GetFlag(85336)))), new ChoiceItem(ResourceLookup.GetValue(85340), ((ChoiceItem.ChoiceKind)(ResourceLookup.GetFlag(85348)))), new Anchor(ResourceLookup.GetValue(85352), ((Anchor.AnnotationKind)(ResourceLookup.GetFlag(85360))))), (ResourceLookup.GetFlag(85364) != 0));
+            this.headerList = new BindableList<ChangeNotice>(StringTable.GetString(38616), new ItemCache<ChangeNotice>(new ChangeNotice(ResourceLookup.GetValue(85152), ((ChangeNotice.ChangeKind)(ResourceLookup.GetFlag(85160)))), new ChangeNotice(ResourceLookup.GetValue(85164), ((ChangeNotice.ChangeKind)(ResourceLookup.GetFlag(85172))))), new Anchor(ResourceLookup.GetValue(85176), ((Anchor.AnnotationKind)(ResourceLookup.GetFlag(85184)))));
+            this.footerList = new BindableList<Label2>(StringTable.GetString(64464), new ItemCache<Label2>(new Label2(ResourceLookup.GetValue(85188), ((Label2.TokenKind)(ResourceLookup.GetFlag(85196)))), new Label2(ResourceLookup.GetValue(85200), ((Label2.TokenKind)(ResourceLookup.GetFlag(85208))))), new Anchor(ResourceLookup.GetValue(85212), ((Anchor.AnnotationKind)(ResourceLookup.GetFlag(85220)))));
+            this.sidebarList = new BindableList<RangeItem>(StringTable.GetString(64489), new ItemCache<RangeItem>(new RangeItem(ResourceLookup.GetValue(85224), ResourceLookup.GetValue(85232), ((RangeItem.ItemKind)(ResourceLookup.GetFlag(85240)))), new RangeItem(ResourceLookup.GetValue(85244), ResourceLookup.GetValue(85252), ((RangeItem.ItemKind)(ResourceLookup.GetFlag(85260))))), new Anchor(ResourceLookup.GetValue(85264), ((Anchor.AnnotationKind)(ResourceLookup.GetFlag(85272)))));
+            this.toolbarList = new BindableList<Dimension>(StringTable.GetString(64514), new ItemCache<Dimension>(new Dimension(ResourceLookup.GetValue(85276), ResourceLookup.GetValue(85284), ((Dimension.ElementKind)(ResourceLookup.GetFlag(85292)))), new Dimension(ResourceLookup.GetValue(85296), ResourceLookup.GetValue(85304), ((Dimension.ElementKind)(ResourceLookup.GetFlag(85312))))), new Anchor(ResourceLookup.GetValue(85316), ((Anchor.AnnotationKind)(ResourceLookup.GetFlag(85324)))));
+            this.choices = new BindableList<ChoiceItem>(StringTable.GetString(72250), new ItemCache<ChoiceItem>(new ChoiceItem(ResourceLookup.GetValue(85328), ((ChoiceItem.ChoiceKind)(ResourceLookup.GetFlag(85336)))), new ChoiceItem(ResourceLookup.GetValue(85340), ((ChoiceItem.ChoiceKind)(ResourceLookup.GetFlag(85348))))), new Anchor(ResourceLookup.GetValue(85352), ((Anchor.AnnotationKind)(ResourceLookup.GetFlag(85360)))), (ResourceLookup.GetFlag(85364) != 0));
             this.timeoutItem = new Item<Label2>(StringTable.GetString(72420), new Label2(ResourceLookup.GetValue(85368), ((Label2.TokenKind)(ResourceLookup.GetFlag(85376)))), (ResourceLookup.GetFlag(85380) != 0));
             this.allowedItem = new Item<bool>(StringTable.GetString(72449), (ResourceLookup.GetFlag(85384) != 0), (ResourceLookup.GetFlag(85388) != 0));
             this.Initialize();
@@ -121,6 +121,20 @@ namespace App {
             }
         }
         
+        public bool IsOptional { get => this.autoStartSetting.Value; set => this.autoStartSetting.Value = value; }
+
+        public bool ShowDetails { get => this.confirmSetting.Value; set => this.confirmSetting.Value = value; }
+
+        public TextValue Description { get => this.startSetting.Value; set => this.startSetting.Value = value; }
+
+        public TextValue Category { get => this.limitSetting.Value; set => this.limitSetting.Value = value; }
+
+        public BindableList<ChangeNotice> Rates => this.headerList;
+
+        public int Station => this.Sequence;
+
+        public Dimension Measured => this.Toolbar;
+
         public override bool IsAllowed {
             get {
                 return this.allowedItem.Value;
@@ -388,7 +402,7 @@ namespace App {
                 if ((this.parser == null)) {
                     return "";
                 }
-                return this.parser.Name;
+                return this.parser.StateID;
             }
         }
         
@@ -452,10 +466,10 @@ namespace App {
             this.state.Slots = this.slots;
             // StartPoint and Limit may not be set yet at construction. Prepare assigns them again
             // on every Execute.
-            this.state.StartPoint = this.StartPoint;
-            this.state.CurrentPoint = this.StartPoint;
-            this.state.CurrentLimit = this.Limit;
-            this.state.Limit = this.Limit;
+            this.state.StartPoint = this.StepTime;
+            this.state.CurrentPoint = this.StepTime;
+            this.state.CurrentLimit = this.Unit;
+            this.state.Limit = this.Unit;
             this.state.OnData = new DocumentEditor.DataHandler(this.Log);
         }
         
@@ -466,18 +480,18 @@ namespace App {
         /// </summary>
         private void Prepare() {
             this.state.Settings = this.Settings;
-            this.state.Snapshot = this.Snapshot;
+            this.state.Snapshot = this.Editor;
             this.state.IsActive = (ResourceLookup.GetFlag(85084) != 0);
-            this.state.Limit = this.Limit;
-            this.state.StartPoint = this.StartPoint;
-            this.state.CurrentPoint = this.StartPoint;
-            this.state.Limit = this.Limit;
-            this.state.CurrentLimit = this.Limit;
-            this.state.Caption = this.Caption;
+            this.state.Limit = this.Unit;
+            this.state.StartPoint = this.StepTime;
+            this.state.CurrentPoint = this.StepTime;
+            this.state.Limit = this.Unit;
+            this.state.CurrentLimit = this.Unit;
+            this.state.Caption = this.Tolerance;
             // These indexes must fall inside the Points array, whose length comes from a lookup in
             // EditorState, or the store throws IndexOutOfRangeException.
             this.state.Points[ResourceLookup.GetFlag(85088)] = this.StartPoint2;
-            this.state.Points[ResourceLookup.GetFlag(85092)] = this.EndPoint;
+            this.state.Points[ResourceLookup.GetFlag(85092)] = this.EndPoint2;
             this.state.ReferencePoint = this.ReferencePoint;
             this.state.Demand = this.Demand;
             this.state.IsOptional = this.IsOptional;
@@ -486,12 +500,12 @@ namespace App {
             // alternate alignment replaces the normal one.
             if ((InstanceHolder0712.AreEqual(SingletonHolder027.Normalize(Licensing.Name), StringTable.GetString(70866)) 
                         || Licensing.IsUnrestricted)) {
-                this.state.Alignment = this.AlternateAlignment;
+                this.state.Alignment = this.SecondaryAlignment;
             }
             this.state.ShowDetails = this.ShowDetails;
             this.state.Settings = this.Settings;
-            this.state.Snapshot = this.Snapshot;
-            this.state.Snapshot = this.Snapshot;
+            this.state.Snapshot = this.Editor;
+            this.state.Snapshot = this.Editor;
             this.state.Choices = this.choices.Items;
             this.state.Timeout = this.Timeout;
             this.state.IsAllowed = this.IsAllowed;
@@ -550,11 +564,11 @@ namespace App {
                             // other error is shown and the run continues.
                             if ((((int)this.state.Error == ResourceLookup.GetFlag(85108)) 
                                         || ((int)this.state.Error == ResourceLookup.GetFlag(85112)))) {
-                                InstanceHolder1402.Get(this).ShowError(ref f, this.ErrorMessage);
+                                InstanceHolder1402.Get(this).ShowError(ref f, this.ResultText);
                                 InstanceHolder1402.Get(this).Abort();
                                 return;
                             }
-                            InstanceHolder1402.Get(this).ShowError(ref f, this.ErrorMessage);
+                            InstanceHolder1402.Get(this).ShowError(ref f, this.ResultText);
                             InstanceHolder1402.Get(this).Continue();
                             return;
                         }
@@ -631,6 +645,30 @@ namespace App {
             /// index.
             /// </summary>
             public Label2[] Points = new Label2[ResourceLookup.GetFlag(90144)];
+
+            public ControlHost Device => Host;
+            public ControlHost Board => Host;
+            public DocumentEditor.DataHandler Owner => OnData;
+            public DocumentEditor.DataHandler Handler => OnData;
+            public DocumentEditor.ActionHandler OnClose => OnAction;
+            public DocumentEditor.ActionHandler StatusView => OnAction;
+            public bool Started { get => IsActive; set => IsActive = value; }
+            public string StatusMessage { get => Message; set => Message = value; }
+            public TestStep.ErrorType ErrorCode { get => Error; set => Error = value; }
+            public AppSettings Setup => Settings;
+            public ItemCache<ChoiceItem> Limits => Choices;
+            public DocumentEditor.EditorSlots Results => Slots;
+            public DocumentEditor.EditorSlots Display => Slots;
+            public Label2 ElapsedTime { get => CurrentPoint; set => CurrentPoint = value; }
+            public Label2 StartTime => StartPoint;
+            public Label2 ZeroTime => StartPoint;
+            public ComparableValue CycleTime { get => CurrentLimit; set => CurrentLimit = value; }
+            public ComparableValue CycleStart => Limit;
+            public ComparableValue StableTime { get => CurrentLimit; set => CurrentLimit = value; }
+            public TextValue StartMode => Caption;
+            public bool StartLevel => IsOptional;
+            public ContentAlign StartRate => Alignment;
+            public Label2[] StartPoint2 => Points;
             
             public EditorState() {
             }
@@ -653,6 +691,19 @@ namespace App {
             public ValueHolder<ChoiceItem> Margin;
             
             public ValueHolder<ChoiceItem> Padding;
+
+            public ValueHolder<ChangeNotice> Gauge1 => Header;
+            public ValueHolder<Label2> Gauge2 => Footer;
+            public ValueHolder<Dimension> Gauge3 => Toolbar;
+            public ValueHolder<RangeItem> Gauge4 => Sidebar;
+            public ValueHolder<ChoiceItem> Gauge5 => Padding;
+            public ValueHolder<ChoiceItem> Gauge6 => Margin;
+            public ValueHolder<ChangeNotice> Channel1 => Header;
+            public ValueHolder<Label2> Channel2 => Footer;
+            public ValueHolder<ChoiceItem> Channel3 => Padding;
+            public ValueHolder<ChoiceItem> Channel4 => Margin;
+            public ValueHolder<Dimension> Channel5 => Toolbar;
+            public ValueHolder<RangeItem> Channel6 => Sidebar;
         }
         
         public delegate void ActionHandler();

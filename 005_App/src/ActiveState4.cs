@@ -22,7 +22,7 @@ namespace App
             // Tick checks these copies, so its checks see the values from the most recent Step.
             this.context.Parameters.MeasuredValue = this.context.Device.MeasuredValue;
             this.context.Parameters.Rate = this.context.Device.Rate;
-            this.context.Parameters.Level = this.context.Device.Level;
+            this.context.Parameters.Level = this.context.Device.Reading;
             return this;
         }
 

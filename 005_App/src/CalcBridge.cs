@@ -40,7 +40,7 @@ namespace App
         /// <summary>
         /// One dictionary shared by all instances, filled through RegisterItems.
         /// </summary>
-        private static Dictionary<int, List<ChargeSet.Charge>> chargeGroups = InstanceHolder044.Invoke();
+        private static Dictionary<int, List<PageSource.Charge>> chargeGroups = InstanceHolder044.Invoke();
         /// <summary>
         /// These settings are built once when the type is first used and are shared by every
         /// instance.
@@ -102,7 +102,7 @@ namespace App
         /// entries add to neither the sum nor the count. With a zero start and a step of one, valid
         /// amounts 2, 4 and 6 give 12 / 3 = 4.
         /// </summary>
-        public static Label2 SumAmounts(Dictionary<int, List<ChargeSet.Charge>> tempCommErrCount)
+        public static Label2 SumAmounts(Dictionary<int, List<PageSource.Charge>> tempCommErrCount)
         {
             int num = ResourceLookup.GetFlag(70780);
             Label2 dvalue = new Label2(ResourceLookup.GetValue(70796), (Label2.TokenKind) ResourceLookup.GetFlag(70804));
@@ -114,7 +114,7 @@ namespace App
             {
                 if (Holder044.Execute(tempCommErrCount, i))
                 {
-                    List<ChargeSet.Charge> list = StaticHolder35.Invoke();
+                    List<PageSource.Charge> list = StaticHolder35.Invoke();
                     list = SingletonHolder025.Execute(tempCommErrCount, i);
                     for (int j = ResourceLookup.GetFlag(70812); j < Holder046.Execute(list); j += ResourceLookup.GetFlag(70820))
                     {

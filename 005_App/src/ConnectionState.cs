@@ -51,7 +51,7 @@ namespace App
         {
             // A lost connection picks its message and error code by Logger2.Enabled. Either way
             // the sequence restarts.
-            if (!this.context.Device.IsConnected(ResourceLookup.GetFlag(11420) != 0))
+            if (!this.context.Device.Check(ResourceLookup.GetFlag(11420) != 0))
             {
                 if (Logger2.Enabled)
                 {

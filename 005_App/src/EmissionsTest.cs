@@ -224,6 +224,18 @@ namespace App
             }
         }
 
+        public Label2 Duration { get => this.LastMeasurement; set => this.LastMeasurement = value; }
+        public Label2 GradientPeriod { get => this.LastMeasurement; set => this.LastMeasurement = value; }
+
+        public bool OptionA { get => this.Recording; set => this.Recording = value; }
+        public bool OptionB { get => this.Capturing; set => this.Capturing = value; }
+        public bool OptionC { get => this.enableSetting.Value; set => this.enableSetting.Value = value; }
+        public bool UseCorrection => this.OptionA;
+        public bool UseInjectorList => this.OptionB;
+
+        public string ResultFile { get => this.DataPane; set => this.DataPane = value; }
+        public string ReferenceFile { get => this.baseName.Value; set => this.baseName.Value = value; }
+
         /// <summary>
         /// Resets every output value and its unit to the configured defaults. The remark is cleared
         /// here but is not set anywhere else in this class.

@@ -47,6 +47,14 @@ namespace App
 
 		public bool IsEnabled => signalState.IsEnabled;
 
+		public string ReportText => statusText;
+
+		public bool IsRunning => busy;
+
+		public PressureState Status => signalState.State;
+
+		public ControlHost.LabelsPart Messages => host.Texts;
+
 		public void Start()
 		{
 			// Prepare rebuilds the idle state and already starts it; the call below then starts

@@ -132,7 +132,7 @@ namespace App
 		}
 		public string CurrentState
 		{
-			get { return this.state.StateName; }
+			get { return this.state.Description; }
 		}
 		#endregion
 
@@ -343,6 +343,9 @@ namespace App
 			public CacheKey Minimum;	// 設定値保存用
 			public CacheKey Maximum;	// 位置情報(読み込み値)保存用
 			public ChangeNotice Setpoint;	// モータ状態信号
+			public ChangeNotice MeasuredValue { get => Setpoint; set => Setpoint = value; }
+			public CacheKey Rate { get => Minimum; set => Minimum = value; }
+			public CacheKey Level { get => Maximum; set => Maximum = value; }
 		}
 		public sealed class ControllerData
 		{

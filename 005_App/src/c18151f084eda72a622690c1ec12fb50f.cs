@@ -182,8 +182,8 @@ namespace App {
             if (context.Connection.Channel.Completed) {
                 // Timeout and interval are set on the registration before RegistrationState is
                 // entered, which reads from it.
-                context.Connection.Registration.Timeout = new Duration(context.TimeoutValue, (Duration.TimeUnit)ResourceLookup.GetFlag(11596));
-                context.Connection.Registration.Interval = new Duration(context.IntervalValue, (Duration.TimeUnit)ResourceLookup.GetFlag(11600));
+                context.Connection.Registration.Timeout = new Label2(context.TimeoutValue, (Label2.TokenKind)ResourceLookup.GetFlag(11596));
+                context.Connection.Registration.Interval = new Label2(context.IntervalValue, (Label2.TokenKind)ResourceLookup.GetFlag(11600));
                 return new RegistrationState(context);
             }
             int previous = polls;
@@ -269,11 +269,11 @@ namespace App {
                         site = StringTable.GetString(12501);
                     }
                     InstanceHolder0012.Call(registryKey, StringTable.GetString(12504), site);
-                    ConfigReader reader = new ConfigReader();
-                    ConfigEntry2 entry = reader.Read(StringTable.GetString(12531));
-                    InstanceHolder0012.Call(registryKey, StringTable.GetString(12548), entry.Value);
-                    entry = reader.Read(StringTable.GetString(12563));
-                    InstanceHolder0012.Call(registryKey, StringTable.GetString(12580), entry.Value);
+                    IConfigReader reader = new SettingsFile(Licensing.ConfigPath, FileAccessMode.Read);
+                    string entry = reader.Read(StringTable.GetString(12531), "");
+                    InstanceHolder0012.Call(registryKey, StringTable.GetString(12548), entry);
+                    entry = reader.Read(StringTable.GetString(12563), "");
+                    InstanceHolder0012.Call(registryKey, StringTable.GetString(12580), entry);
                     // Close is reached only after every value has been written.
                     CloseHolder.Call(registryKey);
                 }

@@ -1,0 +1,28 @@
+namespace App
+{
+    /// <summary>
+    /// A plan built on the main step registry: the item list under the names its panel uses.
+    /// </summary>
+    public class Widget : ItemList
+    {
+        private readonly RegistryTable registry;
+
+        public Widget(string name, RegistryTable registry, int id) : base(name, (DocumentOptions)registry)
+        {
+            this.registry = registry;
+            this.Variant = id;
+        }
+
+        public string Title { get => this.DocumentType; set => this.DocumentType = value; }
+
+        public string Description { get => this.DocumentVersion; set => this.DocumentVersion = value; }
+
+        public ConversionState Layout { get => this.State; set => this.State = value; }
+
+        public int ChildCount => this.Count;
+
+        public StateSnapshot GetChild(int index) => this.GetItem(index);
+
+        public RegistryTable GetSettings() => this.registry;
+    }
+}

@@ -11,7 +11,7 @@ namespace App
     {
         private void UpdateLabelColors()
         {
-            Logger2.SessionState state = emptyViewState.GetState();
+            DataAvailability.SessionState state = emptyViewState.GetState();
             // An unchanged stage returns before any repaint, so the captions are recoloured only
             // when the stage moves.
             if (state == lastSessionState)

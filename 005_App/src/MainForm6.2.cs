@@ -1,4 +1,5 @@
 using System;
+using System.Windows.Forms;
 
 namespace App
 {
@@ -9,6 +10,134 @@ namespace App
 		/// </summary>
 		private void InitializeComponent()
 		{
+			labelCache = new Label();
+			labelFormat = new Label();
+			labelPreview = new Label();
+			labelLoadPages = new Label();
+			labelExpiry = new Label();
+			labelTitle = new Label();
+			searchBox = new TextBox();
+			detailsBox = new TextBox();
+			iconOne = new PictureBox();
+			iconTwo = new PictureBox();
+			iconThree = new PictureBox();
+			iconFour = new PictureBox();
+			iconFive = new PictureBox();
+			iconSix = new PictureBox();
+			pathBox = new TextBox();
+			thumbnailA = new PictureBox();
+			thumbnailB = new PictureBox();
+			thumbnailC = new PictureBox();
+			thumbnailD = new PictureBox();
+			captionOne = new Label();
+			captionTwo = new Label();
+			captionThree = new Label();
+			captionFour = new Label();
+			labelA = new Label();
+			labelB = new Label();
+			labelC = new Label();
+			labelD = new Label();
+			labelE = new Label();
+			labelF = new Label();
+			labelG = new Label();
+			labelH = new Label();
+			labelI = new Label();
+			labelJ = new Label();
+			labelK = new Label();
+			labelL = new Label();
+			labelM = new Label();
+			detailLabelA = new Label();
+			detailLabelB = new Label();
+			detailLabelC = new Label();
+			detailLabelD = new Label();
+			detailLabelE = new Label();
+			detailLabelF = new Label();
+			detailLabelG = new Label();
+			detailLabelH = new Label();
+			detailLabelI = new Label();
+			detailLabelJ = new Label();
+			detailLabelK = new Label();
+			detailLabelL = new Label();
+			detailLabelM = new Label();
+			detailLabelN = new Label();
+			detailLabelO = new Label();
+			detailLabelP = new Label();
+			detailLabelQ = new Label();
+			detailLabelR = new Label();
+			detailLabelS = new Label();
+			detailLabelT = new Label();
+			detailLabelU = new Label();
+			detailLabelV = new Label();
+			detailLabelW = new Label();
+			detailLabelX = new Label();
+			detailLabelY = new Label();
+			detailLabelZ = new Label();
+			detailLabelAa = new Label();
+			detailLabelAb = new Label();
+			fieldBoxA = new TextBox();
+			fieldBoxB = new TextBox();
+			fieldBoxC = new TextBox();
+			footerLabelA = new Label();
+			footerLabelB = new Label();
+			footerLabelC = new Label();
+			footerLabelD = new Label();
+			commentLabelA = new Label();
+			dataSource = new DataSource();
+			commentLabelE = new Label();
+			commentLabelF = new Label();
+			commentBox = new TextBox();
+			buttonLabelA = new Label();
+			buttonLabelB = new Label();
+			buttonIcon = new PictureBox();
+			buttonLabelC = new Label();
+			buttonLabelD = new Label();
+			buttonIconB = new PictureBox();
+			buttonLabelE = new Label();
+			buttonLabelF = new Label();
+			buttonBoxA = new TextBox();
+			buttonLabelG = new Label();
+			buttonBoxB = new TextBox();
+			buttonLabelH = new Label();
+			buttonBoxC = new TextBox();
+			buttonLabelI = new Label();
+			buttonLabelJ = new Label();
+			buttonLabelK = new Label();
+			buttonLabelL = new Label();
+			buttonLabelM = new Label();
+			buttonLabelN = new Label();
+			buttonLabelO = new Label();
+			buttonLabelP = new Label();
+			buttonLabelQ = new Label();
+			buttonLabelR = new Label();
+			buttonLabelS = new Label();
+			buttonLabelT = new Label();
+			buttonLabelU = new Label();
+			buttonLabelV = new Label();
+			buttonLabelW = new Label();
+			buttonLabelY = new Label();
+			buttonLabelZ = new Label();
+			mainLayout = new TableLayoutPanel();
+			mainLayout.Dock = DockStyle.Fill;
+			mainLayout.AutoScroll = true;
+			mainLayout.ColumnCount = 2;
+			mainLayout.Controls.AddRange(new Control[]
+			{
+				labelCache, labelFormat, labelPreview, labelLoadPages, labelExpiry, labelTitle, searchBox, detailsBox,
+				iconOne, iconTwo, iconThree, iconFour, iconFive, iconSix, pathBox, thumbnailA, thumbnailB, thumbnailC,
+				thumbnailD, captionOne, captionTwo, captionThree, captionFour, labelA, labelB, labelC, labelD, labelE,
+				labelF, labelG, labelH, labelI, labelJ, labelK, labelL, labelM, detailLabelA, detailLabelB, detailLabelC,
+				detailLabelD, detailLabelE, detailLabelF, detailLabelG, detailLabelH, detailLabelI, detailLabelJ,
+				detailLabelK, detailLabelL, detailLabelM, detailLabelN, detailLabelO, detailLabelP, detailLabelQ,
+				detailLabelR, detailLabelS, detailLabelT, detailLabelU, detailLabelV, detailLabelW, detailLabelX,
+				detailLabelY, detailLabelZ, detailLabelAa, detailLabelAb, fieldBoxA, fieldBoxB, fieldBoxC, footerLabelA,
+				footerLabelB, footerLabelC, footerLabelD, commentLabelA, dataSource, commentLabelE, commentLabelF,
+				commentBox, buttonLabelA, buttonLabelB, buttonIcon, buttonLabelC, buttonLabelD, buttonIconB,
+				buttonLabelE, buttonLabelF, buttonBoxA, buttonLabelG, buttonBoxB, buttonLabelH, buttonBoxC, buttonLabelI,
+				buttonLabelJ, buttonLabelK, buttonLabelL, buttonLabelM, buttonLabelN, buttonLabelO, buttonLabelP,
+				buttonLabelQ, buttonLabelR, buttonLabelS, buttonLabelT, buttonLabelU, buttonLabelV, buttonLabelW,
+				buttonLabelY, buttonLabelZ
+			});
+			Controls.Add(mainLayout);
 			CheckedSetter.Invoke(commentLabelA, ResourceLookup.GetFlag(51756) != 0);
 			InstanceHolder132.Invoke(commentLabelA, new System.Drawing.Size(ResourceLookup.GetFlag(51760), ResourceLookup.GetFlag(51764)));
 			CheckedSetter.Invoke(commentLabelA, ResourceLookup.GetFlag(51768) != 0);

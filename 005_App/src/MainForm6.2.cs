@@ -175,7 +175,7 @@ namespace App
 			InstanceHolder0832.Invoke(labelM, Converter2.Convert(StringTable.GetString(43629)));
 			InstanceHolder0832.Invoke(detailLabelZ, Converter2.Convert(StringTable.GetString(43656)));
 			InstanceHolder0832.Invoke(detailLabelAa, Converter2.Convert(StringTable.GetString(43693)));
-			SingletonHolder0912.Invoke(detailLabelH, (Licensing.IsLicensed ? 1 : 0) == ResourceLookup.GetFlag(51788));
+			SingletonHolder0912.Invoke(detailLabelH, (Licensing.IsLicensed() ? 1 : 0) == ResourceLookup.GetFlag(51788));
 			InstanceHolder0832.Invoke(detailLabelH, Converter2.Convert(StringTable.GetString(43724)));
 			InstanceHolder0832.Invoke(detailLabelI, Converter2.Convert(StringTable.GetString(43753)));
 			InstanceHolder0832.Invoke(buttonLabelE, Converter2.Convert(StringTable.GetString(43399)));

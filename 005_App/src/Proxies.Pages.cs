@@ -191,8 +191,8 @@ namespace App
 
     internal static class Holder1142
     {
-        internal static void Invoke(WMPLib.IWMPSettings settings, string mode, bool on) => settings.setMode(mode, on);
-        internal static void Apply(WMPLib.IWMPSettings settings, string mode, bool on) => Invoke(settings, mode, on);
+        internal static void Invoke(AxWMPLib.WmpSettings settings, string mode, bool on) => settings.setMode(mode, on);
+        internal static void Apply(AxWMPLib.WmpSettings settings, string mode, bool on) => Invoke(settings, mode, on);
     }
 
     internal static class Holder115
@@ -448,8 +448,8 @@ namespace App
 
     internal static class SingletonHolder0822
     {
-        internal static WMPLib.IWMPSettings Invoke(AxWMPLib.AxWindowsMediaPlayer player) => player.settings;
-        internal static WMPLib.IWMPSettings Apply(AxWMPLib.AxWindowsMediaPlayer player) => Invoke(player);
+        internal static AxWMPLib.WmpSettings Invoke(AxWMPLib.AxWindowsMediaPlayer player) => player.settings;
+        internal static AxWMPLib.WmpSettings Apply(AxWMPLib.AxWindowsMediaPlayer player) => Invoke(player);
     }
 
     internal static class SingletonHolder0852

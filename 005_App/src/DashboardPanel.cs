@@ -325,7 +325,7 @@ namespace App
         /// UpdateControls and UpdateStatus run under syncRoot and only when a test is selected.
         /// UpdateStatus relies on this, because it reads this.document unchecked.
         /// </summary>
-        public override void RefreshAll()
+        public override void RefreshLayout()
         {
             object obj = this.syncRoot;
             bool flag = ResourceLookup.GetFlag(14456) != 0;
@@ -413,7 +413,7 @@ namespace App
             if (this.document != null)
             {
                 // The base refresh runs before any control value is set here.
-                base.RefreshAll();
+                base.RefreshLayout();
                 ImageSource secondaryTarget = this.secondaryGauge;
                 DocumentModel.SlotSet secondarySlots = this.document.Slots;
                 // Values come from document.Slots, not from the stored ranges. Whether a value

@@ -45,7 +45,7 @@ namespace App
             PreventChangedEvents();
         }
 
-        public override void LoadSettings(object d)
+        public override void BindDataSource(object d)
         {
             // d must be an EmissionsTest; any other object gives null here, and the next line
             // throws.

@@ -60,7 +60,7 @@ namespace App {
 			}
 		}
 		
-		public override void ValidateState() {
+		public override void RefreshLayout() {
 			// Base validation runs only once a page is bound.
 			if ((this.pageSource != null)) {
 				this.ValidateCore(ResourceLookup.GetFlag(7364) != 0);
@@ -69,7 +69,7 @@ namespace App {
 		
 		private void ValidateCore(bool d) {
 			if ((this.pageSource != null)) {
-				base.ValidateState();
+				base.RefreshLayout();
 			}
 		}
 		

@@ -274,5 +274,31 @@ namespace App
 			}
 			this.UpdateControls();
 		}
+
+		private void OnFormLoad(object d, EventArgs e)
+		{
+			// The step list is rebuilt each time the page is shown.
+			if (AuditPolicy.Call(this))
+			{
+				this.ReloadPageItems();
+				this.UpdateControls();
+			}
+		}
+
+		/// <summary>
+		/// Binds the current view of the content panel to the selected step.
+		/// </summary>
+		private void UpdateControls()
+		{
+			this.binder.ShowView(this.binder.CurrentKey, this.document);
+		}
+
+		/// <summary>
+		/// Refreshes the current view when it is one of the content panel's views.
+		/// </summary>
+		private void RefreshDisplay()
+		{
+			(InstanceHolder094.Get(this.contentPanel)[this.binder.CurrentKey] as BaseForm2)?.RefreshLayout();
+		}
 	}
 }

@@ -18,6 +18,7 @@ namespace App {
             (InstanceHolder094.Get(contentPanel)).Add(new ToolPanel());
             (InstanceHolder094.Get(contentPanel)).Add(new InfoPanel());
             (InstanceHolder094.Get(contentPanel)).Add(new FooterPanel());
+            (InstanceHolder094.Get(contentPanel)).Add(subForm);
             (InstanceHolder094.Get(contentPanel)).Add(sidePanel);
             (InstanceHolder094.Get(contentPanel)).Add(bottomPanel);
             // The wrapper is built over contentPanel only after every panel above has been added,

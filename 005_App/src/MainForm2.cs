@@ -97,6 +97,10 @@ namespace App
 
 		private ButtonBar choices;
 
+		private Panel sidePanel = new Panel();
+
+		private Panel bottomPanel = new Panel();
+
 		public static bool IsAuditLogged
 		{
 			get
@@ -104,6 +108,8 @@ namespace App
 				return MainForm2.auditLogged;
 			}
 		}
+
+		public static bool IsManualMode => MainForm2.IsAuditLogged;
 
 		public bool Filtered
 		{
@@ -123,7 +129,7 @@ namespace App
 			this.contextMenu = new ChartPanel();
 			// The cast to DateStyle does not check the flag, so a value outside the enum passes
 			// through as a number.
-			this.currentPath = new ColorScheme(new ComparableValue(ResourceLookup.GetText(66036), (ComparableValue.DateStyle)ResourceLookup.GetFlag(66044)).Resolve()).Value;
+			this.currentPath = new ColorScheme(new ComparableValue(ResourceLookup.GetText(66036), (ComparableValue.DateStyle)ResourceLookup.GetFlag(66044)).Resolve()).Value.ToString();
 			this.InitializeComponent();
 			// Set after InitializeComponent, so these values win over any that it assigns.
 			this.PageTitle = StringTable.GetString(30941);

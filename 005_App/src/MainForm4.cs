@@ -84,7 +84,7 @@ namespace App
         /// <summary>
         /// Refreshes the key states.
         /// </summary>
-        public override void RefreshState()
+        public override void ApplyState()
         {
             this.UpdateKeys();
         }

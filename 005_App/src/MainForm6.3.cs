@@ -34,7 +34,7 @@ namespace App
             UpdateButtonStates();
         }
 
-        public override void ApplyDefaults()
+        public override void ApplyState()
         {
             UpdateButtonStates();
             RefreshFormLabels();

@@ -93,7 +93,7 @@ namespace App {
 		/// <summary>
 		/// `data` must be a PageSource. ShowStep reads `source.Items` at once.
 		/// </summary>
-		public override void BindSource(object data) {
+		public override void BindDataSource(object data) {
 			source = data as PageSource;
 			stepIndex = ResourceLookup.GetFlag(2884);
 			ShowStep(ResourceLookup.GetFlag(2888));

@@ -174,10 +174,10 @@ namespace App
         }
 
         /// <summary>
-        /// UpdateDisplay calls base.ReleaseResources, not this override, so this method does not
+        /// UpdateDisplay calls base.RefreshLayout, not this override, so this method does not
         /// re-enter itself.
         /// </summary>
-        public override void ReleaseResources()
+        public override void RefreshLayout()
         {
             lock( syncRoot )
             {
@@ -278,7 +278,7 @@ namespace App
         {
             if( currentPage != null )
             {
-                base.ReleaseResources();
+                base.RefreshLayout();
 
                 ChangeNotice measured = currentPage.Steps[ currentPage.CurrentStep - ResourceLookup.GetFlag( 24172 ) ].Primary.Value;
                 secondaryGauge.ValueText = measured.Format( ResourceLookup.GetFlag( 24176 ) );

@@ -52,7 +52,7 @@ private void Form_Shown (object d, System.EventArgs e)
  /// <summary>
  /// Left empty so the base control-creation logic does not run.
  /// </summary>
- public override void OnCreateControl() {}
+ public override void ApplyState() {}
       // Be empty
 
 public bool PreFilterMessage (ref System.Windows.Forms.Message m)

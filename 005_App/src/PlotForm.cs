@@ -2,7 +2,7 @@ namespace App {
 public sealed partial class PlotForm : BaseForm2
 {
 /// <summary>
-/// Replaced under syncRoot in OnSheetChanged and read under it in ReloadView. The other handlers
+/// Replaced under syncRoot in OnSheetChanged and read under it in RefreshLayout. The other handlers
 /// read it without the lock.
 /// </summary>
 private Sheet sheet;
@@ -235,7 +235,7 @@ private void SurfaceOffsetChanged(object sender, global::System.EventArgs e)
 /// Order matters here. UpdateList may call ApplyRanges before RefreshPlots runs. selectedIndex is
 /// updated last so UpdateList compares against the previous selection.
 /// </summary>
-public override void ReloadView()
+public override void RefreshLayout()
 {
     object lockObject = syncRoot; 
     bool lockTaken = ResourceLookup.GetFlag(15928) != 0;
@@ -274,7 +274,7 @@ private void LoadSteps()
     }
     InstanceHolder0832.Apply(errorLabel, string.Empty);
     InstanceHolder109.Apply(errorPicture, null);
-    ReloadView();
+    RefreshLayout();
 }
 /// <summary>
 /// Pushes the current step's stored ranges and offsets into both plots. Each offset is formatted
@@ -294,6 +294,16 @@ private void ApplyRanges()
         offset = sheet.Steps[currentIndex].SurfaceView.Anchor.ValueIn(((global::App.Anchor.AnnotationKind)(ResourceLookup.GetFlag(15968))));
         surface.OffsetText = Holder1392.Invoke(ref offset);
         RefreshPlots(ResourceLookup.GetFlag(15972) != 0);
+}
+/// <summary>
+/// Shows the current step's two results on the plots; they blink until the step is complete.
+/// </summary>
+private void RefreshPlots(bool StepComplete)
+{
+    sourcePlot.Value = sheet.Results[currentIndex].Primary.Value.Value;
+    surfacePlot.Value = sheet.Results[currentIndex].Secondary.Value.Value;
+    sourcePlot.Blink = !StepComplete;
+    surfacePlot.Blink = !StepComplete;
 }
 private void ShowError()
 {
@@ -459,8 +469,8 @@ private void InitializeComponent()
     CaptionSetter.Apply(sourcePlot, StringTable.GetString(14658));
     sourcePlot.MinimumSpan = ResourceLookup.GetDouble(16244);
     sourcePlot.LineColor = SingletonHolder122.Invoke();
-    sourcePlot.Orientation = ((global::ImageSource.PlotOrientation)(ResourceLookup.GetFlag(16252)));
-    sourcePlot.Style = ((global::ImageSource.PlotStyle)(ResourceLookup.GetFlag(16256)));
+    sourcePlot.Orientation = ((global::App.ImageSource.PlotOrientation)(ResourceLookup.GetFlag(16252)));
+    sourcePlot.Style = ((global::App.ImageSource.PlotStyle)(ResourceLookup.GetFlag(16256)));
     sourcePlot.ShowLegend = ResourceLookup.GetFlag(16260) != 0;
     sourcePlot.ShowTicks = ResourceLookup.GetFlag(16264) != 0;
     sourcePlot.ShowValues = ResourceLookup.GetFlag(16268) != 0;
@@ -504,8 +514,8 @@ private void InitializeComponent()
     surfacePlot.SampleCount = ((uint)(ResourceLookup.GetFlag(16376)));
     surfacePlot.MinimumSpan = ResourceLookup.GetDouble(16380);
     surfacePlot.LineColor = SingletonHolder122.Invoke();
-    surfacePlot.Orientation = ((global::ImageSurface.PlotOrientation)(ResourceLookup.GetFlag(16388)));
-    surfacePlot.Style = ((global::ImageSurface.PlotStyle)(ResourceLookup.GetFlag(16392)));
+    surfacePlot.Orientation = ((global::App.ImageSurface.PlotOrientation)(ResourceLookup.GetFlag(16388)));
+    surfacePlot.Style = ((global::App.ImageSurface.PlotStyle)(ResourceLookup.GetFlag(16392)));
     surfacePlot.ShowLegend = ResourceLookup.GetFlag(16396) != 0;
     surfacePlot.ShowTicks = ResourceLookup.GetFlag(16400) != 0;
     surfacePlot.ShowLimits = ResourceLookup.GetFlag(16404) != 0;

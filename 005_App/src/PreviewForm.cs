@@ -88,7 +88,7 @@ namespace App
             this.UpdateButtons();
         }
 
-        public override void ApplyLanguage()
+        public override void ApplyState()
         {
             // The flag is written only when it is already set.
             if (ActiveSession.IsDirty)

@@ -62,7 +62,7 @@ namespace App
 			}
 		}
 
-		public override void OnLoad()
+		public override void ApplyState()
 		{
 
 		}

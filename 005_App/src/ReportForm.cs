@@ -109,7 +109,7 @@ endTiles[row].ValueText = pageGrid.Rows[row].End.ToString();
 RangeAdder.Apply(InstanceHolder094.Invoke(this), startTiles);
 RangeAdder.Apply(InstanceHolder094.Invoke(this), endTiles);
 }
-public override void BindModel(object model) {
+public override void BindDataSource(object model) {
 // pageGrid stays null when the model is not a PageGrid.
 pageGrid = model as PageGrid;
 }

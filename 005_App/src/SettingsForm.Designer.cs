@@ -144,7 +144,7 @@ namespace App
             this.RefreshView();
         }
 
-        public override void SetModel(object d)
+        public override void BindDataSource(object d)
         {
             this.model = d as WorkflowRunner;
 
@@ -227,7 +227,7 @@ namespace App
                 = ResourceLookup.GetFlag(5976) != 0;
         }
 
-        public override void UpdateBindings()
+        public override void RefreshLayout()
         {
             if (this.model is WorkflowRunner)
             {
@@ -239,7 +239,7 @@ namespace App
         {
            if (this.model is WorkflowRunner)
            {
-               base.UpdateBindings();
+               base.RefreshLayout();
            }
         }
 

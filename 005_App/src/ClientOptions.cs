@@ -43,8 +43,11 @@ namespace App
             {
                 if (control is BaseForm page)
                 {
-                    pages[page.Title] = page;
                     page.Visible = false;
+                    if (page.Title != null)
+                    {
+                        pages[page.Title] = page;
+                    }
                 }
             }
         }

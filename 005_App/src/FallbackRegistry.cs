@@ -8,6 +8,7 @@ namespace App
     {
         private static FallbackTable instance;
         public static FallbackTable Instance => instance;
+        public static FallbackTable Table => instance;
         public static FallbackTable BuildFallbackRegistry()
         {
             // Built once on first call. Instance returns null until then.

@@ -1,4 +1,5 @@
 using System.IO;
+using System.Linq;
 using App;
 namespace App
 {
@@ -82,6 +83,16 @@ namespace App
 			context.IsEnabled = PatternMatcher.IsMatch(PathHelper.GetFileName(reader.FilePath), StringTable.GetString(64002));
 			// This method always returns false after copying.
 			return false;
+		}
+
+		public bool Visit(V1PlanReader reader)
+		{
+			bool imported = this.ImportSettings(reader);
+			foreach (StateSnapshot step in reader.Entries.Select(this.LookupItem).Where(step => step != null))
+			{
+				this.AddItem(step);
+			}
+			return imported;
 		}
 
 		public bool Visit(ServerSettings settings)

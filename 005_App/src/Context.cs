@@ -150,7 +150,7 @@ namespace App
         /// The step's outcome: it is marked as run, and the run goes on with the next step
         /// (proceed) or stops at this one.
         /// </summary>
-        private void Finish(bool proceed)
+        private void Settle(bool proceed)
         {
             if (!IsBusy)
             {
@@ -173,7 +173,7 @@ namespace App
             EndRun(true);
         }
 
-        public void Complete() => Finish(true);
+        public void Complete() => Settle(true);
         public void MoveNext() => Complete();
         public void Proceed() => Complete();
         public void Continue() => Complete();
@@ -187,7 +187,7 @@ namespace App
         public void ShowResult() => Complete();
         public void Show() => Complete();
 
-        public void Abort() => Finish(false);
+        public void Abort() => Settle(false);
         public void Restart() => Abort();
         public void Repeat() => Abort();
         public void Stop() => Abort();

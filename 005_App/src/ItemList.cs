@@ -84,11 +84,16 @@ namespace App
 
         public bool IsReadable() => Load();
 
-        public bool Save()
+        public bool Save() => SaveReport(FilePath);
+
+        /// <summary>
+        /// Writes the plan to fileName; FilePath stays as it is.
+        /// </summary>
+        public bool SaveReport(string fileName)
         {
             try
             {
-                SettingsFile file = new SettingsFile(FilePath, FileAccessMode.Write);
+                SettingsFile file = new SettingsFile(fileName, FileAccessMode.Write);
                 file.SetRoot(RootName ?? DocumentType);
                 Header.ItemCount = LastIndex;
                 Exchange(file, true);

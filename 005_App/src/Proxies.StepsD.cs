@@ -10,10 +10,7 @@ namespace App
     internal static class DirectoryFactory { internal static DirectoryInfo Invoke(string path) => Directory.CreateDirectory(path); }
     internal static class Formatter2 { internal static string Format(ref int value, string format) => value.ToString(format); internal static string ToText(ref int value, string format) => Format(ref value, format); }
     internal static class Holder0112 { internal static double Invoke(double[,] table, int row, int column) => table[row, column]; }
-    internal static class Holder0192 { internal static void Add<T>(ICollection<T> list, T item) => list.Add(item); }
     internal static class Holder022 { internal static void Invoke(double[,] table, int row, int column, double value) => table[row, column] = value; }
-    internal static class Holder033 { internal static object Apply(Delegate callback) => callback.DynamicInvoke(); internal static object Release(Delegate callback) => Apply(callback); }
-    internal static class Holder0392 { internal static int Count<T>(ICollection<T> list) => list.Count; internal static int Call<T>(ICollection<T> list) => Count(list); internal static int GetCount<T>(ICollection<T> list) => Count(list); }
     internal static class Holder044 { internal static bool Call<TKey, TValue>(IDictionary<TKey, TValue> table, TKey key) => table.ContainsKey(key); internal static bool Execute<TKey, TValue>(IDictionary<TKey, TValue> table, TKey key) => Call(table, key); }
     internal static class Holder0662 { internal static Delegate Invoke(Delegate source, Delegate value) => Delegate.Remove(source, value); }
     internal static class Holder082 { internal static object Raise(Delegate callback) => callback.DynamicInvoke(); }
@@ -24,11 +21,9 @@ namespace App
     internal static class Holder136 { internal static bool Call(string a, string b) => string.Equals(a, b); }
     internal static class InstanceHolder0462 { internal static string[] Invoke(string folder, string pattern) => Directory.GetFiles(folder, pattern); }
     internal static class InstanceHolder0492 { internal static void Call(TestPlanSet.FeedbackFn feedback, string file, TestPlanSet.FeedbackStatus status) => feedback.Invoke(file, status); }
-    internal static class InstanceHolder0632 { internal static object Invoke(Delegate callback) => callback.DynamicInvoke(); internal static object Post(Delegate callback) => Invoke(callback); }
     internal static class InstanceHolder0672 { internal static string Invoke(string path) => Path.GetFileName(path); }
     internal static class InstanceHolder105 { internal static object Raise(Delegate callback) => callback.DynamicInvoke(); internal static object Update(Delegate callback) => Raise(callback); }
     internal static class InstanceHolder110 { internal static string Format(string format, params object[] args) => string.Format(format, args); internal static string Invoke(string format, params object[] args) => Format(format, args); }
-    internal static class ListAccess { internal static T Get<T>(IList<T> list, int index) => list[index]; internal static T GetAt<T>(IList<T> list, int index) => Get(list, index); internal static T Call<T>(IList<T> list, int index) => Get(list, index); internal static T Find<T>(IList<T> list, int index) => Get(list, index); }
     internal static class Logger2 { internal static bool Enabled => ControlHost.GetInstance().IsConnected; internal static bool IsAvailable => Enabled; }
     internal static class MathHelper { internal static double Abs(double value) => Math.Abs(value); internal static double Invoke(double value) => Abs(value); }
     internal static class PathHelper { internal static string GetFileName(string path) => Path.GetFileName(path); }
@@ -38,7 +33,6 @@ namespace App
     internal static class SingletonHolder025 { internal static TValue Call<TKey, TValue>(IDictionary<TKey, TValue> table, TKey key) => table[key]; internal static TValue Execute<TKey, TValue>(IDictionary<TKey, TValue> table, TKey key) => Call(table, key); }
     internal static class SingletonHolder081 { internal static double[,] Invoke(int rows, int columns) => new double[rows, columns]; }
     internal static class SingletonHolder0872 { internal static Dictionary<TKey, TValue>.KeyCollection Call<TKey, TValue>(Dictionary<TKey, TValue> table) => table.Keys; internal static Dictionary<TKey, TValue>.KeyCollection Execute<TKey, TValue>(Dictionary<TKey, TValue> table) => Call(table); }
-    internal static class SingletonHolder094 { internal static object Post(Delegate handler, string text) => handler.DynamicInvoke(text); internal static object Write(Delegate handler, string text) => Post(handler, text); }
     internal static class SingletonHolder100 { internal static string Format(string format, params object[] args) => string.Format(format, args); internal static string Invoke(string format, params object[] args) => Format(format, args); }
     internal static class SingletonHolder111 { internal static string Format(string format, params object[] args) => string.Format(format, args); internal static string Invoke(string format, params object[] args) => Format(format, args); }
     internal static class SingletonHolder1192 { internal static string[] Invoke(string folder, string pattern, SearchOption option) => Directory.GetDirectories(folder, pattern, option); }

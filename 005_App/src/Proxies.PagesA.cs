@@ -64,7 +64,7 @@ namespace App
     internal static class NgButtonImageSet { internal static Image[] Images { get; } = new Image[0]; }
     internal static class OkButtonImageSet { internal static Image[] Images { get; } = new Image[0]; }
     internal static class OptionSetter { internal static void Apply(TextBoxBase box, bool readOnly) => box.ReadOnly = readOnly; }
-    internal static class PatternMatcher { internal static bool Invoke(string text, string start) => text.StartsWith(start); }
+    internal static class PatternMatcher { internal static bool Invoke(string text, string start) => text.StartsWith(start); internal static bool IsMatch(string text, string start) => Invoke(text, start); }
     internal static class PointHolder { internal static Point Call(Control c, Point p) => c.PointToScreen(p); }
     internal static class PreviewDescriptor { internal static object Instance { get; } = new object(); }
     internal static class ReloadButtonImageSet { internal static Image[] Images { get; } = new Image[0]; }

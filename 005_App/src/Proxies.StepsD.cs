@@ -27,7 +27,6 @@ namespace App
     internal static class Logger2 { internal static bool Enabled => ControlHost.GetInstance().IsConnected; internal static bool IsAvailable => Enabled; }
     internal static class MathHelper { internal static double Abs(double value) => Math.Abs(value); internal static double Invoke(double value) => Abs(value); }
     internal static class PathHelper { internal static string GetFileName(string path) => Path.GetFileName(path); }
-    internal static class PatternMatcher { internal static bool IsMatch(string input, string pattern) => Regex.IsMatch(input, pattern); }
     internal static class ResourceRegistry { internal static void Invoke(DataConnection.CallbackHandler handler) => handler.Invoke(); internal static void Register(DataConnection.CallbackHandler handler) => Invoke(handler); }
     internal static class SingletonHolder010 { internal static ItemCache<CacheKey> GetInstance() => Bounds.GetInstance(); internal static ItemCache<CacheKey> Instance() => GetInstance(); internal static ItemCache<CacheKey> Invoke() => GetInstance(); }
     internal static class SingletonHolder025 { internal static TValue Call<TKey, TValue>(IDictionary<TKey, TValue> table, TKey key) => table[key]; internal static TValue Execute<TKey, TValue>(IDictionary<TKey, TValue> table, TKey key) => Call(table, key); }

@@ -59,7 +59,7 @@ public PlotForm()
         ((Context)(AppState.Bridge)).Reset
             += new Context.ResetHandler(OnReset);
         ((Context)(AppState.Bridge)).StepChanged
-            += new Context.StepHandler(OnStepChanged);
+            += new Context.StepChangedHandler(OnStepChanged);
         ((Context)(AppState.Bridge)).MessageReceived
             += new Context.MessageHandler(OnMessage);
         ((Context)(AppState.Bridge)).SheetChanged
@@ -469,8 +469,8 @@ private void InitializeComponent()
     CaptionSetter.Apply(sourcePlot, StringTable.GetString(14658));
     sourcePlot.MinimumSpan = ResourceLookup.GetDouble(16244);
     sourcePlot.LineColor = SingletonHolder122.Invoke();
-    sourcePlot.Orientation = ((global::App.ImageSource.PlotOrientation)(ResourceLookup.GetFlag(16252)));
-    sourcePlot.Style = ((global::App.ImageSource.PlotStyle)(ResourceLookup.GetFlag(16256)));
+    sourcePlot.Orientation = ((global::App.ImageSource.GaugeOrientation)(ResourceLookup.GetFlag(16252)));
+    sourcePlot.Style = ((global::App.ImageSource.GaugeStyle)(ResourceLookup.GetFlag(16256)));
     sourcePlot.ShowLegend = ResourceLookup.GetFlag(16260) != 0;
     sourcePlot.ShowTicks = ResourceLookup.GetFlag(16264) != 0;
     sourcePlot.ShowValues = ResourceLookup.GetFlag(16268) != 0;
@@ -514,8 +514,8 @@ private void InitializeComponent()
     surfacePlot.SampleCount = ((uint)(ResourceLookup.GetFlag(16376)));
     surfacePlot.MinimumSpan = ResourceLookup.GetDouble(16380);
     surfacePlot.LineColor = SingletonHolder122.Invoke();
-    surfacePlot.Orientation = ((global::App.ImageSurface.PlotOrientation)(ResourceLookup.GetFlag(16388)));
-    surfacePlot.Style = ((global::App.ImageSurface.PlotStyle)(ResourceLookup.GetFlag(16392)));
+    surfacePlot.Orientation = ((global::App.ImageSurface.SurfaceOrientation)(ResourceLookup.GetFlag(16388)));
+    surfacePlot.Style = ((global::App.ImageSurface.SurfaceStyle)(ResourceLookup.GetFlag(16392)));
     surfacePlot.ShowLegend = ResourceLookup.GetFlag(16396) != 0;
     surfacePlot.ShowTicks = ResourceLookup.GetFlag(16400) != 0;
     surfacePlot.ShowLimits = ResourceLookup.GetFlag(16404) != 0;

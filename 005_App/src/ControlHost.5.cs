@@ -188,7 +188,10 @@ namespace App
         public bool IsActive { set => Monitoring = value; }
         public bool OutputEnabled { set => Hold = value; }
         public bool ControlEnabled { set => device.Channel.IsManual = value; }
-        public bool IsBusy { set => device.Channel.IsBusy = value; }
+        public bool IsBusy { get => device.Channel.IsBusy; set => device.Channel.IsBusy = value; }
+        public bool Busy => IsBusy;
+        public bool Armed { set => SetReady(value); }
+        public bool IsValid { set => device.Options.Valid = value; }
 
         public bool AutoReset { set => device.Timer.AutoReset = value; }
         public bool Enabled { set => device.Timer.Enabled = value; }
@@ -248,6 +251,111 @@ namespace App
         public bool Initialise() => DrainQueue();
         public bool Stop() => DrainQueue();
         public bool Poll() => IsOperational();
+        public bool Refresh() => Poll();
+        public bool Check() => Poll();
+        public bool ReadInternalData() => Poll();
+        public bool Open() => Connect(true);
+        public bool Start() => Restart();
+        public bool Prepare() => Reset();
+        public void Begin() => Monitoring = true;
+        public void End() => Monitoring = false;
+
+        public bool ApplySetup(AppSettings settings) => TryDeserialize(settings);
+        public bool Configure(AppSettings settings) => TryDeserialize(settings);
+        public bool Initialize(AppSettings settings) => TryDeserialize(settings);
+        public bool ApplyLimits(EditorSnapshot snapshot) => TryCopyAll(snapshot);
+        public bool Configure(EditorSnapshot snapshot) => TryCopyAll(snapshot);
+        public bool LoadProfile(EditorSnapshot snapshot) => TryCopyAll(snapshot);
+        public bool ApplyTarget(DecimalBinding setpoint) => TryAttach(setpoint);
+        public bool IsReached(DecimalBinding setpoint) => TryAttach(setpoint);
+        public bool StartTest(TextValue text, ChangeNotice notice, Label2[] previous, Label2 current) => Process(text, notice, previous, current);
+        public bool StartMeasurement(TextValue text, ChangeNotice notice, Label2[] previous, Label2 current) => Process(text, notice, previous, current);
+        public bool Configure(TextValue text, bool showDialog, ContentAlign align, ChangeNotice notice, Label2[] previous, Label2 current) => Process(text, showDialog, align, notice, previous, current);
+        public bool StartRun(TextValue text, bool showDialog, ContentAlign align, ChangeNotice notice, Label2[] previous, Label2 current) => Process(text, showDialog, align, notice, previous, current);
+        public bool Release(bool flag) => CommitFlag(flag);
+        public bool SetOutput(bool flag) => CommitFlag(flag);
+        public bool TrySend(bool flag) => CommitFlag(flag);
+        public bool Request(CacheKey key) => SetMode(key);
+        public bool TryUpdate(CacheKey key) => SetMode(key);
+
+        /// <summary>The unit's ranges; SetRange sets the current one.</summary>
+        public ItemCache<CacheKey> CurrentLimits { get; } = new ItemCache<CacheKey>(default, default);
+        public ItemCache<ChangeNotice> PressureRange { get; } = new ItemCache<ChangeNotice>(default, default);
+        public ItemCache<ChangeNotice> PressureLimits { get; } = new ItemCache<ChangeNotice>(default, default);
+        public ItemCache<ChangeNotice> CalibrationPoints { get; } = new ItemCache<ChangeNotice>(default, default);
+        public ItemCache<Label2> TimeRange { get; } = new ItemCache<Label2>(default, default);
+        public ItemCache<TextValue> ToleranceRange { get; } = new ItemCache<TextValue>(default, default);
+        public ItemCache<Dimension> VolumeRange { get; } = new ItemCache<Dimension>(default, default);
+        public ItemCache<Frame> FrameRange { get; } = new ItemCache<Frame>(default, default);
+
+        public void SetRange(CacheKey low, CacheKey high)
+        {
+            CurrentLimits.Low = low;
+            CurrentLimits.High = high;
+        }
+
+        public ChangeNotice CurrentReading => sensorReading;
+        public ChangeNotice CurrentValue => sensorReading;
+        public ChangeNotice CurrentRange => sensorReading;
+        public ChangeNotice RangeReading => sensorReading;
+        public ChangeNotice FirstReading => sensorReading;
+        public ChangeNotice Reading1 => sensorReading;
+        public ChangeNotice Channel1 => sensorReading;
+        public ChangeNotice FirstReference => device.Primary.Target;
+        public ChangeNotice Channel1Target => FirstReference;
+
+        public Label2 SecondReading => Elapsed;
+        public Label2 Reading2 => Elapsed;
+        public Label2 Channel2 => Elapsed;
+        public Label2 DurationReading => Elapsed;
+        public Label2 ElapsedTime => Elapsed;
+        public Label2 SecondReference => new Label2(timerInterval, Label2.TokenKind.Milliseconds);
+        public Label2 Channel2Target => SecondReference;
+
+        public RangeItem ThirdReading => device.Range.Value;
+        public RangeItem Reading4 => ThirdReading;
+        public RangeItem Channel6 => ThirdReading;
+        public RangeItem ReferenceValue => device.Range.Target;
+        public RangeItem Channel6Target => ReferenceValue;
+
+        public Dimension FourthReading => device.Volume.Value;
+        public Dimension Reading3 => FourthReading;
+        public Dimension Channel5 => FourthReading;
+        public Dimension ValueReading => FourthReading;
+        public Dimension CurrentDimension => FourthReading;
+        public Dimension SerialNumber => FourthReading;
+        public Dimension Current => FourthReading;
+        public Dimension PartNumber => device.Volume.Target;
+        public Dimension Channel5Target => PartNumber;
+
+        public ChoiceItem FifthReading => selection;
+        public ChoiceItem Reading5 => selection;
+        public ChoiceItem Channel3 => selection;
+        public ChoiceItem CurrentResult => selection;
+        public ChoiceItem Category => selection;
+        public ChoiceItem FifthReference => device.Channel.Target;
+        public ChoiceItem SixthReading => device.Choice.Value;
+        public ChoiceItem Reading6 => SixthReading;
+        public ChoiceItem Channel4 => SixthReading;
+        public ChoiceItem SixthReference => device.Choice.Target;
+
+        public CacheKey Counters => inputValue;
+        public CacheKey Measurements => inputValue;
+        public CacheKey Measured => inputValue;
+        public CacheKey Value => inputValue;
+        public CacheKey ControlValue => device.Modes.Key;
+        public DecimalBinding RawSignal => device.Sensor.Raw;
+        public Accumulator Position => device.Sensor.Position;
+        public Accumulator Time => Position;
+
+        public bool AlarmActive => HasPrimaryFault;
+        public bool FaultDetected => HasPrimaryFault;
+        public bool InterlockActive => HasSecondaryFault;
+        public bool LimitExceeded => HasSecondaryFault;
+        public bool IsAllOk => CheckAllReady();
+        public bool IsOutsideNg => IsFaulted;
+        public ILogSink Logger { get; } = new StatusDisplay(null);
+        public string DisplayValue => DisplayText;
 
         /// <summary>What the host keeps of the connected unit: the board itself and the values last written to each part.</summary>
         public sealed class Unit
@@ -265,6 +373,9 @@ namespace App
             public readonly ValuePart<CacheKey> Input = new ValuePart<CacheKey>();
             public readonly ValuePart<CacheKey> PrimaryLimit = new ValuePart<CacheKey>();
             public readonly ValuePart<CacheKey> SecondaryLimit = new ValuePart<CacheKey>();
+            public readonly ValuePart<RangeItem> Range = new ValuePart<RangeItem>();
+            public readonly ValuePart<Dimension> Volume = new ValuePart<Dimension>();
+            public readonly ValuePart<ChoiceItem> Choice = new ValuePart<ChoiceItem>();
             public readonly SensorPart Sensor = new SensorPart();
             public readonly TimerPart Timer = new TimerPart();
             public readonly OutputPart<ChangeNotice> Primary = new OutputPart<ChangeNotice>();
@@ -390,18 +501,22 @@ namespace App
             public bool HasTertiary;
             public bool MonitorOn;
             public bool Hold;
+            public bool Valid;
 
-            public bool IsValid() => true;
+            public bool IsValid() => Valid;
         }
 
         public sealed class ValuePart<T>
         {
             public T Value;
+            public T Target;
         }
 
         public sealed class SensorPart
         {
             public ChangeNotice Reading;
+            public DecimalBinding Raw;
+            public Accumulator Position;
         }
 
         /// <summary>The unit's timer: runs from Restart until Interval (ms) has passed, or on while AutoReset is set.</summary>

@@ -6,7 +6,7 @@ namespace App
     {
         private bool CheckConfiguration()
         {
-            if (Licensing.IsLicensed)
+            if (Licensing.IsLicensed())
             {
                 // The mode is assigned first and then read back, so the comparison below sees
                 // whatever value the licence object actually holds after the assignment.

@@ -26,7 +26,7 @@ namespace App {
                 StateHelper.TryUpdateState < Dimension > ( this.Context.Instrument.SerialNumber , ResourceLookup.GetFlag ( 75152 ) , this.Context.Pages.CurrentMedia , this.Context.StatusTable );
                 // This restarts the running value that Retreat adds to.
                 this.Context.MeasuredValue = new ComparableValue ( ResourceLookup.GetAmount ( 75156 ) , ( ComparableValue.DateStyle ) ResourceLookup.GetFlag ( 75164 ) );
-                this.Context.Instrument.IsReady = ResourceLookup.GetFlag ( 75168 ) != 0;
+                this.Context.Instrument.Armed = ResourceLookup.GetFlag ( 75168 ) != 0;
                 this.Context.Instrument.IsValid = ResourceLookup.GetFlag ( 75172 ) != 0;
                 this.IsDone = ResourceLookup.GetFlag ( 75176 ) != 0;
                 return new WaitingState ( this.Context );
@@ -44,7 +44,7 @@ namespace App {
             this.Context.MeasuredValue = ComparableValue.Add ( this.Context.MeasuredValue , new ComparableValue ( ResourceLookup.GetAmount ( 75184 ) , ( ComparableValue.DateStyle ) ResourceLookup.GetFlag ( 75192 ) ) );
             if ( ComparableValue.AreEqual ( this.Context.MeasuredValue , new ComparableValue ( ResourceLookup.GetAmount ( 75196 ) , ( ComparableValue.DateStyle ) ResourceLookup.GetFlag ( 75204 ) ) ) ) {
                 ( ( ILogSink ) this.Context.Instrument.Logger ).Warn ( Holder0652.Format ( StringTable.GetString ( 71270 ) , this.Context.Instrument.DisplayValue.ToString ( ) ) );
-                this.Context.Instrument.IsReady = ResourceLookup.GetFlag ( 75208 ) != 0;
+                this.Context.Instrument.Armed = ResourceLookup.GetFlag ( 75208 ) != 0;
                 this.Context.Instrument.IsValid = ResourceLookup.GetFlag ( 75212 ) != 0;
                 this.IsDone = ResourceLookup.GetFlag ( 75216 ) != 0;
                 return new WaitingState ( this.Context );

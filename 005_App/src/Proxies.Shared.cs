@@ -10,7 +10,7 @@ namespace App
     internal static class AnchorStylesFactory { internal static Color Invoke() => Color.Black; internal static Color Run() => Invoke(); internal static Color Get() => Invoke(); }
     internal static class ArgumentList { internal static string Invoke(params string[] parts) => string.Concat(parts); internal static string Call(params string[] parts) => Invoke(parts); internal static string Format(params string[] parts) => Invoke(parts); }
     internal static class BindingCollection { internal static Color Invoke() => Color.White; internal static Color Call() => Invoke(); internal static Color Run() => Invoke(); internal static Color Get() => Invoke(); internal static Color GetColor() => Invoke(); }
-    internal static class Bounds { internal static ItemCache<CacheKey> GetInstance() => ControlHost.GetInstance().CurrentRange; internal static ItemCache<CacheKey> GetValue() => GetInstance(); }
+    internal static class Bounds { internal static ItemCache<CacheKey> GetInstance() => ControlHost.GetInstance().CurrentLimits; internal static ItemCache<CacheKey> GetValue() => GetInstance(); }
     internal static class CacheService { internal static void Refresh() => CachedPdfRenderer.GetInstance().QueueCleanup(); internal static void Clear() => Refresh(); }
     internal static class ColorSetter { internal static void Invoke(Control c, Image image) => c.BackgroundImage = image; internal static void Apply(Control c, Image image) => Invoke(c, image); }
     internal static class ConfigReader { internal static ItemCache<ChangeNotice> GetInstance() => ControlHost.GetInstance().PressureRange; internal static ItemCache<ChangeNotice> Resolve() => GetInstance(); internal static ItemCache<ChangeNotice> Invoke() => GetInstance(); }
@@ -53,7 +53,7 @@ namespace App
     internal static class InstanceHolder128 { internal static int Invoke(Enum e) => Convert.ToInt32(e); internal static int Call(Enum e) => Invoke(e); }
     internal static class InstanceHolder1402 { internal static Context Invoke(TestStep step) => step.Context; internal static Context Get(TestStep step) => Invoke(step); internal static Context Call(TestStep step) => Invoke(step); }
     internal static class ItemReader { internal static T Apply<T>(IList<T> list, int index) => list[index]; internal static T Execute<T>(IList<T> list, int index) => Apply(list, index); }
-    internal static class LimitHolder { internal static ItemCache<ChangeNotice> GetInstance() => ControlHost.GetInstance().PressureLimits; internal static ItemCache<CacheKey> Call() => ControlHost.GetInstance().CurrentRange; }
+    internal static class LimitHolder { internal static ItemCache<ChangeNotice> GetInstance() => ControlHost.GetInstance().PressureLimits; internal static ItemCache<CacheKey> Call() => ControlHost.GetInstance().CurrentLimits; }
     internal static class LockFactory { internal static object Invoke() => new object(); internal static object Create() => Invoke(); internal static object Run() => Invoke(); }
     internal static class ProcessDisposer { internal static void Call(IDisposable d) => d.Dispose(); internal static void Apply(IDisposable d) => Call(d); }
     internal static class SingletonHolder027 { internal static string Invoke(string s) => s.ToUpper(); internal static string Call(string s) => Invoke(s); internal static string Apply(string s) => Invoke(s); internal static string Normalize(string s) => Invoke(s); }

@@ -19,7 +19,7 @@ namespace App
         {
             if (!ProcessState.Finished)
             {
-                this.Context.Results.Current.Value = this.Context.Device.CurrentReading;
+                this.Context.Results.Current.Value = this.Context.Device.SixthReading;
                 bool e = StateHelper.TryUpdateState<ChangeNotice>(this.Context.Device.RangeReading, ResourceLookup.GetFlag(76072), this.Context.Results.RangeResult, this.Context.RangeLimits);
                 StateHelper.TryUpdateState<Label2>(this.Context.Device.DurationReading, ResourceLookup.GetFlag(76076), this.Context.Results.DurationResult, this.Context.DurationLimits);
                 // A status change reported by the monitor hands over to the value step early,

@@ -18,7 +18,7 @@ namespace App
         {
             if (!ProcessState.Finished)
             {
-                this.Context.Results.Current.Value = this.Context.Device.CurrentReading;
+                this.Context.Results.Current.Value = this.Context.Device.SixthReading;
                 StateHelper.TryUpdateState<ChangeNotice>(this.Context.Device.RangeReading, ResourceLookup.GetFlag(76116), this.Context.Results.RangeResult, this.Context.RangeLimits);
                 bool e = StateHelper.TryUpdateState<Label2>(this.Context.Device.DurationReading, ResourceLookup.GetFlag(76120), this.Context.Results.DurationResult, this.Context.DurationLimits);
                 // A parameter beyond its bound ends the test with an error even while the value

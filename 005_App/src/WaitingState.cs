@@ -5,7 +5,7 @@ namespace App {
         public WaitingState ( SessionContext ctx_1 ) : base ( ctx_1 ) {
             this.StepName = StringTable.GetString ( 15904 );
             this.Context = ctx_1;
-            this.Context.Instrument.IsReady = ResourceLookup.GetFlag ( 75232 ) != 0;
+            this.Context.Instrument.Armed = ResourceLookup.GetFlag ( 75232 ) != 0;
         }
         public override  WorkflowState Advance ( ) {
             if ( this.IsDone ) {

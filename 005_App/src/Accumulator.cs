@@ -38,5 +38,13 @@ namespace App
         public static bool Differ(Accumulator a, Accumulator b) => !AreEqual(a, b);
 
         public override string ToString() => Value + " " + Kind;
+        public string Serialize() => Value.ToString("R") + " " + Kind;
+        public string ToText() => Serialize();
+
+        public static Accumulator Parse(string text)
+        {
+            string[] part = text.Split(' ');
+            return new Accumulator(double.Parse(part[0]), (LengthUnit)Enum.Parse(typeof(LengthUnit), part[1]));
+        }
     }
 }

@@ -1,5 +1,4 @@
 using System;
-using System.Globalization;
 
 namespace App
 {
@@ -31,7 +30,16 @@ namespace App
 
         public static bool AreDifferent(Anchor a, Anchor b) => a.CompareTo(b) != 0;
 
+        public string Format(string format) => Value.ToString(format) + " " + Kind;
+        public string ToText(int decimals) => Format("F" + decimals);
         public override string ToString() => Value + " " + Kind;
-        public string Serialize() => Value.ToString("R", CultureInfo.InvariantCulture);
+        public string Serialize() => Format("R");
+        public string ToText() => Serialize();
+
+        public static Anchor Parse(string text)
+        {
+            string[] part = text.Split(' ');
+            return new Anchor(double.Parse(part[0]), (AnnotationKind)Enum.Parse(typeof(AnnotationKind), part[1]));
+        }
     }
 }

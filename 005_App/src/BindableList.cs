@@ -23,6 +23,7 @@ namespace App
         public ItemCache<T> Cache { get => Range; set => Range = value; }
         public ItemCache<T> Items { get => Range; set => Range = value; }
         public ItemCache<T> Bounds { get => Range; set => Range = value; }
+        public ItemCache<T> Sensor { get => Range; set => Range = value; }
 
         public Anchor Limit { get; set; }
 
@@ -33,7 +34,11 @@ namespace App
         public Anchor Mode { get => Limit; set => Limit = value; }
         public Anchor Options { get => Limit; set => Limit = value; }
         public Anchor IsEnabled { get => Limit; set => Limit = value; }
+        public Anchor Unit { get => Limit; set => Limit = value; }
 
         public bool Contains(T value) => Range.Contains(value);
+        public bool IsDue(T value) => Contains(value);
+
+        public BindableList<T> Clone() => new BindableList<T>(Name, Range.Clone(), Limit, Enabled);
     }
 }

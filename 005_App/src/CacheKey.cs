@@ -1,5 +1,4 @@
 using System;
-using System.Globalization;
 
 namespace App
 {
@@ -47,7 +46,14 @@ namespace App
         public static string GetName(BindingMode mode) => mode.ToString();
 
         public override string ToString() => Value + " " + GetName(Kind);
-        public string Serialize() => Value.ToString("R", CultureInfo.InvariantCulture);
+        public string Serialize() => Value.ToString("R") + " " + Kind;
         public string ToValueString() => Serialize();
+        public string ToConfigString() => Serialize();
+
+        public static CacheKey Parse(string text)
+        {
+            string[] part = text.Split(' ');
+            return new CacheKey(double.Parse(part[0]), (BindingMode)Enum.Parse(typeof(BindingMode), part[1]));
+        }
     }
 }

@@ -1,5 +1,4 @@
 using System;
-using System.Globalization;
 
 namespace App
 {
@@ -23,6 +22,8 @@ namespace App
 
         public ChangeKind Kind { get; }
 
+        public ChangeKind Unit => Kind;
+
         public double ToValue(ChangeKind kind) => Value;
         public double ValueIn(ChangeKind kind) => ToValue(kind);
         public double ValueFor(ChangeKind kind) => ToValue(kind);
@@ -30,6 +31,7 @@ namespace App
         public double ToUnit(ChangeKind kind) => ToValue(kind);
         public double GetValue(ChangeKind kind) => ToValue(kind);
         public double Format(ChangeKind kind) => ToValue(kind);
+        public double GetMaximum(ChangeKind kind) => ToValue(kind);
         public double GetValue(ChangeKind kind, int decimals) => Math.Round(ToValue(kind), decimals);
         public ChangeNotice Round(int decimals) => new ChangeNotice(Math.Round(Value, decimals), Kind);
 
@@ -55,7 +57,15 @@ namespace App
 
         public string Format(string format) => Value.ToString(format) + " " + GetUnitText(Kind);
         public string Format(int decimals) => Format("F" + decimals);
+        public string GetText(int decimals) => Format(decimals);
         public override string ToString() => Format("G");
-        public string ToValueString() => Value.ToString("R", CultureInfo.InvariantCulture);
+        public string Serialize() => Value.ToString("R") + " " + Kind;
+        public string ToValueString() => Serialize();
+
+        public static ChangeNotice Parse(string text)
+        {
+            string[] part = text.Split(' ');
+            return new ChangeNotice(double.Parse(part[0]), (ChangeKind)Enum.Parse(typeof(ChangeKind), part[1]));
+        }
     }
 }

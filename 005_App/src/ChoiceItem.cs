@@ -52,5 +52,12 @@ namespace App
 
         public string FormatAs(Unit unit, int decimals) => Value.ToString("F" + decimals) + " " + GetText((ItemKind)unit);
         public override string ToString() => Value + " " + GetText(unit);
+        public string Serialize() => Value.ToString("R") + " " + unit;
+
+        public static ChoiceItem Parse(string text)
+        {
+            string[] part = text.Split(' ');
+            return new ChoiceItem(double.Parse(part[0]), (ItemKind)Enum.Parse(typeof(ItemKind), part[1]));
+        }
     }
 }

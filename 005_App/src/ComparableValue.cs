@@ -12,6 +12,8 @@ namespace App
         {
         }
 
+        public ComparableValue(string text, DateStyle style) : this(double.Parse(text), style) { }
+
         public ComparableValue(double value, DateStyle style)
         {
             Value = value;
@@ -21,6 +23,8 @@ namespace App
         public double Value { get; }
 
         public DateStyle Kind { get; }
+
+        public DateStyle Reference => Kind;
 
         public double ValueIn(DateStyle style) => Value;
         public double ValueFor(DateStyle style) => ValueIn(style);
@@ -47,6 +51,14 @@ namespace App
         public string ToDisplayString() => Format();
         public string ToText() => Format();
         public string Resolve() => Format();
+        public string ToValue() => Format();
         public override string ToString() => Format();
+        public string Serialize() => Value.ToString("R") + " " + Kind;
+
+        public static ComparableValue Parse(string text)
+        {
+            string[] part = text.Split(' ');
+            return new ComparableValue(double.Parse(part[0]), (DateStyle)Enum.Parse(typeof(DateStyle), part[1]));
+        }
     }
 }

@@ -32,5 +32,12 @@ namespace App
         public static string ToText(AlignKind kind) => kind.ToString();
 
         public override string ToString() => Value + " " + ToText(Kind);
+        public string Serialize() => Value.ToString("R") + " " + Kind;
+
+        public static ContentAlign Parse(string text)
+        {
+            string[] part = text.Split(' ');
+            return new ContentAlign(double.Parse(part[0]), (AlignKind)Enum.Parse(typeof(AlignKind), part[1]));
+        }
     }
 }

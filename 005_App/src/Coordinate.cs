@@ -27,5 +27,12 @@ namespace App
         public static bool Differ(Coordinate a, Coordinate b) => !AreEqual(a, b);
 
         public override string ToString() => Value + " " + Kind;
+        public string Serialize() => Value.ToString("R") + " " + Kind;
+
+        public static Coordinate Parse(string text)
+        {
+            string[] part = text.Split(' ');
+            return new Coordinate(double.Parse(part[0]), (CoordinateKind)Enum.Parse(typeof(CoordinateKind), part[1]));
+        }
     }
 }

@@ -35,5 +35,12 @@ namespace App
         public static bool LessOrEqual(DecimalBinding a, DecimalBinding b) => a.CompareTo(b) <= 0;
 
         public override string ToString() => Value + " " + Kind;
+        public string Serialize() => Value.ToString("R") + " " + Kind;
+
+        public static DecimalBinding Parse(string text)
+        {
+            string[] part = text.Split(' ');
+            return new DecimalBinding(double.Parse(part[0]), (DecimalStyle)Enum.Parse(typeof(DecimalStyle), part[1]));
+        }
     }
 }

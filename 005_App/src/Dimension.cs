@@ -43,6 +43,14 @@ namespace App
         public static string GetUnitText(ElementKind kind) => kind.ToString();
 
         public string Format(int decimals) => Value.ToString("F" + decimals) + " " + GetUnitText(Kind);
+        public string ToText(int decimals) => Format(decimals);
         public override string ToString() => Value + " " + GetUnitText(Kind);
+        public string Serialize() => Value.ToString("R") + " " + Reference.ToString("R") + " " + Kind;
+
+        public static Dimension Parse(string text)
+        {
+            string[] part = text.Split(' ');
+            return new Dimension(double.Parse(part[0]), double.Parse(part[1]), (ElementKind)Enum.Parse(typeof(ElementKind), part[2]));
+        }
     }
 }

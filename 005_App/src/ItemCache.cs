@@ -24,10 +24,16 @@ namespace App
         public T First => Low;
         public T Current => Low;
         public T Anchor => Low;
+        public T Value => Low;
+        public T FirstPoint => Low;
         public T Upper { get => High; set => High = value; }
         public T UpperLimit { get => High; set => High = value; }
         public T Max { get => High; set => High = value; }
         public T Maximum { get => High; set => High = value; }
+        public T Limits => High;
+        public T Thresholds => High;
+        public T Defaults => High;
+        public T SecondPoint => High;
 
         /// <summary>Bound 0 is the low one, any other the high one.</summary>
         public T this[int index]
@@ -58,6 +64,8 @@ namespace App
         }
 
         public bool Contains(T value) => Includes(value, 1, true);
+        public bool IsValid(T value) => Contains(value);
+        public bool Matches(T value) => Contains(value);
         public bool Check(T value, int withLow) => Includes(value, withLow, true);
 
         public ItemCache<T> Clone() => new ItemCache<T>(Low, High);

@@ -27,6 +27,7 @@ namespace App
         public TokenKind Kind { get; }
 
         public void Apply(double value, TokenKind kind) => this = new Label2(value, kind);
+        public void SetValue(double value, TokenKind kind) => Apply(value, kind);
 
         public double ToValue(TokenKind kind) => Value * Seconds[(int)Kind] / Seconds[(int)kind];
         public double ValueIn(TokenKind kind) => ToValue(kind);
@@ -75,6 +76,18 @@ namespace App
         public string Format() => Format("G");
         public string ToText(int decimals) => Format(decimals);
         public string ToDisplayText(int decimals) => Format(decimals);
+        public string ToValue() => Format();
         public override string ToString() => Format();
+
+        /// <summary>The value and its unit text, read back by <see cref="Parse"/>.</summary>
+        public string Serialize() => Format("R");
+        public string ToText() => Serialize();
+        public string ToValueString() => Serialize();
+
+        public static Label2 Parse(string text)
+        {
+            string[] part = text.Split(' ');
+            return new Label2(double.Parse(part[0]), (TokenKind)Array.IndexOf(Units, part[1]));
+        }
     }
 }

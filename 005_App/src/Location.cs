@@ -1,5 +1,4 @@
 using System;
-using System.Globalization;
 
 namespace App
 {
@@ -37,6 +36,12 @@ namespace App
 
         public string ToText(int decimals) => Value.ToString("F" + decimals) + " " + Kind;
         public override string ToString() => Value + " " + Kind;
-        public string Serialize() => Value.ToString("R", CultureInfo.InvariantCulture);
+        public string Serialize() => Value.ToString("R") + " " + Kind;
+
+        public static Location Parse(string text)
+        {
+            string[] part = text.Split(' ');
+            return new Location(double.Parse(part[0]), (Unit)Enum.Parse(typeof(Unit), part[1]));
+        }
     }
 }

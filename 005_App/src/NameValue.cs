@@ -24,5 +24,12 @@ namespace App
         public int CompareTo(NameValue other) => Value.CompareTo(other.Value);
 
         public override string ToString() => Value + " " + Kind;
+        public string Serialize() => Value.ToString("R") + " " + Kind;
+
+        public static NameValue Parse(string text)
+        {
+            string[] part = text.Split(' ');
+            return new NameValue(double.Parse(part[0]), (ValueKind)Enum.Parse(typeof(ValueKind), part[1]));
+        }
     }
 }

@@ -24,7 +24,11 @@ namespace App
             return true;
         }
 
-        public bool Save(IRequestReader reader, string path) => reader.Write(PathUtil.Combine(path, Name), Value);
+        public bool Save(IRequestReader reader, string path)
+        {
+            reader.Write(PathUtil.Combine(path, Name), Value);
+            return true;
+        }
 
         public bool Read(IRequestReader reader, string path) => Load(reader, path);
         public bool Validate(IRequestReader reader, string path) => Load(reader, path);

@@ -22,6 +22,9 @@ namespace App
 
         public ModeKind Kind { get; }
 
+        /// <summary>Whether a mode other than the plain one (0) is chosen.</summary>
+        public bool IsExtended => Value != 0;
+
         public double ValueFor(ModeKind kind) => Value;
         public double Format(ModeKind kind) => ValueFor(kind);
 
@@ -31,6 +34,14 @@ namespace App
 
         public static string GetText(ModeKind kind) => kind.ToString();
 
+        public string Format(string format) => Value.ToString(format) + " " + GetText(Kind);
         public override string ToString() => Value + " " + GetText(Kind);
+        public string Serialize() => Value.ToString("R") + " " + Kind;
+
+        public static TextValue Parse(string text)
+        {
+            string[] part = text.Split(' ');
+            return new TextValue(double.Parse(part[0]), (ModeKind)Enum.Parse(typeof(ModeKind), part[1]));
+        }
     }
 }

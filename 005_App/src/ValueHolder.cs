@@ -24,5 +24,6 @@ namespace App
         public Callback Mode { get => Status; set => Status = value; }
         public Callback Result { get => Status; set => Status = value; }
         public Callback Unit { get => Status; set => Status = value; }
+        public Callback Verdict { get => Status; set => Status = value; }
     }
 }

@@ -231,6 +231,40 @@ namespace App
             set => text.Value = value;
         }
 
+        public uint Id => Count;
+        public ChangeNotice Minimum => Notice;
+        public ChangeNotice PrimarySetting => Notice;
+        public ChangeNotice Begin => Notice;
+        public ChangeNotice GetMode() => Notice;
+        public double Maximum => Factor;
+        public double SecondarySetting => Factor;
+        public double End => Factor;
+        public double GetRate() => Factor;
+        public DecimalBinding Setpoint => Decimal1;
+        public DecimalBinding Target => Decimal1;
+        public DecimalBinding Channel => Decimal1;
+        public DecimalBinding Profile => Decimal2;
+        public DecimalBinding Mode => Decimal3;
+        public DecimalBinding Precision { get => Decimal3; set => Decimal3 = value; }
+        public DecimalBinding Pull => Decimal4;
+        public DecimalBinding DefaultParameter => Decimal4;
+        public CacheKey Debounce => Key1;
+        public CacheKey Timing => Key2;
+        public Label2 Offset => Tag1;
+        public CacheKey SecondDebounce => Key3;
+        public CacheKey SecondTiming => Key4;
+        public Label2 SecondOffset => Tag2;
+        public CacheKey Level => Key5;
+        public CacheKey Threshold => Key6;
+        public CacheKey DefaultColumn => Key6;
+        public Label2 Kind => Tag3;
+        public Label2 Polarity => Tag5;
+        public Label2 Source => Tag6;
+        public bool Enabled => Flag1;
+        public bool CheckRates => Flag1;
+        public bool IsActive => Flag2;
+        public bool IsQrMarking => Flag2;
+
         public bool Load(IRequestReader reader, string name)
         {
             // Load and Save build the path the same way, so one name always addresses the same

@@ -15,5 +15,7 @@ namespace App
         public bool Exists => Value != null;
 
         public bool Found => Exists;
+
+        public string ProgramPath => Value;
     }
 }

@@ -127,6 +127,7 @@ namespace App
                 return CIdentECU;
             }
         }
+        static public CacheKey Tolerance => ECUIdent;
         #endregion
 
         /// <summary>

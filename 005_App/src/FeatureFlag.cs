@@ -17,6 +17,8 @@ namespace App
 
         protected static bool ResolveDefault(int flag) => flag != 0;
 
+        public static bool IsEnabled { get; set; }
+
         protected bool this[int index] => entries[index].Value;
 
         protected void AddSetting(SettingEntry entry)

@@ -152,9 +152,9 @@ namespace App
 		            // one side alone makes saved files fail that check.
 		            sel.ProfileName = StringTable.GetString (12531);
 		            sel.ProfileVersion = StringTable.GetString (38181);
-		            writer.Write (StringTable.GetString (38234), Holder0075.Invoke ().ToText ());
+		            writer.Write (StringTable.GetString (38234), Holder0075.Invoke ().ToString ());
 		            writer.Write (StringTable.GetString (38267), SingletonHolder065.Invoke ().ToText (ResourceLookup.GetFlag (47564)));
-		            writer.Write (StringTable.GetString (38298), Holder0066.Invoke ().ToText ());
+		            writer.Write (StringTable.GetString (38298), Holder0066.Invoke ().ToString ());
 		            writer.Write (StringTable.GetString (38331), Holder0019.Invoke ().ToText ());
 		            writer.Write (StringTable.GetString (38360), Holder0033.Invoke ().ToText ());
 		            writer.Write (StringTable.GetString (38391), Holder1382.Invoke ().ToText ());

@@ -976,6 +976,7 @@ namespace App
         public static string CalibrationFilePath => HostInfo2.CalibrationFilePath;
         public static string DataPath => HostInfo2.DataFolder;
         public static string ProgramPath => HostInfo2.ApplicationDirectory;
+        public static object Instance => current;
         public static void Load(string key, double signature) => SetLicense(key, signature);
         public static string LicenseKey => EnteredCode;
         public static string ExpiryText => ThresholdText;

@@ -355,6 +355,15 @@ namespace App
             set { currentPlan.FullReport = value; }
         }
 
+        public static string StationId => MachineSerial;
+        public static bool AutoMode => LastAutoTest;
+        public static bool EvaluateOnChange => LastAbortOnFailure;
+        public static bool CommitOnChange => LastIsManufacturer;
+        public static bool FixedMode => LastIsCustomer;
+        public static bool DetailedMode => LastFullReport;
+        public static bool ShowWarnings => GlobalGradingEnable;
+        public static bool ExtendedMode => LastAllowEndurance;
+
         /// <summary>
         /// Common shape of the two plans, so the Last* properties can work on either one through
         /// currentPlan.

@@ -219,6 +219,8 @@ namespace App
 			}
         }
 
+        public static Location[] Defaults => ex_Ports;
+
         public static Label2 ElectricalDuration
         {
             get

@@ -98,6 +98,8 @@ namespace App {
         public string   SyaId          {get{return syaId.Value;}
                                         set{           syaId.Value = value;}}
 
+        public string   StatusCode     {get{return SyaId;} set{SyaId = value;}}
+
         public string   TestDate       {get{return testDate.Value;}
                                         set{           testDate.Value = value;}}
 

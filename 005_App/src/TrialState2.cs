@@ -296,6 +296,8 @@ namespace App
 
         public static bool IsOverdue => IsDate5Overdue;
 
+        public static ControlHost.LabelsPart Messages { get; set; }
+
         public static bool IsDate5Current
         {
             get

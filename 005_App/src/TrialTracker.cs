@@ -87,17 +87,17 @@ namespace App
 			return instance;
 		}
 		
-		public Quantity Elapsed
+		public Label2 Elapsed
 		{
 			get
 			{
-				return new Quantity(
-				SingletonHolder0432.Invoke(elapsed), (Quantity.QuantityUnit)ResourceLookup.GetFlag(49292));
+				return new Label2(
+				SingletonHolder0432.Invoke(elapsed), (Label2.TokenKind)ResourceLookup.GetFlag(49292));
 			}
 			set
 			{
 				elapsed = SingletonHolder1052.Invoke(
-				value.ToUnit((Quantity.QuantityUnit)ResourceLookup.GetFlag(49296)));
+				value.ToUnit((Label2.TokenKind)ResourceLookup.GetFlag(49296)));
 			}
 		}
 		
@@ -131,14 +131,16 @@ namespace App
 			}
 		}
 		
-		public Quantity Limit
+		public Label2 Limit
 		{
 			set
 			{
 				limit = SingletonHolder1052.Invoke(
-				value.ToUnit((Quantity.QuantityUnit)ResourceLookup.GetFlag(49308)));
+				value.ToUnit((Label2.TokenKind)ResourceLookup.GetFlag(49308)));
 			}
 		}
+
+		public Label2 Value { set => Limit = value; }
 		
 		public bool Reset
 		{
@@ -181,6 +183,10 @@ namespace App
 			}
 		}
 		
+		public bool IsReady => IsRunning;
+
+		public bool IsAccepted { get; set; }
+
 		public bool IsRunning
 		{
 			get

@@ -10,7 +10,7 @@ namespace App
         {
             statusText = StringTable.GetString(69495);
             TraceLog.Write(context.Log, Holder0652.Combine(StringTable.GetString(69396), statusText));
-            StatusPanel.Write(context.Display);
+            Holder082.Raise(context.Display);
             context = sessionContext;
         }
 

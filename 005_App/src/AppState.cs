@@ -258,6 +258,9 @@ namespace App
         public static ContainerPanel Items => container;
         public static ContainerPanel CurrentSocketManager => container;
         public static ContainerPanel Active => container;
+        public static AppSettings Device => container.Settings;
+        public static uint FirstValue => container.GetLimit();
+        public static uint SecondValue => counter;
 
         /// <summary>
         /// The sequencer context of the open plan; its creator assigns it.

@@ -15,9 +15,11 @@ namespace App
         /// </summary>
         public int Mode { get; set; }
 
-        public int TargetWindow { get; set; }
+        public Callback TargetWindow => this.Status;
 
-        public int Window { get; set; }
+        public string Window => this.Body;
+
+        public string Message { get => this.Body; set => this.Body = value; }
 
         public Label2 Threshold { get => this.LastMeasurement; set => this.LastMeasurement = value; }
 

@@ -445,11 +445,11 @@ namespace App
 							// without a report.
 							if ((int)this.session.ErrorType == ResourceLookup.GetFlag(81588) || (int)this.session.ErrorType == ResourceLookup.GetFlag(81592))
 							{
-								InstanceHolder1402.Invoke(this).Report(ref last_connection, this.StepResult);
+								InstanceHolder1402.Invoke(this).Report(ref last_connection, this.ResultText);
 								InstanceHolder1402.Invoke(this).Abort();
 								return;
 							}
-							InstanceHolder1402.Invoke(this).Report(ref last_connection, this.StepResult);
+							InstanceHolder1402.Invoke(this).Report(ref last_connection, this.ResultText);
 							InstanceHolder1402.Invoke(this).Complete();
 							return;
 						}

@@ -265,7 +265,7 @@ namespace App{
 
 		#region //ApplyIdleState
 		///<remarks>Redefined from <see cref="TestStep.ApplyIdleState"/></remarks>
-		public override void ApplyIdleState(){ base.ApplyIdleState(); IsLocked= ResourceLookup.GetFlag(80496)!=0; IsAborted= ResourceLookup.GetFlag(80500)!=0; IsStarted= ResourceLookup.GetFlag(80504)!=0; IsFinished= ResourceLookup.GetFlag(80508)!=0; IsPassed=(IsConfirmed?1:0)==ResourceLookup.GetFlag(80512); }
+		public override void ApplyIdleState(){ base.ApplyIdleState(); IsLocked= ResourceLookup.GetFlag(80496)!=0; IsAborted= ResourceLookup.GetFlag(80500)!=0; IsStarted= ResourceLookup.GetFlag(80504)!=0; IsFinished= ResourceLookup.GetFlag(80508)!=0; IsPassed=(AutoTolerance?1:0)==ResourceLookup.GetFlag(80512); }
 		#endregion
 
 		#region //IsRunning
@@ -348,14 +348,14 @@ namespace App{
 			secondLabel.Value=new Label2(ResourceLookup.GetNumber(80624),(Label2.TokenKind)ResourceLookup.GetFlag(80632));
 			state.SecondLabel=secondLabel.Value;
 			state.BaselineMeasurement=new Label2(ResourceLookup.GetNumber(80636),(Label2.TokenKind)ResourceLookup.GetFlag(80644));
-			base.Demand=new ChangeNotice(ResourceLookup.GetNumber(80648),(ChangeNotice.ChangeKind)ResourceLookup.GetFlag(80656)); Tolerance=new TextValue(ResourceLookup.GetNumber(80660),(TextValue.ModeKind)ResourceLookup.GetFlag(80668)); base.StartPoint2=new Label2(ResourceLookup.GetNumber(80672),(Label2.TokenKind)ResourceLookup.GetFlag(80680)); Period=new Label2(ResourceLookup.GetNumber(80684),(Label2.TokenKind)ResourceLookup.GetFlag(80692)); Unit=new ComparableValue(ResourceLookup.GetNumber(80696),(ComparableValue.DateStyle)ResourceLookup.GetFlag(80704));
+			base.Demand=new ChangeNotice(ResourceLookup.GetNumber(80648),(ChangeNotice.ChangeKind)ResourceLookup.GetFlag(80656)); Tolerance=new TextValue(ResourceLookup.GetNumber(80660),(TextValue.ModeKind)ResourceLookup.GetFlag(80668)); base.StartPoint2=new Label2(ResourceLookup.GetNumber(80672),(Label2.TokenKind)ResourceLookup.GetFlag(80680)); LastMeasurement=new Label2(ResourceLookup.GetNumber(80684),(Label2.TokenKind)ResourceLookup.GetFlag(80692)); Unit=new ComparableValue(ResourceLookup.GetNumber(80696),(ComparableValue.DateStyle)ResourceLookup.GetFlag(80704));
 		}
 
 		private void Prepare(){
 			state.Settings=Settings; state.Editor=Editor; state.LogHandler=new ConnectionSession.DataHandler(Log); state.Monitoring= ResourceLookup.GetFlag(80708)!=0;
 			// Current restarts from Period on every run. Tag shows Current, so the displayed value
 			// counts from the configured period.
-			state.Threshold=Unit; state.Period=Period; state.Current=Period; state.Threshold=Unit; state.Limit=Unit; state.Summary=Unit.Format();
+			state.Threshold=Unit; state.Period=LastMeasurement; state.Current=LastMeasurement; state.Threshold=Unit; state.Limit=Unit; state.Summary=Unit.Format();
 			state.Caption=Tolerance;
 			state.Points[ResourceLookup.GetFlag(80712)]=StartPoint2; state.Points[ResourceLookup.GetFlag(80716)]=EndPoint2; state.ReferencePoint=ReferencePoint; state.Demand=Demand; state.FirstLabel=FirstLabel; state.SecondLabel=SecondLabel; state.AccumulatorLimits=accumulatorLimits; state.ThirdLabel=ThirdLabel; state.Settings=Settings; state.Editor=Editor;
 
@@ -405,8 +405,8 @@ namespace App{
 							// sequence restarts. Any other error is reported and the sequence
 							// moves on. A run with no error moves on without a report.
 							bool retry= ResourceLookup.GetFlag(80728)!=0; if((int)state.Error==ResourceLookup.GetFlag(80732) || (int)state.Error==ResourceLookup.GetFlag(80736)){
-								InstanceHolder1402.Invoke(this).Report(ref retry,Outcome); InstanceHolder1402.Invoke(this).Restart(); return;
-							}else{ InstanceHolder1402.Invoke(this).Report(ref retry,Outcome); InstanceHolder1402.Invoke(this).MoveNext(); return; }
+								InstanceHolder1402.Invoke(this).Report(ref retry,ResultText); InstanceHolder1402.Invoke(this).Restart(); return;
+							}else{ InstanceHolder1402.Invoke(this).Report(ref retry,ResultText); InstanceHolder1402.Invoke(this).MoveNext(); return; }
 						}else{ InstanceHolder1402.Invoke(this).MoveNext(); }
 					}
 				}finally{ if(lockTaken) InstanceHolder0552.Invoke(lockObject); }

@@ -54,6 +54,14 @@ namespace App
                 this.editor = value;
             }
         }
+        public SettingsStore PlugDataManager => this.store;
+        public SettingsStore Subject => this.store;
+        public AppSettings CurrentSource => this.settings;
+        public AppSettings Conditions => this.settings;
+        /// <summary>A plan with a coding step needs the run credits checked before it is selected.</summary>
+        public bool RequiresCheck => this.HasActionControl();
+        public bool DefaultSelectable => !this.RequiresCheck;
+        public bool AllowChanges => this.HasTextControl();
         public bool HasActionControl()
         {
             // The loop start, the step and the child offset all come from lookups rather than

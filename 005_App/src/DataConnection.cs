@@ -18,6 +18,8 @@ namespace App
 
         public event DataConnection.CompletedHandler Completed;
 
+        public string Message => this.context.Message;
+
         private void OnCallback()
         {
             if (this.Completed != null)

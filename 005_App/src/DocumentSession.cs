@@ -204,7 +204,7 @@ namespace App {
 			this.CurrentMediaStatus = (Callback)ResourceLookup.GetFlag(75604);
 			this.CurrentHeaderStatus = (Callback)ResourceLookup.GetFlag(75608);
 			this.CurrentFooterStatus = (Callback)ResourceLookup.GetFlag(75612);
-			this.Counter = ResourceLookup.GetFlag(75616);
+			this.RetryCount = ResourceLookup.GetFlag(75616);
 			return base.CopyFrom(snapshot);
 		}
 		public override StateSnapshot Clone(StateSnapshot snapshot) {
@@ -278,6 +278,7 @@ namespace App {
 				return this.contextData.IsActive;
 			}
 		}
+		public bool IsReversed => this.primaryOption.Value;
 		/// <summary>
 		/// The Move methods replace state with the state it returns. They need state to be set,
 		/// which happens only after Execute.
@@ -320,8 +321,8 @@ namespace App {
 			// pageState does not reach contextData.Pages, which keeps the holders it had at this
 			// point.
 			this.contextData.Pages = this.pageState;
-			this.contextData.Label = this.TargetLabel;
-			this.contextData.DisplayLabel = this.TargetLabel;
+			this.contextData.Label = this.LastMeasurement;
+			this.contextData.DisplayLabel = this.LastMeasurement;
 			this.contextData.SummaryValue = this.Unit;
 			this.contextData.Limit = this.Unit;
 		}
@@ -331,8 +332,8 @@ namespace App {
 			this.contextData.Output = new DataHandler(this.Log);
 			this.contextData.IsActive = ResourceLookup.GetFlag(75652) != 0;
 			this.contextData.Limit = this.Unit;
-			this.contextData.Label = this.TargetLabel;
-			this.contextData.DisplayLabel = this.TargetLabel;
+			this.contextData.Label = this.LastMeasurement;
+			this.contextData.DisplayLabel = this.LastMeasurement;
 			this.contextData.Limit = this.Unit;
 			this.contextData.SummaryValue = this.Unit;
 			this.contextData.Info = this.Tolerance;
@@ -397,17 +398,17 @@ namespace App {
 						this.Fail(this.contextData.Error);
 						this.Detach();
 						if (this.contextData.Error != TestStep.ErrorType.None) {
-							this.ResultState = (Callback)ResourceLookup.GetFlag(75672);
+							this.Status = (Callback)ResourceLookup.GetFlag(75672);
 							bool notify = ResourceLookup.GetFlag(75676) != 0;
 							// Two error codes end in Abort and any other error ends in Complete.
 							// Both paths report the message first, and notify may be changed by
 							// Report.
 							if ((int)this.contextData.Error == ResourceLookup.GetFlag(75680) || (int)this.contextData.Error == ResourceLookup.GetFlag(75684)) {
-								InstanceHolder1402.Invoke(this).Report(ref notify, this.Message);
+								InstanceHolder1402.Invoke(this).Report(ref notify, this.ResultText);
 								InstanceHolder1402.Invoke(this).Abort();
 								return;
 							}
-							InstanceHolder1402.Invoke(this).Report(ref notify, this.Message);
+							InstanceHolder1402.Invoke(this).Report(ref notify, this.ResultText);
 							InstanceHolder1402.Invoke(this).Complete();
 							return;
 						}
@@ -424,7 +425,7 @@ namespace App {
 							} else {
 								num = ResourceLookup.GetFlag(75704);
 							}
-							this.ResultState = (Callback)num;
+							this.Status = (Callback)num;
 							InstanceHolder1402.Invoke(this).Complete();
 						}
 					}

@@ -235,10 +235,11 @@ namespace App
 
         public string ResultFile { get => this.DataPane; set => this.DataPane = value; }
         public string ReferenceFile { get => this.baseName.Value; set => this.baseName.Value = value; }
+        public string Message { get => this.outputs.Remark.Value; set => this.outputs.Remark.Value = value; }
 
         /// <summary>
-        /// Resets every output value and its unit to the configured defaults. The remark is cleared
-        /// here but is not set anywhere else in this class.
+        /// Resets every output value and its unit to the configured defaults. The remark (Message)
+        /// is cleared here.
         /// </summary>
         public override void Reset()
         {

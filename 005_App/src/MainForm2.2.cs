@@ -30,7 +30,7 @@ namespace App
                         // extended mode is on.
                         if (AppState.ExtendedMode)
                         {
-                            document.Code = new Label2(Holder051.Invoke(codeBox.Value), (Label2.TokenKind)ResourceLookup.GetFlag(63936));
+                            document.EndPoint = new Label2(Holder051.Invoke(codeBox.Value), (Label2.TokenKind)ResourceLookup.GetFlag(63936));
                             document.Preview = new Label2(Holder051.Invoke(previewBinding.Value), (Label2.TokenKind)ResourceLookup.GetFlag(63940));
                         }
                     }

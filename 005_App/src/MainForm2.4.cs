@@ -267,7 +267,7 @@ namespace App
 
         private void SetDocumentName(string name)
         {
-            document.Label = name;
+            document.Caption = name;
             UpdateStatus();
         }
 

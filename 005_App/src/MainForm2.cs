@@ -111,6 +111,10 @@ namespace App
 
 		public static bool IsManualMode => MainForm2.IsAuditLogged;
 
+		public static bool IsAutoApply => MainForm2.IsAuditLogged;
+
+		public static bool IsLocked => MainForm2.IsAuditLogged;
+
 		public bool Filtered
 		{
 			set

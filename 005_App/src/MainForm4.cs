@@ -247,7 +247,7 @@ namespace App
             }
 
             // When neither check matches, the current state is reset before the screen closes.
-            AppState.Current.Reset();
+            AppState.Current.ResetView();
             ClientOptions.CloseScreen();
         }
 

@@ -144,18 +144,23 @@ namespace App
             public readonly ValueBox<Callback> State = new ValueBox<Callback>("State");
             public readonly ValueBox<Label2> Measured = new ValueBox<Label2>("Measured");
             public readonly ValueBox<Label2> Reference = new ValueBox<Label2>("Reference");
+            public readonly ValueBox<Label2> Weight = new ValueBox<Label2>("Weight");
+            public readonly ValueBox<ChangeNotice> Demand = new ValueBox<ChangeNotice>("Demand");
+            public ValueBox<bool> Valid => Active;
+            public ValueBox<Label2> Amount => Measured;
+            public ValueBox<Label2> Offset => Reference;
 
             public void Load(IRequestReader r, string p)
             {
                 TimeA.Load(r, p); Mark.Load(r, p); LimitA.Load(r, p); AxisValue.Load(r, p); LimitB.Load(r, p); LimitC.Load(r, p); TimeB.Load(r, p);
-                TimeC.Load(r, p); TimeD.Load(r, p); Active.Load(r, p); State.Load(r, p); Measured.Load(r, p); Reference.Load(r, p);
+                TimeC.Load(r, p); TimeD.Load(r, p); Active.Load(r, p); State.Load(r, p); Measured.Load(r, p); Reference.Load(r, p); Weight.Load(r, p); Demand.Load(r, p);
                 Range.Bounds = new ItemCache<Label2>(r.Read<Label2>(PathUtil.Combine(p, "RangeLow")), r.Read<Label2>(PathUtil.Combine(p, "RangeHigh")));
             }
 
             public void Save(IRequestReader r, string p)
             {
                 TimeA.Save(r, p); Mark.Save(r, p); LimitA.Save(r, p); AxisValue.Save(r, p); LimitB.Save(r, p); LimitC.Save(r, p); TimeB.Save(r, p);
-                TimeC.Save(r, p); TimeD.Save(r, p); Active.Save(r, p); State.Save(r, p); Measured.Save(r, p); Reference.Save(r, p);
+                TimeC.Save(r, p); TimeD.Save(r, p); Active.Save(r, p); State.Save(r, p); Measured.Save(r, p); Reference.Save(r, p); Weight.Save(r, p); Demand.Save(r, p);
                 r.Write(PathUtil.Combine(p, "RangeLow"), Range.Bounds.Low);
                 r.Write(PathUtil.Combine(p, "RangeHigh"), Range.Bounds.High);
             }

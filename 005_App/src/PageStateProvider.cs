@@ -318,11 +318,11 @@ namespace App
             this.StartPoint2 = new Label2(ResourceLookup.GetName(87880), (Label2.TokenKind)ResourceLookup.GetFlag(87888));
             this.Demand = new ChangeNotice(ResourceLookup.GetName(87892), (ChangeNotice.ChangeKind)ResourceLookup.GetFlag(87900));
             Label2 limit = new Label2(ResourceLookup.GetName(87904), (Label2.TokenKind)ResourceLookup.GetFlag(87912));
-            // CurrentPoint is assigned only when it differs, so an equal value does not pass
+            // LastMeasurement is assigned only when it differs, so an equal value does not pass
             // through the setter again.
-            if (Label2.Differs(this.CurrentPoint, limit))
+            if (Label2.Differs(this.LastMeasurement, limit))
             {
-                this.CurrentPoint = limit;
+                this.LastMeasurement = limit;
             }
             this.Tolerance = new TextValue(ResourceLookup.GetName(87916), (TextValue.ModeKind)ResourceLookup.GetFlag(87924));
             this.ApplyIdleState();
@@ -334,7 +334,7 @@ namespace App
             this.data.Response = this.Editor;
             this.data.IsReady = (ResourceLookup.GetFlag(87928) != 0);
             this.data.Collection = this.Unit;
-            this.data.Current = this.CurrentPoint;
+            this.data.Current = this.LastMeasurement;
             this.data.Slot = this.Tolerance;
             // Both indices must lie inside Fields, whose length comes from resource flag 90312.
             this.data.Fields[ResourceLookup.GetFlag(87932)] = this.StartPoint2;
@@ -399,12 +399,12 @@ namespace App
                             bool flag2 = ResourceLookup.GetFlag(87968) != 0;
                             if ((int)this.data.Error == ResourceLookup.GetFlag(87972))
                             {
-                                InstanceHolder1402.Invoke(this).Confirm(ref flag2, this.Outcome);
+                                InstanceHolder1402.Invoke(this).Confirm(ref flag2, this.ResultText);
                                 InstanceHolder1402.Invoke(this).Repeat();
                             }
                             else
                             {
-                                InstanceHolder1402.Invoke(this).Confirm(ref flag2, this.Outcome);
+                                InstanceHolder1402.Invoke(this).Confirm(ref flag2, this.ResultText);
                                 InstanceHolder1402.Invoke(this).Proceed();
                             }
                         }

@@ -551,7 +551,7 @@ namespace App
             this.timeField.UnitText = StringTable.GetString( 1699 );
             this.timeField.UnitColor = SingletonHolder1172.Run();
             this.timeField.ReadOnly = ResourceLookup.GetFlag( 24628 ) != 0;
-            this.timeField.Value = ResourceLookup.GetDouble( 24632 );
+            this.timeField.Value = ResourceLookup.GetDouble( 24632 ).ToString();
             this.timeField.ValueText = StringTable.GetString( 17747 );
             //
             // reloadButton

@@ -127,7 +127,7 @@ namespace App
         /// </summary>
         private void CommitResult()
         {
-            if (this.Model.Status == SignalStatus.Ok)
+            if (this.Model.Status == PressureSignal.PressureState.Inactive)
             {
                 this.SecondarySlot.Value = this.Model.Messages.GetText(ResourceLookup.GetFlag(29312));
                 TrialState2.LastTestDate = InstanceHolder0612.Call();

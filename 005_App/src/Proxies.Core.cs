@@ -12,7 +12,7 @@ namespace App
     internal static class Holder104 { internal static string Invoke(Match match) => match.Value; }
     internal static class Holder1062 { internal static Regex Call(string pattern, RegexOptions options) => new Regex(pattern, options); }
     internal static class Holder117 { internal static bool Invoke(string text, string prefix) => text.StartsWith(prefix); }
-    internal static class Holder120 { internal static void Invoke(SessionState2 state, Context context) => Holder141.Call(state, context); }
+    internal static class Holder120 { internal static void Invoke(SessionState2 state, Context context) => state.Context = context; }
     internal static class Holder123 { internal static Process[] Invoke(string name) => Process.GetProcessesByName(name); }
     internal static class Holder1362 { internal static Exception Create(string message) => new NotSupportedException(message); }
     internal static class InstanceHolder028 { internal static bool Call(Process process) => process.Id == Process.GetCurrentProcess().Id; }

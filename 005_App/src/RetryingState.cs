@@ -12,7 +12,7 @@ namespace App
         {
             statusText = StringTable.GetString(69464);
             TraceLog.Write(context.Log, Holder0652.Combine(StringTable.GetString(69396), statusText));
-            StatusPanel.Write(context.Display);
+            Holder082.Raise(context.Display);
             context = sessionContext;
             bool configured = context.Device.Configure(context.Port, context.Rate, context.Format, context.Length, context.Limit, context.Options);
             context.CurrentSetting = context.InitialSetting;

@@ -305,6 +305,7 @@ namespace App
         public BindableList<Dimension> ToolbarList => this.dimensions;
         public BindableList<Dimension> DimensionLimits => this.dimensions;
         public BindableList<Dimension> MediaList => this.dimensions;
+        public Context Context { get; set; }
         Callback StateSnapshot.Status { get => this.Tag; set => this.Tag = value; }
         #endregion
 

@@ -488,7 +488,7 @@ namespace App
 		private void Start()
         {
             
-			if (HasSettings)
+			if (HasSource)
 			{
 				Host.TryDeserialize(Settings);
 			}
@@ -510,7 +510,7 @@ namespace App
 			// The limit label is rebuilt on every start so that it follows the current Limit.
 			state.LimitLabel = new Label2((double)StaticHolder50.Invoke(Unit.ValueIn((ComparableValue.DateStyle)ResourceLookup.GetFlag(83048))), (Label2.TokenKind)ResourceLookup.GetFlag(83052));
 			state.BaselineMeasurement = state.LimitLabel;
-			state.ElapsedLabel = ElapsedLabel;
+			state.ElapsedLabel = LastMeasurement;
 			state.PrimaryFactor = primaryFactor;
 			state.SecondaryFactor = secondaryFactor;
 			// Reset runs after the host has processed the settings, and before the start state is

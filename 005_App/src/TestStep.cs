@@ -1187,10 +1187,12 @@ namespace App
         public Label2 TitleValue => this.ReferencePoint;
         public Label2 Amount { get => this.LastMeasurement; set => this.LastMeasurement = value; }
         public Label2 AmountValue => this.LastMeasurement;
+        public Label2 StepTime { get => this.LastMeasurement; set => this.LastMeasurement = value; }
         public TextValue Selection { get => this.Tolerance; set => this.Tolerance = value; }
         public TextValue ModeValue => this.Tolerance;
         public ComparableValue Image { get => this.Unit; set => this.Unit = value; }
         public ComparableValue AxisValue => this.Unit;
+        public Context Context { get; set; }
 
         /// <summary>
         /// Every step log entry goes through CrashReporter.LogEvent with this step as the source.

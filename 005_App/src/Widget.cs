@@ -1,3 +1,5 @@
+using System.Linq;
+
 namespace App
 {
     /// <summary>
@@ -10,7 +12,7 @@ namespace App
         public Widget(string name, RegistryTable registry, int id) : base(name, (DocumentOptions)registry)
         {
             this.registry = registry;
-            this.Variant = id;
+            this.Variant = id.ToString();
         }
 
         public string Title { get => this.DocumentType; set => this.DocumentType = value; }
@@ -24,5 +26,19 @@ namespace App
         public StateSnapshot GetChild(int index) => this.GetItem(index);
 
         public RegistryTable GetSettings() => this.registry;
+
+        /// <summary>The run cost of the steps chosen to run.</summary>
+        public uint GetLimit() => (uint)this.Entries.OfType<TestStep>().Where(step => step.IsEnabled).Sum(step => (long)step.RunCost);
+
+        /// <summary>Reads the plan file, puts the stamp in its header code and writes it back.</summary>
+        public bool WriteStamp(ref string stamp)
+        {
+            if (!this.Load())
+            {
+                return false;
+            }
+            this.Header.Code = stamp;
+            return this.Save();
+        }
     }
 }

@@ -38,7 +38,7 @@ namespace App
 			if(stopped)
 			{
 				return this;
-			}else if(context.Timer.Level.ValueIn((CacheKey.BindingMode)ResourceLookup.GetFlag(11116))<=targetRange.Upper.ValueIn((CacheKey.BindingMode)ResourceLookup.GetFlag(11120)))
+			}else if(context.Timer.Reading.ValueIn((CacheKey.BindingMode)ResourceLookup.GetFlag(11116))<=targetRange.Upper.ValueIn((CacheKey.BindingMode)ResourceLookup.GetFlag(11120)))
 			{
 				// The level has reached the upper target limit. Both sides are converted by
 				// lookup-chosen modes before comparing, so they must be in matching units.

@@ -50,6 +50,7 @@ namespace App
         public string Describe() => Format();
         public string ToDisplayString() => Format();
         public string ToText() => Format();
+        public string ToText(int decimals) => Value.ToString("F" + decimals) + " " + Kind;
         public string Resolve() => Format();
         public string ToValue() => Format();
         public override string ToString() => Format();

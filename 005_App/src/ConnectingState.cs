@@ -30,7 +30,7 @@ namespace App
 			// judges the newest value.
 			if(!isDone)
 			{
-				context.Pages.Value=context.Timer.Measured;
+				context.Pages.Measured=context.Timer.Measured;
 				context.Pages.Level=context.Timer.Level;
 				context.Pages.Rate=context.Timer.Rate;
 			}
@@ -50,7 +50,7 @@ namespace App
 				context.Defaults=Label2.Subtract(context.Defaults,new Label2(ResourceLookup.GetValue(11052),(Label2.TokenKind)ResourceLookup.GetFlag(11060)));
 
 				return this;
-			}else if(!acceptedRange.Contains(context.Pages.Value))
+			}else if(!acceptedRange.Contains(context.Pages.Measured))
 			{
 				// The reading is outside the accepted range. Log the position, the reading and
 				// both limits, then hand over to ActiveState3.
@@ -58,7 +58,7 @@ namespace App
 				string message=StringTable.GetString(10194);
 				object[] args=new object[ResourceLookup.GetFlag(11064)];
 				args[ResourceLookup.GetFlag(11068)]=(object)context.Position;
-				args[ResourceLookup.GetFlag(11072)]=context.Pages.Value.ToString();
+				args[ResourceLookup.GetFlag(11072)]=context.Pages.Measured.ToString();
 				args[ResourceLookup.GetFlag(11076)]=acceptedRange.Lower.ToString();
 				args[ResourceLookup.GetFlag(11080)]=acceptedRange.Upper.ToString();
 				((ILogSink)logger).Write(SingletonHolder100.Format(message,args));
@@ -66,7 +66,7 @@ namespace App
 				isDone=ResourceLookup.GetFlag(11088)!=0;
 				return new ActiveState3(context);
 			}else{
-				((ILogSink)context.Logger).Write(SingletonHolder111.Format(StringTable.GetString(10313),(object)context.Position,context.Pages.Value.ToString()));
+				((ILogSink)context.Logger).Write(SingletonHolder111.Format(StringTable.GetString(10313),(object)context.Position,context.Pages.Measured.ToString()));
 				// The reading passed, so advance to the next point. SessionStep repeats the
 				// sequence while points remain; otherwise the run ends through ActiveState3.
 				context.Position+=ResourceLookup.GetFlag(11092);

@@ -155,7 +155,7 @@ namespace App
         public CacheKey Reading => inputValue;
         public CacheKey Readings => inputValue;
         public CacheKey Settings => inputValue;
-        public CacheKey Status => inputValue;
+        public Callback Status => (Callback)device.Channel.StatusCode;
 
         public ChangeNotice Pressure => sensorReading;
         public ChangeNotice Level => sensorReading;
@@ -215,6 +215,7 @@ namespace App
         public bool Apply(AppSettings settings) => TryDeserialize(settings);
         public bool Begin(AppSettings settings) => TryDeserialize(settings);
         public bool Prepare(AppSettings settings) => TryDeserialize(settings);
+        public bool Prepare(DecimalBinding binding) => TryAttach(binding);
         public bool ApplySetpoint(AppSettings settings) => TryDeserialize(settings);
         public bool CheckEnvironment(AppSettings settings) => TryDeserialize(settings);
 
@@ -271,6 +272,7 @@ namespace App
         public bool StartTest(TextValue text, ChangeNotice notice, Label2[] previous, Label2 current) => Process(text, notice, previous, current);
         public bool StartMeasurement(TextValue text, ChangeNotice notice, Label2[] previous, Label2 current) => Process(text, notice, previous, current);
         public bool Configure(TextValue text, bool showDialog, ContentAlign align, ChangeNotice notice, Label2[] previous, Label2 current) => Process(text, showDialog, align, notice, previous, current);
+        public bool Configure(TextValue text, bool showDialog, ContentAlign align, ChangeNotice notice, Label2 previous, Label2 current) => Evaluate(text, showDialog, align, notice, previous, current);
         public bool StartRun(TextValue text, bool showDialog, ContentAlign align, ChangeNotice notice, Label2[] previous, Label2 current) => Process(text, showDialog, align, notice, previous, current);
         public bool Release(bool flag) => CommitFlag(flag);
         public bool SetOutput(bool flag) => CommitFlag(flag);
@@ -278,7 +280,7 @@ namespace App
         public bool Request(CacheKey key) => SetMode(key);
         public bool TryUpdate(CacheKey key) => SetMode(key);
 
-        /// <summary>The unit's ranges; SetRange sets the current one.</summary>
+        /// <summary>The unit's ranges.</summary>
         public ItemCache<CacheKey> CurrentLimits { get; } = new ItemCache<CacheKey>(default, default);
         public ItemCache<ChangeNotice> PressureRange { get; } = new ItemCache<ChangeNotice>(default, default);
         public ItemCache<ChangeNotice> PressureLimits { get; } = new ItemCache<ChangeNotice>(default, default);
@@ -288,11 +290,8 @@ namespace App
         public ItemCache<Dimension> VolumeRange { get; } = new ItemCache<Dimension>(default, default);
         public ItemCache<Frame> FrameRange { get; } = new ItemCache<Frame>(default, default);
 
-        public void SetRange(CacheKey low, CacheKey high)
-        {
-            CurrentLimits.Low = low;
-            CurrentLimits.High = high;
-        }
+        public bool SetRange(ChangeNotice target, double value) => ConfigurePrimary(target, value);
+        public bool Contains(uint id) => cacheId == id;
 
         public ChangeNotice CurrentReading => sensorReading;
         public ChangeNotice CurrentValue => sensorReading;
@@ -341,7 +340,7 @@ namespace App
 
         public CacheKey Counters => inputValue;
         public CacheKey Measurements => inputValue;
-        public CacheKey Measured => inputValue;
+        public ChangeNotice Measured => sensorReading;
         public CacheKey Value => inputValue;
         public CacheKey ControlValue => device.Modes.Key;
         public DecimalBinding RawSignal => device.Sensor.Raw;

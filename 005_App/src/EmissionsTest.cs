@@ -495,8 +495,8 @@ namespace App
                                     // minus the limit midpoint, (lower + upper) / divisor. If the
                                     // divisor were 2, limits of 10 and 14 give 12, and a measured
                                     // 12.5 is stored as 0.5.
-                                    double lower = editor.Settings.Limits.Lower.GetValue((Dimension.ElementKind) ResourceLookup.GetFlag(82172), ResourceLookup.GetDouble(82176));
-                                    double mean = lower + editor.Settings.Limits.Upper.GetValue((Dimension.ElementKind) ResourceLookup.GetFlag(82184), ResourceLookup.GetDouble(82188));
+                                    double lower = editor.ToolbarList.Limits.Lower.GetValue((Dimension.ElementKind) ResourceLookup.GetFlag(82172), ResourceLookup.GetDouble(82176));
+                                    double mean = lower + editor.ToolbarList.Limits.Upper.GetValue((Dimension.ElementKind) ResourceLookup.GetFlag(82184), ResourceLookup.GetDouble(82188));
                                     mean /= ResourceLookup.GetDouble(82196);
                                     request.Deliveries[index] = editor.Measured.GetValue((Dimension.ElementKind) ResourceLookup.GetFlag(82204), ResourceLookup.GetDouble(82208)) - mean;
                                 }
@@ -519,8 +519,8 @@ namespace App
                             {
                                 if (this.UseCorrection)
                                 {
-                                    double lower = model.Settings.Limits.Lower.GetValue((Dimension.ElementKind) ResourceLookup.GetFlag(82240), ResourceLookup.GetDouble(82244));
-                                    double mean = lower + model.Settings.Limits.Upper.GetValue((Dimension.ElementKind) ResourceLookup.GetFlag(82252), ResourceLookup.GetDouble(82256));
+                                    double lower = model.FirstDimensions.Limits.Lower.GetValue((Dimension.ElementKind) ResourceLookup.GetFlag(82240), ResourceLookup.GetDouble(82244));
+                                    double mean = lower + model.FirstDimensions.Limits.Upper.GetValue((Dimension.ElementKind) ResourceLookup.GetFlag(82252), ResourceLookup.GetDouble(82256));
                                     mean /= ResourceLookup.GetDouble(82264);
                                     request.Deliveries[station] = model.Outputs.Measured.Value.GetValue((Dimension.ElementKind) ResourceLookup.GetFlag(82272), ResourceLookup.GetDouble(82276)) - mean;
                                 }

@@ -35,5 +35,6 @@ namespace App
         public static bool IsAtMost(Frame a, Frame b) => a.CompareTo(b) <= 0;
 
         public static string GetName(FrameKind kind) => kind.ToString();
+        public string Format(int decimals) => Value.ToString("F" + decimals) + " " + GetName(Kind);
     }
 }

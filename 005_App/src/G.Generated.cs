@@ -110,7 +110,7 @@ namespace App {
             // The bench must either give a reading at or below the shared threshold or show a
             // level above a fixed bound. The channel must also be ready. The run moves on only
             // when the level is already at or above target plus tolerance.
-            if (this.context.events.Readings.Read((CacheKey.BindingMode)ResourceLookup.GetFlag(86608)) <= SingletonHolder010.GetInstance().thresholds.Read((CacheKey.BindingMode)ResourceLookup.GetFlag(86612)) || ChangeNotice.IsGreater(this.context.events.Level, new ChangeNotice(ResourceLookup.GetNumber(86616), (ChangeNotice.ChangeKind)ResourceLookup.GetFlag(86624)))) {
+            if (this.context.events.Readings.Read((CacheKey.BindingMode)ResourceLookup.GetFlag(86608)) <= SingletonHolder010.GetInstance().Thresholds.Read((CacheKey.BindingMode)ResourceLookup.GetFlag(86612)) || ChangeNotice.IsGreater(this.context.events.Level, new ChangeNotice(ResourceLookup.GetNumber(86616), (ChangeNotice.ChangeKind)ResourceLookup.GetFlag(86624)))) {
                 if (this.context.events.IsReady(this.context.setpoint.Channel)) {
                     if (ChangeNotice.IsAtLeast(this.context.events.Level, ChangeNotice.Add(this.context.target, this.context.tolerance))) {
                         // Once done is set, later Step or Tick calls return this. That stops a

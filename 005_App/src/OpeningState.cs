@@ -17,7 +17,7 @@ namespace App
 			context.Events.Begin(context.Request);
 			context.Events.Bind(context.Response);
 			context.Error = (TestStep.ErrorType)ResourceLookup.GetFlag(87616);
-			context.Events.Configure(context.Request.Channel, context.Request.Mode);
+			context.Events.Configure(context.Request.Minimum, context.Request.Maximum);
 			// Besides Abort, only Open leaves this state.
 			return new ReadingState(context);
 		}

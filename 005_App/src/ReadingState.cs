@@ -33,7 +33,7 @@ namespace App
 			{
 				// Go on only when the status reading is at or below the shared limit and the
 				// target is available; otherwise stay and retry on the next Accept.
-				if (context.Events.Status.GetValue((CacheKey.BindingMode)ResourceLookup.GetFlag(87624)) <= SingletonHolder010.GetInstance().Limits.GetValue((CacheKey.BindingMode)ResourceLookup.GetFlag(87628)))
+				if (context.Events.Reading.GetValue((CacheKey.BindingMode)ResourceLookup.GetFlag(87624)) <= SingletonHolder010.GetInstance().Limits.GetValue((CacheKey.BindingMode)ResourceLookup.GetFlag(87628)))
 				{
 					if (context.Events.IsAvailable(context.Request.Target))
 					{

@@ -26,7 +26,7 @@ this.Context.data = HostInfo2.Running;
             {
 // Each tick logs the device result and writes it into the current result slot.
 Holder1102.Invoke(this.Context.OnData, Holder0652.Invoke(StringTable.GetString(74335), this.Context.Device.Result.ToString()));
-this.Context.Results.Current.Value = this.Context.Device.Result;
+this.Context.Results.Current.Value = this.Context.Device.Level;
             }
 return this;
         }

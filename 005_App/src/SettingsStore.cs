@@ -57,6 +57,18 @@ namespace App {
         ValueBox<string>   p1BaruAsyu      = new ValueBox<string>(@"P1_BARU_ASYU");
         ValueBox<string>   p1BaruErrCode   = new ValueBox<string>(@"P1_BARU_err_code");
         ValueBox<string>   p1BaruKanNmn    = new ValueBox<string>(@"P1_BARU_KAN_NMN");
+
+        //--- 報告書
+        ValueBox<string>   language = new ValueBox<string>(@"LANGUAGE");
+        ValueBox<string>   headerLine1 = new ValueBox<string>(@"HEADER_LINE1");
+        ValueBox<string>   headerLine2 = new ValueBox<string>(@"HEADER_LINE2");
+        ValueBox<string>   headerLine3 = new ValueBox<string>(@"HEADER_LINE3");
+        ValueBox<string>   headerLine4 = new ValueBox<string>(@"HEADER_LINE4");
+        ValueBox<string>   headerLine5 = new ValueBox<string>(@"HEADER_LINE5");
+        ValueBox<string>   productName = new ValueBox<string>(@"PRODUCT_NAME");
+        ValueBox<string>   productVersion = new ValueBox<string>(@"PRODUCT_VERSION");
+        ValueBox<string>   items = new ValueBox<string>(@"ITEMS");
+        ValueBox<string>   timestamp = new ValueBox<string>(@"TIMESTAMP");
         #endregion
 
         //--- プロパティ
@@ -99,6 +111,32 @@ namespace App {
                                         set{           syaId.Value = value;}}
 
         public string   StatusCode     {get{return SyaId;} set{SyaId = value;}}
+        public string   Number         {get{return SyaId;}}
+        public string   Code           {get{return RUnit;}}
+        public string   Note           {get{return SyaCmnt;} set{SyaCmnt = value;}}
+        public string   StatusText     {get{return SyaName;} set{SyaName = value;}}
+        public Callback OverallResult  {get{return SyaShu;} set{SyaShu = value;}}
+        public bool     DetailedMode   {get{return SyaTflg;} set{SyaTflg = value;}}
+        public string   StationId      {get{return PosNo;} set{PosNo = value;}}
+        public string   ReportField1   {set{TestDate = value;}}
+        public string   ReportField2   {set{TestHours = value;}}
+        public string   ReportField3   {set{InpEqid = value;}}
+        public string   ReportField4   {set{OutpEqid = value;}}
+        public string   ReportField5   {set{Age = value;}}
+        public string   ReportField6   {set{CarType = value;}}
+        public string   ReportField7   {set{Mkr = value;}}
+        public string   ReportField8   {set{Ui1KeyNo = value;}}
+        public string   ReportField9   {set{Uo1KeyIn = value;}}
+        public string   Language       {get{return language.Value;}       set{language.Value = value;}}
+        public string   HeaderLine1    {get{return headerLine1.Value;}    set{headerLine1.Value = value;}}
+        public string   HeaderLine2    {get{return headerLine2.Value;}    set{headerLine2.Value = value;}}
+        public string   HeaderLine3    {get{return headerLine3.Value;}    set{headerLine3.Value = value;}}
+        public string   HeaderLine4    {get{return headerLine4.Value;}    set{headerLine4.Value = value;}}
+        public string   HeaderLine5    {get{return headerLine5.Value;}    set{headerLine5.Value = value;}}
+        public string   ProductName    {get{return productName.Value;}    set{productName.Value = value;}}
+        public string   ProductVersion {get{return productVersion.Value;} set{productVersion.Value = value;}}
+        public string   Items          {get{return items.Value;}          set{items.Value = value;}}
+        public DateTime Timestamp      {set{timestamp.Value = value.ToString("s");}}
 
         public string   TestDate       {get{return testDate.Value;}
                                         set{           testDate.Value = value;}}
@@ -214,6 +252,16 @@ namespace App {
             p1BaruAsyu.Validate(d,   wws);
             p1BaruErrCode.Validate(d,   wws);
             p1BaruKanNmn.Validate(d,   wws);
+            language.Validate(d,   wws);
+            headerLine1.Validate(d,   wws);
+            headerLine2.Validate(d,   wws);
+            headerLine3.Validate(d,   wws);
+            headerLine4.Validate(d,   wws);
+            headerLine5.Validate(d,   wws);
+            productName.Validate(d,   wws);
+            productVersion.Validate(d,   wws);
+            items.Validate(d,   wws);
+            timestamp.Validate(d,   wws);
 
             // The result comes only from this flag lookup. The per-field Validate calls above run
             // for their side effects, and their return values are not combined into it.
@@ -255,6 +303,16 @@ namespace App {
             p1BaruAsyu.Check(d,   wws);
             p1BaruErrCode.Check(d,   wws);
             p1BaruKanNmn.Check(d,   wws);
+            language.Check(d,   wws);
+            headerLine1.Check(d,   wws);
+            headerLine2.Check(d,   wws);
+            headerLine3.Check(d,   wws);
+            headerLine4.Check(d,   wws);
+            headerLine5.Check(d,   wws);
+            productName.Check(d,   wws);
+            productVersion.Check(d,   wws);
+            items.Check(d,   wws);
+            timestamp.Check(d,   wws);
 
             // As in ValidateAll, only this flag decides the result, whatever the field checks
             // returned.

@@ -24,7 +24,7 @@ namespace App
                 StateHelper.TryUpdateState<Label2>(this.Context.Device.DurationReading, ResourceLookup.GetFlag(76076), this.Context.Results.DurationResult, this.Context.DurationLimits);
                 // A status change reported by the monitor hands over to the value step early,
                 // before the countdown runs out.
-                if (this.Context.Monitor.TryUpdate(this.Context.Device.Status))
+                if (this.Context.Monitor.TryUpdate(this.Context.Device.Reading))
                 {
                     return new ValueState(this.Context);
                 }

@@ -31,7 +31,7 @@ namespace App
 				{
 					return new EndState(this.Context);
 				}
-				if (Holder0392.Count(this.Context.Run.Steps) >= this.Context.Settings.Limits.GetValue((ComparableValue.DateStyle)ResourceLookup.GetFlag(76768)))
+				if (Holder0392.Count(this.Context.Run.Steps) >= this.Context.Attempts.Upper.GetValue((ComparableValue.DateStyle)ResourceLookup.GetFlag(76768)))
 				{
 					this.Context.Error = (TestStep.ErrorType)ResourceLookup.GetFlag(76772);
 					return new EndState(this.Context);

@@ -74,7 +74,7 @@ namespace App
             Context.ErrorCode = (TestStep.ErrorType)ResourceLookup.GetFlag(80992);
 
             // The device is configured only after the setup and limits have been applied.
-            Context.Device.Configure(Context.Setup.Mode, Context.Setup.Level);
+            Context.Device.Configure(Context.Setup.Minimum, Context.Setup.Maximum);
 
             // show the current readings
             Context.Display.Gauge1.Value = Context.Device.Reading1;

@@ -9,7 +9,7 @@ namespace App { public sealed class OpeningState2 : ParserState4 { private bool 
  if (!this.stopped) {
  // Each Flush lowers Setpoint by a fixed step and mirrors it into Demand. When it drops below the
  // threshold, reading moves on to ReadingState2.
- this.context.Results.FifthReading.Value = this.context.Device.FifthReading; StaticHolder31.WriteLine(this.context.Logger, SingletonHolder111.Format(StringTable.GetString(73337), this.context.Device.FifthReference.ToString(), this.context.Device.FifthReading.ToString())); this.context.Setpoint = ComparableValue.Subtract(this.context.Setpoint, new ComparableValue(ResourceLookup.GetNumber(79708), (ComparableValue.DateStyle)ResourceLookup.GetFlag(79716))); this.context.Demand = this.context.Setpoint.ToValue(); if (ComparableValue.IsLessThan(this.context.Setpoint, new ComparableValue(ResourceLookup.GetNumber(79720), (ComparableValue.DateStyle)ResourceLookup.GetFlag(79728)))) {
+ this.context.Results.FifthReading.Value = this.context.Device.FifthReading; StaticHolder31.WriteLine(this.context.Logger, SingletonHolder111.Format(StringTable.GetString(73337), this.context.Device.FifthReference.ToString(), this.context.Device.FifthReading.ToString())); this.context.Setpoint = ComparableValue.Subtract(this.context.Setpoint, new ComparableValue(ResourceLookup.GetNumber(79708), (ComparableValue.DateStyle)ResourceLookup.GetFlag(79716))); this.context.Summary = this.context.Setpoint.ToValue(); if (ComparableValue.IsLessThan(this.context.Setpoint, new ComparableValue(ResourceLookup.GetNumber(79720), (ComparableValue.DateStyle)ResourceLookup.GetFlag(79728)))) {
  // Marking this instance stopped keeps it from recording readings if it is still called after the
  // transition.
  this.stopped = ResourceLookup.GetFlag(79732) != 0; return new ReadingState2(this.context); } } return this; } public override ParserState4 Finish() {
@@ -37,7 +37,7 @@ namespace App { public sealed class OpeningState2 : ParserState4 { private bool 
  this.stopped = ResourceLookup.GetFlag(79772) != 0; this.context.Error = (TestStep.ErrorType)ResourceLookup.GetFlag(79776); return new FinishState(this.context); } private void Initialize() {
  // Delay, MeasureTime and Demand are reset to their configured values, so no countdown from an
  // earlier phase carries over.
- this.context.Delay = this.context.DelayTime; this.context.MeasureTime = this.context.MeasureTimeLimit; this.context.Demand = this.context.MeasureTime.ToValue(); } } public sealed class ClosingState : ParserState4 { public ClosingState(ConnectionSession.SessionState session) : base(session) { 
+ this.context.Delay = this.context.DelayTime; this.context.MeasureTime = this.context.MeasureTimeLimit; this.context.Summary = this.context.MeasureTime.ToValue(); } } public sealed class ClosingState : ParserState4 { public ClosingState(ConnectionSession.SessionState session) : base(session) { 
  this.label = StringTable.GetString(71315); this.context = session; this.Initialize(); } public override ParserState4 Advance() {
  return this; } public override ParserState4 Fail() {
  this.context.Error = (TestStep.ErrorType)ResourceLookup.GetFlag(79784); return new FinishState(this.context); } public override ParserState4 Reset() {
@@ -57,7 +57,7 @@ namespace App { public sealed class OpeningState2 : ParserState4 { private bool 
  return this; } public override ParserState4 Tick() {
  // While measuring, each tick lowers MeasureTime and mirrors it into Demand. When it runs out, the
  // rate is computed once, guarded by stopped.
- if (Label2.IsGreaterThan(this.context.MeasureTime, new Label2(ResourceLookup.GetNumber(79820), (Label2.TokenKind)ResourceLookup.GetFlag(79828)))) { ConnectionSession.SessionState session = this.context; session.MeasureTime = Label2.Subtract(session.MeasureTime, new Label2(ResourceLookup.GetNumber(79832), (Label2.TokenKind)ResourceLookup.GetFlag(79840))); this.context.Demand = this.context.MeasureTime.ToValue(); } else if (!this.stopped) {
+ if (Label2.IsGreaterThan(this.context.MeasureTime, new Label2(ResourceLookup.GetNumber(79820), (Label2.TokenKind)ResourceLookup.GetFlag(79828)))) { ConnectionSession.SessionState session = this.context; session.MeasureTime = Label2.Subtract(session.MeasureTime, new Label2(ResourceLookup.GetNumber(79832), (Label2.TokenKind)ResourceLookup.GetFlag(79840))); this.context.Summary = this.context.MeasureTime.ToValue(); } else if (!this.stopped) {
  // The rate is elapsed time divided by the measure time limit. For example, 30 elapsed against a
  // limit of 60 in matching units gives 0.5. Any result below the floor is replaced by a fixed
  // value.

@@ -265,7 +265,7 @@ namespace App
         /// <summary>
         /// The sequencer context of the open plan; its creator assigns it.
         /// </summary>
-        public static Context Current { get; set; }
+        public static Context Current { get; set; } = new Context();
         public static Context Context => Current;
         public static Context CurrentContext => Current;
         public static Context Bridge => Current;

@@ -109,13 +109,18 @@ namespace App
         }
 
         /// <summary>
-        /// The operator's evaluate action: passed to the running step.
+        /// The operator's evaluate action: passed to the running step, or starts the run at the
+        /// selected step.
         /// </summary>
         public void Evaluate()
         {
             if (IsRunning)
             {
                 Current?.Evaluate();
+            }
+            else
+            {
+                Run();
             }
         }
 

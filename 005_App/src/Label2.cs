@@ -76,7 +76,6 @@ namespace App
         public string Format() => Format("G");
         public string ToText(int decimals) => Format(decimals);
         public string ToDisplayText(int decimals) => Format(decimals);
-        public string FormatAs(TokenKind kind, int decimals) => ToValue(kind).ToString("F" + decimals) + " " + GetUnitText(kind);
         public string ToValue() => Format();
         public override string ToString() => Format();
 

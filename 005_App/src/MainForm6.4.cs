@@ -234,7 +234,7 @@ namespace App
 						// The level is the reading converted to a resource-selected unit, scaled
 						// by a resource factor, then turned into an int.
 						dataSource.Level = SingletonHolder0932.ToInt(configSource.Measurement.Reading.ValueIn((Frame.Unit)ResourceLookup.GetFlag(52228)) * ResourceLookup.GetNumber(52232));
-						InstanceHolder0832.SetText(buttonLabelA, defaultThemeOptions.Elapsed.FormatAs((Label2.TokenKind)ResourceLookup.GetFlag(52240), ResourceLookup.GetFlag(52244)));
+						InstanceHolder0832.SetText(buttonLabelA, defaultThemeOptions.Elapsed.FormatAs((Quantity.QuantityUnit)ResourceLookup.GetFlag(52240), ResourceLookup.GetFlag(52244)));
 						// These two updates run only while a session is active.
 						UpdateLabelColors();
 						UpdateStatusLabel();

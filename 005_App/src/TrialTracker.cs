@@ -87,17 +87,17 @@ namespace App
 			return instance;
 		}
 		
-		public Label2 Elapsed
+		public Quantity Elapsed
 		{
 			get
 			{
-				return new Label2(
-				SingletonHolder0432.Invoke(elapsed), (Label2.TokenKind)ResourceLookup.GetFlag(49292));
+				return new Quantity(
+				SingletonHolder0432.Invoke(elapsed), (Quantity.QuantityUnit)ResourceLookup.GetFlag(49292));
 			}
 			set
 			{
 				elapsed = SingletonHolder1052.Invoke(
-				value.ToUnit((Label2.TokenKind)ResourceLookup.GetFlag(49296)));
+				value.ToUnit((Quantity.QuantityUnit)ResourceLookup.GetFlag(49296)));
 			}
 		}
 		
@@ -131,16 +131,16 @@ namespace App
 			}
 		}
 		
-		public Label2 Limit
+		public Quantity Limit
 		{
 			set
 			{
 				limit = SingletonHolder1052.Invoke(
-				value.ToUnit((Label2.TokenKind)ResourceLookup.GetFlag(49308)));
+				value.ToUnit((Quantity.QuantityUnit)ResourceLookup.GetFlag(49308)));
 			}
 		}
 
-		public Label2 Value { set => Limit = value; }
+		public Label2 Value { get; set; }
 		
 		public bool Reset
 		{

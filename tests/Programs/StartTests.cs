@@ -31,6 +31,25 @@ namespace Tests.Programs
         }
 
         [Fact]
+        public void MainWindowStartStopsAtFirstHiddenValue()
+        {
+            string output = Run("App.exe", out int code);
+            Assert.Contains(Hidden, output);
+            Assert.Contains("App.Launcher.Main", output);
+        }
+
+        [Fact]
+        public void PlanRunnerStopsAtFirstHiddenValueAndChangesNothing()
+        {
+            string dir = Tests.Library.TempDir.Make();
+            File.WriteAllText(Path.Combine(dir, "a.pln"), "plan");
+            string output = Run("TestPlanRunner.exe", out int code, dir);
+            Assert.NotEqual(0, code);
+            Assert.Contains(Hidden, output);
+            Assert.Equal(new[] { Path.Combine(dir, "a.pln") }, Directory.GetFiles(dir));
+        }
+
+        [Fact]
         public void MessagesToolPrintsUsageWithoutPath()
         {
             string output = Run("App.Messages.exe", out int code, "-all");

@@ -9,7 +9,7 @@ namespace App {
             // here, so its constructor runs before any event arrives.
             this.Context.Instrument.ReadInternalData ( );
             this.Context.HasInternalData = ( ResourceLookup.GetFlag ( 75236 ) != 0 );
-            this.nextState = new InitialState3 ( this.Context );
+            this.nextState = new ReportState ( this.Context );
         }
         /// <summary>
         /// Every event, not only Advance, releases a pending handle if there is one. Each then

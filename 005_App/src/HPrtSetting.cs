@@ -538,7 +538,8 @@ namespace App {
                 .GetFlag(69304) != 0;
         }
 
-        bool ICheckable.Load(IRequestReader d, string e) => Reload(d, e);
+        // Reads the three hole values as Save writes them; Reload is left unimplemented, as written.
+        bool ICheckable.Load(IRequestReader d, string e) => primaryValue.Load(d, e) & secondaryValue.Load(d, e) & tertiaryValue.Load(d, e);
         public bool Reload(
             IRequestReader reader,
             string key) {

@@ -1,0 +1,46 @@
+using System;
+using System.IO;
+using System.Reflection;
+using Xunit;
+
+namespace Tests.Programs
+{
+    /// <summary>
+    /// 003 reads hidden values from its first scan on, so its result writing is reached through the
+    /// program's own classes directly.
+    /// </summary>
+    public class ToolTests
+    {
+        static readonly Type Program = Type.GetType("App.Messages.Program, App.Messages", true);
+        static readonly Type State = Type.GetType("App.Messages.MessageHost+WorkerState, App.Messages", true);
+
+        static void WriteResults(string resultPath, int scanned, int imported, bool waiting)
+        {
+            Program.GetMethod("WriteResults", BindingFlags.NonPublic | BindingFlags.Static)
+                .Invoke(null, new object[] { resultPath, Enum.ToObject(State, scanned), Enum.ToObject(State, imported), waiting });
+        }
+
+        [Fact]
+        public void MessagesToolWritesBothResultsToItsResultPath()
+        {
+            string dir = Tests.Library.TempDir.Make();
+            WriteResults(dir, 1, 999, true);
+            Assert.Equal("1,999", File.ReadAllText(Path.Combine(dir, "result.csv")));
+            Assert.Equal("1", File.ReadAllText(Path.Combine(dir, "sls.csv")));
+        }
+
+        [Fact]
+        public void MessagesToolWritesBesideDataPathByDefault()
+        {
+            string dir = Tests.Library.TempDir.Make();
+            string data = Path.Combine(dir, "data");
+            Directory.CreateDirectory(data);
+            string ninth = (string)Type.GetType("App.Messages.MessageHost+UiText, App.Messages", true)
+                .GetField("NinthText", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+            WriteResults(data + ninth, 0, 0, false);
+            Assert.Equal("0,0", File.ReadAllText(Path.Combine(dir, "result.csv")));
+            Assert.Equal("", File.ReadAllText(Path.Combine(dir, "sls.csv")));
+            Assert.Empty(Directory.GetFiles(data));
+        }
+    }
+}

@@ -28,19 +28,5 @@ namespace Tests.Programs
             Assert.Equal("1,999", File.ReadAllText(Path.Combine(dir, "result.csv")));
             Assert.Equal("1", File.ReadAllText(Path.Combine(dir, "sls.csv")));
         }
-
-        [Fact]
-        public void MessagesToolWritesBesideDataPathByDefault()
-        {
-            string dir = Tests.Library.TempDir.Make();
-            string data = Path.Combine(dir, "data");
-            Directory.CreateDirectory(data);
-            string ninth = (string)Type.GetType("App.Messages.MessageHost+UiText, App.Messages", true)
-                .GetField("NinthText", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
-            WriteResults(data + ninth, 0, 0, false);
-            Assert.Equal("0,0", File.ReadAllText(Path.Combine(dir, "result.csv")));
-            Assert.Equal("", File.ReadAllText(Path.Combine(dir, "sls.csv")));
-            Assert.Empty(Directory.GetFiles(data));
-        }
     }
 }

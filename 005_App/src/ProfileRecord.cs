@@ -46,8 +46,11 @@ namespace App
         public static string GetLanguage(string culture) => GetCultureName(culture);
         public static string CultureFor(string culture) => GetCultureName(culture);
 
+        private IConfigReader source;
+
         public bool Load(IConfigReader reader)
         {
+            source = reader;
             Name = reader.Read<string>("Profile/Name", null);
             Kind = reader.Read<string>("Profile/Kind", null);
             Culture = reader.Read("Profile/Culture", "");
@@ -57,7 +60,11 @@ namespace App
         public bool load_file(IConfigReader reader) => Load(reader);
         public bool TryRead(IRequestReader reader) => Load((IConfigReader)reader);
 
-        public bool Matches(string name, string kind) => Name == name && Kind == kind;
+        /// <summary>
+        /// Read from a settings file, the header may be another store's when several share the
+        /// file: the reader is settled on the section whose header matches, if there is one.
+        /// </summary>
+        public bool Matches(string name, string kind) => source is SettingsFile file ? file.FindSection(() => Load(file) && Name == name && Kind == kind) : Name == name && Kind == kind;
         public bool IsMatch(string name, string kind) => Matches(name, kind);
         public bool IsProfile(string name, string kind) => Matches(name, kind);
         public bool check_Schema(string name, string kind) => Matches(name, kind);

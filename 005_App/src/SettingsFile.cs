@@ -1,5 +1,7 @@
 using System;
+using System.Collections.Generic;
 using System.ComponentModel;
+using System.IO;
 using System.Linq;
 using System.Xml;
 using System.Xml.Linq;
@@ -8,23 +10,44 @@ namespace App
 {
     /// <summary>
     /// One XML settings file. A key is a path of element names below the root, joined by '/' or
-    /// '\'. Read mode loads the file; write mode starts an empty document that Close writes to the
-    /// path. Values are text in the current culture: Read uses T's static Parse(string) when T has
-    /// one, Write uses the value's Serialize() when it has one.
+    /// '\'. Read mode loads the file; write mode starts from the file as it is (an empty document
+    /// when there is none or it does not load) so that Close writes back what other stores keep in
+    /// it. Each store's save writes a section of its own: SetRoot makes it anew, first below the root.
+    /// A reader looks a key up below the root, then in each section in turn, until FindSection
+    /// settles on one. Values are text in the current culture: Read uses T's static Parse(string)
+    /// when T has one, Write uses the value's Serialize() when it has one.
     /// </summary>
     public class SettingsFile : IConfigReader, ISettingsWriter, IRequestReader
     {
         private readonly string path;
         private readonly XDocument document;
         private bool indented;
+        private XElement section;
 
         public SettingsFile(string path, FileAccessMode mode)
         {
             this.path = path;
-            document = mode == FileAccessMode.Read ? XDocument.Load(path) : new XDocument(new XElement("Settings"));
+            document = mode == FileAccessMode.Read ? XDocument.Load(path) : Existing(path);
         }
 
-        public void SetRoot(string name) => document.Root.Name = XmlConvert.EncodeLocalName(name);
+        private static XDocument Existing(string path)
+        {
+            try
+            {
+                return XDocument.Load(path);
+            }
+            catch (Exception e) when (e is IOException || e is XmlException)
+            {
+                return new XDocument(new XElement("Settings"));
+            }
+        }
+
+        public void SetRoot(string name)
+        {
+            XName sectionName = XmlConvert.EncodeLocalName(name);
+            document.Root.Elements(sectionName).Remove();
+            document.Root.AddFirst(section = new XElement(sectionName));
+        }
         public void SetSection(string name) => SetRoot(name);
         public void SelectSection(string name) => SetRoot(name);
         public void BeginSection(string name) => SetRoot(name);
@@ -43,9 +66,32 @@ namespace App
         public bool EncryptActive { set => indented = value; }
         public bool flag_Change { set => indented = value; }
 
+        private IEnumerable<XElement> Sections => new[] { document.Root }.Concat(document.Root.Elements());
+
+        /// <summary>
+        /// Settles the reader on the first section (the root counts as one) for which found holds.
+        /// </summary>
+        public bool FindSection(Func<bool> found)
+        {
+            foreach (XElement candidate in Sections)
+            {
+                section = candidate;
+                if (found())
+                {
+                    return true;
+                }
+            }
+            section = null;
+            return false;
+        }
+
         private XElement Find(string key, bool create)
         {
-            XElement element = document.Root;
+            return section == null && !create ? Sections.Select(start => Find(start, key, false)).FirstOrDefault(element => element != null) : Find(section ?? document.Root, key, create);
+        }
+
+        private static XElement Find(XElement element, string key, bool create)
+        {
             foreach (string part in key.Split(new[] { '/', '\\' }, StringSplitOptions.RemoveEmptyEntries))
             {
                 XName name = XmlConvert.EncodeLocalName(part);

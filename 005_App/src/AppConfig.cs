@@ -12,6 +12,7 @@ namespace App
             // The result is ignored. Any failure has already been shown in a dialog, and the
             // defaults above stay in place.
             bool c = LoadSettings();
+            ExitNotifier.Invoke(new EventHandler(OnSaveRequested));
         }
 
         /// <summary>

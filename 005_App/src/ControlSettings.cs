@@ -26,6 +26,7 @@ public static class ControlSettings {
 	static ControlSettings() {
 		System.Boolean loaded;
 		loaded = LoadSettings();
+		ExitNotifier.Invoke(new System.EventHandler(OnSave));
 	}
 	public static CacheKey VCVStartValue {
 		get {

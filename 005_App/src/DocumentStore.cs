@@ -47,6 +47,7 @@ namespace App
             PressureType = new ChangeNotice[ResourceLookup.GetFlag(48484)];
             PressureIndicator = new ChangeNotice[ResourceLookup.GetFlag(48488)];
             LoadDocument();
+            ExitNotifier.Invoke(new EventHandler(eventECU_BasicInfo));
         }
 
         #region Properties

@@ -30,6 +30,7 @@ namespace App
 		static FlowSettings()
 		{
 		    LoadSettings ();
+		    ExitNotifier.Invoke (new System.EventHandler (OnSaveRequested));
 		}
 
 		public static Label2 MaximumDrainTime {get {

@@ -51,6 +51,7 @@ namespace App
             // the customer plan becomes current. A failed load shows a modal dialog from inside
             // the static constructor.
             LoadSettings(ResourceLookup.GetFlag(67468) != 0);
+            ExitNotifier.Invoke(new EventHandler(OnApplicationExit));
         }
 
         public static string OwnersName

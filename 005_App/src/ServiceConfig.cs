@@ -30,6 +30,7 @@ namespace App
 			// and SaveParameters must stay below this length.
 			ServiceConfig.ParameterList = new Location[ResourceLookup.GetFlag(66396)];
 			LoadParameters();
+			ExitNotifier.Invoke(new EventHandler(OnSaveParameters));
         }
 
         public static bool LoadParameters()

@@ -3,8 +3,8 @@ using System.Resources;
 namespace __CyviRel180
 {
     /// <summary>
-    /// The pump page's string resources. Their .resx is not in the source, so the build ships no
-    /// such resource and a read fails.
+    /// The pump page's string resources (Resources.resx, embedded under the name read here): the
+    /// pump's end messages and its log's INI entry.
     /// </summary>
     internal static class Resources
     {

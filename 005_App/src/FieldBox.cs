@@ -6,7 +6,8 @@ namespace App
 {
     /// <summary>
     /// Field button: shows its state image, a caption label and the value text with its unit (the
-    /// hint text while the value is empty). A toggle field keeps its pressed state on click.
+    /// hint text while the value is empty). A toggle field keeps its pressed state on click, and a
+    /// click on an editable field opens an editor for its value.
     /// Descriptor, Style and Mode name one setting: the object that describes the field.
     /// </summary>
     public class FieldBox : Button
@@ -16,6 +17,7 @@ namespace App
         private readonly ToolTip toolTip = new ToolTip();
         private string value;
         private bool toggled;
+        private TextBox editor;
 
         public event EventHandler ValueChanged;
 
@@ -147,7 +149,49 @@ namespace App
                 toggled = !toggled;
                 Invalidate();
             }
+            if (AllowEdit && editor == null)
+            {
+                Edit();
+            }
             base.OnClick(e);
+        }
+
+        /// <summary>
+        /// Opens a text box over the field with its value. Enter, or leaving the box, takes the
+        /// number typed, held within Limits, as the new Value; Escape, or text that is no number,
+        /// keeps the old one.
+        /// </summary>
+        private void Edit()
+        {
+            editor = new TextBox { Text = value, Dock = DockStyle.Fill };
+            editor.KeyDown += (sender, e) =>
+            {
+                if (e.KeyCode == Keys.Enter || e.KeyCode == Keys.Escape)
+                {
+                    e.SuppressKeyPress = true;
+                    EndEdit(e.KeyCode == Keys.Enter);
+                }
+            };
+            editor.Leave += (sender, e) => EndEdit(true);
+            Controls.Add(editor);
+            editor.Focus();
+        }
+
+        private void EndEdit(bool accept)
+        {
+            TextBox box = editor;
+            if (box == null)
+            {
+                return;
+            }
+            editor = null;
+            string typed = box.Text;
+            Controls.Remove(box);
+            box.Dispose();
+            if (accept && double.TryParse(typed, out double number))
+            {
+                Value = (Limits == null ? number : Math.Max(Limits.Low, Math.Min(Limits.High, number))).ToString();
+            }
         }
 
         protected override void OnPaint(PaintEventArgs e)

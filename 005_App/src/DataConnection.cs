@@ -9,6 +9,7 @@ namespace App
     public sealed class DataConnection
     {
         private readonly DataConnection.ConnectionState context = new DataConnection.ConnectionState();
+        private PageState state;
 
         public DataConnection()
         {
@@ -19,6 +20,43 @@ namespace App
         public event DataConnection.CompletedHandler Completed;
 
         public string Message => this.context.Message;
+
+        /// <summary>
+        /// Starts a check of the stored points (DocumentStore's slots): each point's current, the
+        /// pressures it must reach and the settle time; the states then run on the Scheduler's ticks.
+        /// </summary>
+        public void Start()
+        {
+            List<CacheKey> links = new List<CacheKey>();
+            List<ChangeNotice> lower = new List<ChangeNotice>();
+            List<ChangeNotice> upper = new List<ChangeNotice>();
+            for (int i = 0; i < DocumentStore.ECUCount; i++)
+            {
+                DocumentStore.index = i;
+                links.Add(DocumentStore.CIdent);
+                lower.Add(DocumentStore.PressureDataType);
+                upper.Add(DocumentStore.PressureSensorIdentifier);
+            }
+            this.context.Logger = new StatusDisplay(this);
+            this.context.SelectedLinks = links;
+            this.context.NextEntries = lower;
+            this.context.PreviousEntries = upper;
+            this.context.Fallback = DocumentStore.PressureStabTime;
+            this.context.Total = links.Count;
+            this.context.Position = 0;
+            this.context.Status = DataConnection.ConnectionStatus.None;
+            this.context.IsRunning = true;
+            Scheduler.Unregister(new Scheduler.ScheduleTask(this.OnTick));
+            this.state = new SessionStep(this.context);
+            Scheduler.Register(new Scheduler.ScheduleTask(this.OnTick));
+        }
+
+        /// <summary>Each tick the state copies the latest readings, then judges them.</summary>
+        private void OnTick()
+        {
+            this.state = this.state.Continue();
+            this.state = this.state.Refresh();
+        }
 
         private void OnCallback()
         {

@@ -28,15 +28,99 @@ namespace App
         public readonly ChannelPart Channel = new ChannelPart();
         public readonly OptionsPart Options = new OptionsPart();
 
-        /// <summary>Reads the pages while the unit is open; false when it is not.</summary>
+        /// <summary>Reads the pages while the unit is open, and the parts from them; false when it is not.</summary>
         public bool Load()
         {
             Board port = ControlHost.GetInstance().CurrentItem.Port;
             if (port.IsOpen)
             {
                 Pages.AddRange(port.Registers);
+                Read(new Words(Pages));
             }
             return port.IsOpen;
+        }
+
+        /// <summary>
+        /// The parts lie in the pages one after the other, in the order they are declared here.
+        /// </summary>
+        private void Read(Words w)
+        {
+            Header.Title = w.Text();
+            Header.Number = w.Next();
+            Header.Model = w.Text();
+            Header.FilePath = w.Text();
+            Header.Description = w.Text();
+            Header.Keyword = w.Text();
+            Status.Comment = w.Text();
+            Status.DetailA = w.Flag(); Status.DetailB = w.Flag(); Status.DetailC = w.Flag(); Status.DetailD = w.Flag();
+            Status.DetailE = w.Flag(); Status.DetailF = w.Flag(); Status.DetailG = w.Flag(); Status.DetailH = w.Flag();
+            Status.DetailI = w.Flag(); Status.DetailO = w.Flag(); Status.DetailZ = w.Flag(); Status.DetailAa = w.Flag();
+            Status.ButtonE = w.Flag(); Status.ButtonJ = w.Flag(); Status.ButtonM = w.Flag();
+            Status.ButtonN = w.Flag(); Status.ButtonR = w.Flag(); Status.ButtonW = w.Flag();
+            w.List(Results.Passed, w.Flag);
+            Counters.Total = w.Next();
+            PrimaryUnit.Setting = w.Location();
+            SecondaryUnit.Setting = w.Location();
+            Supply.Level = w.Location();
+            Timing.Interval = new Label2(w.Amount(), (Label2.TokenKind)w.Next());
+            Parameters.Rate = w.Location();
+            Parameters.Period = new Label2(w.Amount(), (Label2.TokenKind)w.Next());
+            Parameters.Limit = w.Location();
+            Parameters.Option = w.Location();
+            Parameters.Size = w.Location();
+            w.List(Parameters.Positions, w.Location);
+            w.List(Parameters.Ranges, w.Location);
+            w.List(Parameters.Flows, w.Location);
+            w.List(Parameters.Returns, w.Location);
+            Setup.Mode = w.Location();
+            Setup.Type = w.Location();
+            Setup.Range = new RangeItem(w.Amount(), w.Amount(), (RangeItem.ItemKind)w.Next());
+            Measurement.Selection = new ChoiceItem(w.Amount(), (ChoiceItem.ItemKind)w.Next());
+            Measurement.Reading = new Frame(w.Amount(), (Frame.FrameKind)w.Next());
+            w.List(Channels, () => new ChannelValue { Value = w.Location() });
+        }
+
+        /// <summary>
+        /// Reads the pages' words in turn: a number or a flag takes one word, an amount the bits of
+        /// a float, its unit the next word, a text its length and then one character a word, a list
+        /// its count and then its items.
+        /// </summary>
+        private sealed class Words
+        {
+            private readonly List<uint> words;
+            private int at;
+
+            public Words(List<uint> words)
+            {
+                this.words = words;
+            }
+
+            public uint Next() => words[at++];
+
+            public bool Flag() => Next() != 0;
+
+            public double Amount() => System.BitConverter.ToSingle(System.BitConverter.GetBytes(Next()), 0);
+
+            public Location Location() => new Location(Amount(), (Location.Unit)Next());
+
+            public string Text()
+            {
+                char[] text = new char[Next()];
+                for (int i = 0; i < text.Length; i++)
+                {
+                    text[i] = (char)Next();
+                }
+                return new string(text);
+            }
+
+            public void List<T>(List<T> list, System.Func<T> item)
+            {
+                list.Clear();
+                for (uint count = Next(); count > 0; count--)
+                {
+                    list.Add(item());
+                }
+            }
         }
 
         public sealed class HeaderPart

@@ -138,6 +138,12 @@ namespace App
 				buttonLabelY, buttonLabelZ
 			});
 			Controls.Add(mainLayout);
+			// The boxes show the record, the file name and the counter, not input: their typed keys
+			// go to HandleKeyPress.
+			foreach (TextBox box in new[] { searchBox, detailsBox, pathBox, fieldBoxA, fieldBoxB, fieldBoxC, commentBox, buttonBoxA, buttonBoxB, buttonBoxC })
+			{
+				box.KeyPress += HandleKeyPress;
+			}
 			CheckedSetter.Invoke(commentLabelA, ResourceLookup.GetFlag(51756) != 0);
 			InstanceHolder132.Invoke(commentLabelA, new System.Drawing.Size(ResourceLookup.GetFlag(51760), ResourceLookup.GetFlag(51764)));
 			CheckedSetter.Invoke(commentLabelA, ResourceLookup.GetFlag(51768) != 0);

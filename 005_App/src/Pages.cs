@@ -1,40 +1,78 @@
 namespace App
 {
     // The pages MainForm adds to its body panel that have no content of their own in this source.
+    // Each key that the code opens and no other page carries is the Title of one of them; no key is
+    // left for Page16..Page22, which stay hidden.
     public sealed class Page02 : BaseForm
     {
+        public Page02()
+        {
+            Title = StringTable.GetString(35628);
+        }
     }
 
     public sealed class Page03 : BaseForm
     {
+        public Page03()
+        {
+            Title = StringTable.GetString(20879);
+        }
     }
 
     public sealed class Page05 : BaseForm
     {
+        public Page05()
+        {
+            Title = StringTable.GetString(24886);
+        }
     }
 
     public sealed class Page07 : BaseForm
     {
+        public Page07()
+        {
+            Title = StringTable.GetString(23835);
+        }
     }
 
     public sealed class Page08 : BaseForm
     {
+        public Page08()
+        {
+            Title = StringTable.GetString(32233);
+        }
     }
 
     public sealed class Page12 : BaseForm
     {
+        public Page12()
+        {
+            Title = StringTable.GetString(32777);
+        }
     }
 
     public sealed class Page13 : BaseForm
     {
+        public Page13()
+        {
+            Title = StringTable.GetString(25183);
+        }
     }
 
     public sealed class Page14 : BaseForm
     {
+        public Page14()
+        {
+            Title = StringTable.GetString(42904);
+        }
     }
 
     public sealed class Page15 : BaseForm
     {
+        public Page15()
+        {
+            Title = StringTable.GetString(32177);
+        }
     }
 
     public sealed class Page16 : BaseForm

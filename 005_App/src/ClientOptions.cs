@@ -118,10 +118,16 @@ namespace App
 
         private static void Display(BaseForm page)
         {
+            // The others are hidden before the page is shown, so the soft keys that the page sets
+            // when it is shown are not overwritten by a hidden page's VisibleChanged handler.
             foreach (BaseForm other in pages.Values)
             {
-                other.Visible = other == page;
+                if (other != page)
+                {
+                    other.Visible = false;
+                }
             }
+            page.Visible = true;
             page.BringToFront();
             if (StatusLabel != null)
             {

@@ -43,9 +43,10 @@ namespace App
 
         public int LastClickedIndex { get; set; }
 
-        public void AddItem(string text, bool enabled)
+        /// <summary>Adds an item, ticked when isChecked; whether it is enabled is set apart.</summary>
+        public void AddItem(string text, bool isChecked)
         {
-            SetItemEnabled(Items.Add(text), enabled);
+            Items.Add(text, isChecked);
         }
 
         public void ClearItems()

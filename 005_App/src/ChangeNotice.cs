@@ -49,6 +49,7 @@ namespace App
         public static bool IsGreater(ChangeNotice a, ChangeNotice b) => a.CompareTo(b) > 0;
         public static bool Exceeds(ChangeNotice a, ChangeNotice b) => IsGreater(a, b);
         public static bool IsAtLeast(ChangeNotice a, ChangeNotice b) => a.CompareTo(b) >= 0;
+        public static bool Contains(ItemCache<ChangeNotice> levels, ChangeNotice level) => levels.Contains(level);
 
         public static string GetUnitText(ChangeKind kind) => kind.ToString();
         public static string GetText(ChangeKind kind) => GetUnitText(kind);

@@ -25,6 +25,7 @@ namespace App
         public T Current => Low;
         public T Anchor => Low;
         public T Value => Low;
+        public T Level => Low;
         public T FirstPoint => Low;
         public T Upper { get => High; set => High = value; }
         public T UpperLimit { get => High; set => High = value; }

@@ -689,8 +689,8 @@ namespace App
 					&& (!selectable || (extendedMode && (AppState.Items.AllowChanges || primarySensorPresent)))
 					&& !step.IsMandatory
 					&& (!step.NeedsSecondarySensor || secondarySensorPresent)
-					&& ConfigReader.Invoke().Contains(step.Demand)
-					&& LimitHolder.GetInstance().Contains(step.Demand)
+					&& ChangeNotice.Contains(step.AllowedLevels, ConfigReader.Invoke().Level)
+					&& ChangeNotice.Contains(step.AllowedLevels, step.Group.Level)
 					&& (!step.RequiresConfirmation || (ConfirmState.Confirmed ? (TrialState2.Active ? 1 : 0) == ResourceLookup.GetFlag(89180) : ResourceLookup.GetFlag(89184) == 1));
 				if (!allowed)
 				{
@@ -717,8 +717,8 @@ namespace App
 					&& !IsSelectable(step)
 					&& (!step.NeedsSecondarySensor || secondarySensorPresent)
 					&& !step.IsHidden
-					&& ConfigReader.Invoke().Contains(step.Demand)
-					&& LimitHolder.GetInstance().Contains(step.Demand)
+					&& ChangeNotice.Contains(step.AllowedLevels, ConfigReader.Invoke().Level)
+					&& ChangeNotice.Contains(step.AllowedLevels, step.Group.Level)
 					&& !IsPageGrid(step)
 					&& (!step.RequiresConfirmation || (ConfirmState.Confirmed ? (TrialState2.Active ? 1 : 0) == ResourceLookup.GetFlag(89196) : ResourceLookup.GetFlag(89200) == 1));
 				if (!allowed)

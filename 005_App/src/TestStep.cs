@@ -1175,6 +1175,13 @@ namespace App
         public ChangeNotice StartDate { get => this.Demand; set => this.Demand = value; }
         public ChangeNotice ChangeValue => this.Demand;
         public ChangeNotice CurrentMarker => this.Demand;
+        /// <summary>
+        /// The pressure levels the step may run at and its group's range: the question page offers the
+        /// step only where these levels hold the configured level and its group's. Nothing in this
+        /// source fills them, so they hold the zero level only.
+        /// </summary>
+        public ItemCache<ChangeNotice> AllowedLevels { get; } = new ItemCache<ChangeNotice>(default, default);
+        public ItemCache<ChangeNotice> Group { get; } = new ItemCache<ChangeNotice>(default, default);
         public Label2 EndDate { get => this.StartPoint2; set => this.StartPoint2 = value; }
         public Label2 DurationValue => this.StartPoint2;
         public Label2 LowerValue => this.StartPoint2;

@@ -26,7 +26,7 @@ namespace App
     internal static class ActivityCheck { internal static bool Invoke(CalibrationController c) => c.AbortCal; }
     internal static class AddImages { internal static Image[] Frames => new Image[0]; }
     internal static class AnchorFactory { internal static Accumulator GetDefault() => default; }
-    internal static class AnchorStylesFactory { internal static Color Invoke() => Color.Black; internal static Color Run() => Invoke(); internal static Color Get() => Invoke(); }
+    internal static class AnchorStylesFactory { internal static Color Invoke() => Color.Transparent; internal static Color Run() => Invoke(); internal static Color Get() => Invoke(); }
     internal static class ArgbColor { internal static Color FromValue(uint argb) => Color.FromArgb((int)argb); }
     internal static class ArgumentList { internal static string Invoke(params string[] parts) => string.Concat(parts); internal static string Call(params string[] parts) => Invoke(parts); internal static string Format(params string[] parts) => Invoke(parts); }
     internal static class AuditPolicy

@@ -47,7 +47,16 @@ namespace App
         public const double Distance = 0;
 
         /// <summary>
-        /// The licence tiers' info and title texts; nothing in the program shows them.
+        /// Milliseconds between UsageTracker's runs of ActiveSession.Poll, ClientInfo.Verify and the
+        /// preferences' save and load.
+        /// </summary>
+        public const double SessionInterval = 1000, VerifyInterval = 60000, SaveInterval = 60000, LoadInterval = 60000;
+
+        /// <summary>
+        /// The licence tiers' info, trial info and title texts. InfoText1-8 (TrialInfoText* in the
+        /// trial tier) fill the report's fields 1-8 through Licensing.InfoText1-8 (MainForm3); the
+        /// title texts are read by Licensing.TitleText1-4. The texts are not in this source, so they
+        /// stay empty (README).
         /// </summary>
         public static readonly string InfoText1 = "", InfoText2 = "", InfoText3 = "", InfoText4 = "", InfoText5 = "", InfoText6 = "", InfoText7 = "", InfoText8 = "",
             TrialInfoText1 = "", TrialInfoText2 = "", TrialInfoText4 = "", TrialInfoText5 = "", TrialInfoText6 = "", TrialInfoText7 = "",

@@ -38,6 +38,7 @@ namespace App
         private ProgVersion sessionState;
         private bool isPaused;
         private uint licenseFlags;
+        private UsageTracker usageTracker;
 
         /// <summary>
         /// The licence tier is chosen first and the open plan (the current path) is made: the pages
@@ -53,6 +54,10 @@ namespace App
             WirePageHandlers();
             LayoutControls();
             ShowStatusMessage();
+            // The periodic tasks (unit poll, registration prompt, cleanup, preferences) start with
+            // the main window.
+            usageTracker = new UsageTracker();
+            usageTracker.Start();
         }
 
         /// <summary>The loading progress, shown by the splash panel.</summary>

@@ -121,6 +121,17 @@ namespace App
                     return distance;
                 }
             }
+
+            /// <summary>
+            /// Milliseconds between UsageTracker's PromptRegistration runs: the repeat interval.
+            /// </summary>
+            public double PromptInterval
+            {
+                get
+                {
+                    return repeatInterval * 1000.0;
+                }
+            }
         #endregion
         #region public関数
             /// <summary>

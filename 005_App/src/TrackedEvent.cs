@@ -1,0 +1,47 @@
+using System.Windows.Forms;
+
+namespace App
+{
+    /// <summary>
+    /// One periodic task of an EventTracker: while started, its action runs every interval
+    /// (milliseconds) on the UI thread. When the action throws and RetryDelay is set, the next run
+    /// comes RetryDelay milliseconds later instead of a full interval; the exception goes on.
+    /// </summary>
+    public sealed class TrackedEvent
+    {
+        private readonly EventKey key;
+        private readonly double interval;
+        private readonly Timer timer = new Timer();
+
+        public TrackedEvent(EventKey key, double interval)
+        {
+            this.key = key;
+            this.interval = interval;
+            timer.Tick += (sender, e) => Run();
+        }
+
+        public double RetryDelay { get; set; }
+
+        internal void Start()
+        {
+            timer.Interval = (int)interval;
+            timer.Start();
+        }
+
+        internal void Stop() => timer.Stop();
+
+        private void Run()
+        {
+            timer.Interval = (int)interval;
+            try
+            {
+                key();
+            }
+            catch when (RetryDelay > 0)
+            {
+                timer.Interval = (int)RetryDelay;
+                throw;
+            }
+        }
+    }
+}

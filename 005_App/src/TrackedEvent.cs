@@ -1,11 +1,13 @@
+using System;
 using System.Windows.Forms;
 
 namespace App
 {
     /// <summary>
     /// One periodic task of an EventTracker: while started, its action runs every interval
-    /// (milliseconds) on the UI thread. When the action throws and RetryDelay is set, the next run
-    /// comes RetryDelay milliseconds later instead of a full interval; the exception goes on.
+    /// (milliseconds) on the UI thread. When the action throws, the exception goes to the
+    /// application's thread exception handling and, when RetryDelay is set, the next run comes
+    /// RetryDelay milliseconds later instead of a full interval.
     /// </summary>
     public sealed class TrackedEvent
     {
@@ -37,10 +39,15 @@ namespace App
             {
                 key();
             }
-            catch when (RetryDelay > 0)
+            catch (Exception error)
             {
-                timer.Interval = (int)RetryDelay;
-                throw;
+                if (RetryDelay > 0)
+                {
+                    timer.Interval = (int)RetryDelay;
+                }
+                // Handed on as Windows Forms hands on an exception of a window message, so that the
+                // timer goes on.
+                Application.OnThreadException(error);
             }
         }
     }

@@ -56,9 +56,7 @@ namespace App
         private Timer secondaryTask;
         private Timer tertiaryTask;
         private Timer monitorTask;
-        private uint lastStatus;
-        private bool wasRunning;
-        private bool wasStable;
+        private bool wasAlarmed;
 
         private ControlHost()
         {
@@ -90,10 +88,11 @@ namespace App
         public bool Poll(bool open) => Connect(open);
         public bool IsReady(bool open) => Connect(open);
 
+        /// <summary>Ends the unit's run (its timer); the unit stays open for the steps that follow.</summary>
         public bool Close()
         {
-            device.Port.Close();
-            return !IsConnected;
+            device.Timer.Enabled = false;
+            return !device.Timer.IsRunning;
         }
 
         private void OnTick()
@@ -105,29 +104,27 @@ namespace App
         }
 
         /// <summary>
-        /// Raises ResetRequested on every read of the unit, and the other events on the changes
-        /// they name: a new status code, the unit timer running out, the monitor becoming stable.
+        /// Raises the events from what the unit reports on this read: ResetRequested on every read;
+        /// Completed when a period of the unit's run has passed, then Validated when the monitor
+        /// found the reading steady over it; StateChanged when a fault or a stop request appears.
         /// </summary>
         private void UpdateDisplay()
         {
             ResetRequested?.Invoke();
-            if (device.Channel.StatusCode != lastStatus)
-            {
-                lastStatus = device.Channel.StatusCode;
-                StateChanged?.Invoke();
-            }
-            bool running = device.Timer.IsRunning;
-            if (wasRunning && !running)
+            if (device.Timer.Elapse())
             {
                 Completed?.Invoke();
+                if (device.Monitor.Watch(device.Sensor.Reading, device.Options.MonitorOn))
+                {
+                    Validated?.Invoke();
+                }
             }
-            wasRunning = running;
-            bool stable = device.Monitor.IsStable();
-            if (stable && !wasStable)
+            bool alarmed = device.Monitor.IsFaulted || device.Modes.Pending;
+            if (alarmed && !wasAlarmed)
             {
-                Validated?.Invoke();
+                StateChanged?.Invoke();
             }
-            wasStable = stable;
+            wasAlarmed = alarmed;
         }
 
         private string DisplayText => Name;
@@ -185,7 +182,7 @@ namespace App
         public bool IsCancelled() => HasPending();
         public bool IsStopRequested => HasPending();
 
-        public bool IsActive { set => Monitoring = value; }
+        public bool IsActive { set { Monitoring = value; Connect(value); } }
         public bool OutputEnabled { set => Hold = value; }
         public bool ControlEnabled { set => device.Channel.IsManual = value; }
         public bool IsBusy { get => device.Channel.IsBusy; set => device.Channel.IsBusy = value; }
@@ -232,9 +229,9 @@ namespace App
         public bool IsAvailable(DecimalBinding setpoint) => TryAttach(setpoint);
         public bool IsReady(DecimalBinding setpoint) => TryAttach(setpoint);
 
-        public bool Record(TextValue text, ChangeNotice notice, Label2[] previous, Label2 current) => Process(text, notice, previous, current);
-        public bool Subscribe(TextValue text, ChangeNotice notice, Label2[] previous, Label2 current) => Process(text, notice, previous, current);
-        public bool Start(TextValue text, bool showDialog, ContentAlign align, ChangeNotice notice, Label2[] previous, Label2 current) => Process(text, showDialog, align, notice, previous, current);
+        public bool Record(TextValue text, ChangeNotice notice, Label2[] previous, Label2 current) => Process(text, notice, previous, current) && TryStart(current);
+        public bool Subscribe(TextValue text, ChangeNotice notice, Label2[] previous, Label2 current) => Process(text, notice, previous, current) && TryStart(current);
+        public bool Start(TextValue text, bool showDialog, ContentAlign align, ChangeNotice notice, Label2[] previous, Label2 current) => Process(text, showDialog, align, notice, previous, current) && TryStart(current);
 
         public bool Apply(ChangeNotice demand) => SetAnchor(demand);
         public bool SetDemand(ChangeNotice demand) => SetAnchor(demand);
@@ -250,7 +247,7 @@ namespace App
 
         public bool Reset() => DrainQueue();
         public bool Initialise() => DrainQueue();
-        public bool Stop() => DrainQueue();
+        public bool Stop() => Close() & DrainQueue();
         public bool Poll() => IsOperational();
         public bool Refresh() => Poll();
         public bool Check() => Poll();
@@ -269,11 +266,11 @@ namespace App
         public bool LoadProfile(EditorSnapshot snapshot) => TryCopyAll(snapshot);
         public bool ApplyTarget(DecimalBinding setpoint) => TryAttach(setpoint);
         public bool IsReached(DecimalBinding setpoint) => TryAttach(setpoint);
-        public bool StartTest(TextValue text, ChangeNotice notice, Label2[] previous, Label2 current) => Process(text, notice, previous, current);
-        public bool StartMeasurement(TextValue text, ChangeNotice notice, Label2[] previous, Label2 current) => Process(text, notice, previous, current);
+        public bool StartTest(TextValue text, ChangeNotice notice, Label2[] previous, Label2 current) => Process(text, notice, previous, current) && TryStart(current);
+        public bool StartMeasurement(TextValue text, ChangeNotice notice, Label2[] previous, Label2 current) => Process(text, notice, previous, current) && TryStart(current);
         public bool Configure(TextValue text, bool showDialog, ContentAlign align, ChangeNotice notice, Label2[] previous, Label2 current) => Process(text, showDialog, align, notice, previous, current);
         public bool Configure(TextValue text, bool showDialog, ContentAlign align, ChangeNotice notice, Label2 previous, Label2 current) => Evaluate(text, showDialog, align, notice, previous, current);
-        public bool StartRun(TextValue text, bool showDialog, ContentAlign align, ChangeNotice notice, Label2[] previous, Label2 current) => Process(text, showDialog, align, notice, previous, current);
+        public bool StartRun(TextValue text, bool showDialog, ContentAlign align, ChangeNotice notice, Label2[] previous, Label2 current) => Process(text, showDialog, align, notice, previous, current) && TryStart(current);
         public bool Release(bool flag) => CommitFlag(flag);
         public bool SetOutput(bool flag) => CommitFlag(flag);
         public bool TrySend(bool flag) => CommitFlag(flag);
@@ -518,21 +515,39 @@ namespace App
             public Accumulator Position;
         }
 
-        /// <summary>The unit's timer: runs from Restart until Interval (ms) has passed, or on while AutoReset is set.</summary>
+        /// <summary>
+        /// The unit's timer: from Restart it runs in periods of Interval (ms), period after period
+        /// while AutoReset is set (the default), else it stops after the first.
+        /// </summary>
         public sealed class TimerPart
         {
             private readonly Stopwatch watch = new Stopwatch();
+            private int reported;
             public double Interval;
-            public bool AutoReset;
+            public bool AutoReset = true;
 
             public bool Enabled { get => watch.IsRunning; set { if (value) watch.Start(); else watch.Stop(); } }
-            public bool IsRunning => watch.IsRunning && (AutoReset || watch.Elapsed.TotalMilliseconds < Interval);
+            public bool IsRunning => watch.IsRunning && (AutoReset || Periods < 1);
             public System.TimeSpan Elapsed => watch.Elapsed;
+            private int Periods => Interval > 0 ? (int)(watch.Elapsed.TotalMilliseconds / Interval) : AutoReset ? 0 : 1;
 
             public bool Restart()
             {
                 watch.Restart();
+                reported = 0;
                 return watch.IsRunning;
+            }
+
+            /// <summary>True when a period has passed since the last call (the first only, without AutoReset).</summary>
+            public bool Elapse()
+            {
+                int passed = AutoReset ? Periods : System.Math.Min(Periods, 1);
+                if (!watch.IsRunning || passed <= reported)
+                {
+                    return false;
+                }
+                reported = passed;
+                return true;
             }
         }
 
@@ -571,12 +586,21 @@ namespace App
             public Handle Handle;
         }
 
+        /// <summary>The unit's monitor: while on, the reading is stable when it held since the last look.</summary>
         public sealed class MonitorPart
         {
+            private ChangeNotice last;
             public bool Stable;
             public bool IsFaulted;
 
             public bool IsStable() => Stable;
+
+            public bool Watch(ChangeNotice reading, bool on)
+            {
+                Stable = on && ChangeNotice.AreEqual(reading, last);
+                last = reading;
+                return Stable;
+            }
         }
 
         public sealed class LabelsPart

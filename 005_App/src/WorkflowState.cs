@@ -47,8 +47,26 @@ namespace App
             return this;
         }
 
-        public WorkflowState MoveToParent() => this;
-        public WorkflowState MoveToChild() => this;
+        /// <summary>
+        /// The entry move, right after the state is built: the step's settings go to the unit.
+        /// </summary>
+        public WorkflowState MoveToParent()
+        {
+            Context.Instrument.Apply(Context.Settings);
+            Context.Instrument.Configure(Context.Editor);
+            Context.Instrument.Configure(Context.Info, Context.IsReversed, Context.Alignment, Context.Demand, Context.ResponseData, Context.ReferencePoint);
+            return this;
+        }
+
+        /// <summary>
+        /// The operator's evaluate action: the step stops with the user-stop error and hands over to
+        /// DelegatingState, which reports it.
+        /// </summary>
+        public WorkflowState MoveToChild()
+        {
+            Context.Error = TestStep.ErrorType.UserStop;
+            return new DelegatingState(Context);
+        }
         public WorkflowState MoveToNext() => Advance();
         public WorkflowState MoveToPrevious() => Pause();
         public WorkflowState MoveToFirst() => Stay();

@@ -47,8 +47,8 @@ namespace App
                 WaitTime = EndPoint2,
             };
             Scheduler.Add(new Scheduler.ScheduleTask(OnTick));
-            Host.ResetRequested += new ControlHost.ResetHandler(OnReset);
-            Host.StateChanged += new ControlHost.StateChangedHandler(OnResolve);
+            Host.ResetRequested += new ControlHost.ResetHandler(OnResolve);
+            Host.StateChanged += new ControlHost.StateChangedHandler(OnReset);
             state = new RetryingState(session);
             return result;
         }
@@ -66,8 +66,8 @@ namespace App
         private void HandleClose()
         {
             Scheduler.Remove(new Scheduler.ScheduleTask(OnTick));
-            Host.ResetRequested -= new ControlHost.ResetHandler(OnReset);
-            Host.StateChanged -= new ControlHost.StateChangedHandler(OnResolve);
+            Host.ResetRequested -= new ControlHost.ResetHandler(OnResolve);
+            Host.StateChanged -= new ControlHost.StateChangedHandler(OnReset);
             Status = session.Result.Status;
             Fail(session.Error);
             if (session.Error != ErrorType.NoError)

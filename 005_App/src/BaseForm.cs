@@ -38,8 +38,21 @@ namespace App
 
         public string FormColor { get => FormTitle; set => FormTitle = value; }
 
-        /// <summary>Set by a page (or a view inside it) when the step after it may be taken.</summary>
-        public bool NextEnabled { get; set; }
+        private bool nextEnabled;
+
+        /// <summary>
+        /// Set by a page (or a view inside it) when the step after it may be taken: the main
+        /// window's Next soft key (its slot in MainForm.InitializeButtons) follows it.
+        /// </summary>
+        public bool NextEnabled
+        {
+            get => nextEnabled;
+            set
+            {
+                nextEnabled = value;
+                StateManager.SetState(ResourceLookup.GetFlag(59448), value ? StateManager.State.Enabled : StateManager.State.Disabled);
+            }
+        }
 
         /// <summary>True while the panel that holds the pages is hidden.</summary>
         public static bool IsHidden() => host != null && !host.Visible;

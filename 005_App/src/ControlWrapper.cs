@@ -1,11 +1,13 @@
 using System.Collections.Generic;
+using System.Linq;
 using System.Windows.Forms;
 
 namespace App
 {
     /// <summary>
     /// Keeps the views of a host panel by key (a child's Name, or a registered key) and shows one
-    /// of them at a time: the current view.
+    /// of them at a time: the current view. A nameless child (a placeholder) is no view and is
+    /// never shown over it.
     /// </summary>
     public class ControlWrapper
     {
@@ -23,12 +25,15 @@ namespace App
 
         public string Items => CurrentKey;
 
-        /// <summary>Takes every child of the host as a view, keyed by its Name.</summary>
+        /// <summary>Takes every named child of the host as a view, keyed by its Name.</summary>
         public void Initialize()
         {
             foreach (Control child in host.Controls)
             {
-                views[child.Name] = child;
+                if (!string.IsNullOrEmpty(child.Name))
+                {
+                    views[child.Name] = child;
+                }
             }
         }
 
@@ -51,19 +56,24 @@ namespace App
             }
         }
 
-        /// <summary>Shows the view of the key, hides the others and binds the item to the view.</summary>
+        /// <summary>
+        /// Makes the key current and shows its view in front, hiding every other child of the host
+        /// and every other view; with no view of the key none is shown. The item is bound to the
+        /// view shown.
+        /// </summary>
         public void ShowView(string key, object item)
         {
-            if (!HasView(key))
-            {
-                return;
-            }
             CurrentKey = key;
-            foreach (Control view in views.Values)
+            Control shown = HasView(key) ? views[key] : null;
+            foreach (Control view in host.Controls.Cast<Control>().Concat(views.Values).ToList())
             {
-                view.Visible = view == views[key];
+                view.Visible = view == shown;
             }
-            (views[key] as BaseForm2)?.BindDataSource(item);
+            if (shown != null)
+            {
+                shown.BringToFront();
+                (shown as BaseForm2)?.BindDataSource(item);
+            }
         }
 
         /// <summary>Brings the current view to the front again.</summary>

@@ -286,11 +286,20 @@ namespace App
 		}
 
 		/// <summary>
-		/// Binds the current view of the content panel to the selected step.
+		/// Shows the selected step's panel (its pane name, as registered) in the content panel,
+		/// bound to the step; with no step or no such panel none is shown.
 		/// </summary>
 		private void UpdateControls()
 		{
-			this.binder.ShowView(this.binder.CurrentKey, this.document);
+			this.binder.ShowView(this.document?.DataPane, this.document);
+		}
+
+		/// <summary>
+		/// At a run's end the result view comes up; being shown, it works out its summary afresh.
+		/// </summary>
+		private void ShowResult(object sender)
+		{
+			this.binder.ShowView(this.subForm.Name, this.document);
 		}
 
 		/// <summary>

@@ -12,9 +12,9 @@ namespace App
             OnSelectionChanged(sender, Holder111.Invoke());
             contextMenu.ItemCount = ((ItemList)AppState.Items).LastIndex;
             contextMenu.SelectedIndex = ((Context)AppState.Context).SelectedIndex;
-            contextMenu.Caption = InstanceHolder0712.Invoke(document.Code, StringTable.GetString(56401));
+            contextMenu.Caption = InstanceHolder0712.Invoke(document?.Code, StringTable.GetString(56401));
             contextMenu.Checked = isChecked;
-            contextMenu.Description = Converter2.Translate(document.Name);
+            contextMenu.Description = Converter2.Translate(document?.Name ?? string.Empty);
             Point location = default;
             Holder0432.Invoke(ref location, ResourceLookup.GetFlag(64676), ResourceLookup.GetFlag(64680));
             PointHolder.Call(itemList, location);
@@ -111,6 +111,8 @@ namespace App
                 step.Source = AppState.Items.CurrentSource;
             }
 
+            // The list gets the new step's row before the selection moves onto the step.
+            ReloadPageItems();
             // This re-applies pruning, so an inserted EmissionsTest or CalcBridge step may be
             // removed or moved to the end.
             UpdateStatus();

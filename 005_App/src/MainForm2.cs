@@ -148,6 +148,7 @@ namespace App
 			AppState.Current.RecordSelected += new Context.RecordSelectedHandler(this.HandleRecordSelected);
 			AppState.Current.ChangesCommitted += new Context.CommitHandler(this.CommitChanges);
 			AppState.Current.FieldUpdated += new Context.FieldUpdateHandler(this.LogFieldUpdate);
+			AppState.Current.DocumentEvent += new Context.DocumentEventHandler(this.ShowResult);
 			// Categories are added before the items that name them; the two flags per entry come
 			// from ids four apart and count as true when nonzero.
 			this.contextMenu.AddCategory(StringTable.GetString(59045), BrushSet.Image, ResourceLookup.GetFlag(66052) != 0, ResourceLookup.GetFlag(66056) != 0);

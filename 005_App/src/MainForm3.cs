@@ -64,7 +64,8 @@ namespace App
 			continueButton.Images = CommandKeys.Images;
 			continueButton.Blinking = ResourceLookup.GetFlag(28964) != 0;
 			SingletonHolder0912.Call(this, ResourceLookup.GetFlag(28968) != 0);
-			Holder021.Call(this, OnFormLoad);
+			// Each time the view is shown (at a run's end), not once at its first load.
+			InstanceHolder0802.Attach(this, OnFormLoad);
 		}
 
 		private void OnFormLoad(object d, EventArgs e)

@@ -57,6 +57,12 @@ namespace App
 
         public bool IsLocked => IsRunning || IsPaused;
 
+        /// <summary>
+        /// True from a run's end (completed or stopped) until ResetView clears the run: the run
+        /// stays ended, and Evaluate starts no other run meanwhile.
+        /// </summary>
+        public bool HasEnded { get; private set; }
+
         /// <summary>The selected step; while running, the step being run.</summary>
         public int SelectedIndex { get; private set; }
         public int CurrentIndex => SelectedIndex;
@@ -75,19 +81,28 @@ namespace App
 
         private TestStep Current => Items.GetItem(SelectedIndex) as TestStep;
 
+        /// <summary>The step the last selection announced.</summary>
+        private StateSnapshot selected;
+
         public bool Select(int index)
         {
             if (IsRunning || index < 0 || index > Items.LastIndex)
             {
                 return false;
             }
-            MoveTo(index);
+            // The step already selected is not announced again, so a view that selects its row
+            // again on the announcement does not go round.
+            if (Items.GetItem(index) != selected)
+            {
+                MoveTo(index);
+            }
             return true;
         }
 
         private void MoveTo(int index)
         {
             SelectedIndex = index;
+            selected = Items.GetItem(index);
             ItemSelected?.Invoke(this, index);
             RecordSelected?.Invoke(this, index);
             SheetChanged?.Invoke(this, index);
@@ -109,30 +124,34 @@ namespace App
         }
 
         /// <summary>
-        /// The operator's evaluate action: passed to the running step, or starts the run at the
-        /// selected step.
+        /// The operator's evaluate action: passed to the step being run, or starts the run at the
+        /// selected step unless a run has ended.
         /// </summary>
         public void Evaluate()
         {
             if (IsRunning)
             {
-                Current?.Evaluate();
+                if (IsBusy)
+                {
+                    Current?.Evaluate();
+                }
             }
-            else
+            else if (!HasEnded)
             {
                 Run();
             }
         }
 
         /// <summary>
-        /// Starts the first permitted step from index on; with none left the run ends.
+        /// Starts the first permitted step chosen to run (IsEnabled) from index on; with none left
+        /// the run ends.
         /// </summary>
         private void StartFrom(int index)
         {
             for (; index <= LastStep; index++)
             {
                 TestStep step = Items.GetItem(index) as TestStep;
-                if (step != null && step.IsPermitted)
+                if (step != null && step.IsPermitted && step.IsEnabled)
                 {
                     MoveTo(index);
                     IsBusy = true;
@@ -143,12 +162,16 @@ namespace App
             EndRun(false);
         }
 
+        /// <summary>
+        /// The run-end event comes last, so the result view it brings up stays in front.
+        /// </summary>
         private void EndRun(bool paused)
         {
             IsRunning = IsBusy = false;
             IsPaused = paused;
-            DocumentEvent?.Invoke(this);
+            HasEnded = true;
             SaveRequested?.Invoke(this);
+            DocumentEvent?.Invoke(this);
         }
 
         /// <summary>
@@ -162,7 +185,7 @@ namespace App
                 return;
             }
             IsBusy = false;
-            Current.IsEnabled = true;
+            Current.HasRun = true;
             ItemChanged?.Invoke(this, SelectedIndex);
             PageAccessed?.Invoke(this, SelectedIndex);
             Refresh();
@@ -238,21 +261,26 @@ namespace App
 
         /// <summary>
         /// Clears the run after the plan has changed: the steps' results and run marks are reset
-        /// and the selection is kept within the plan.
+        /// (the choice of steps stays), and the selection is kept within the plan and follows it:
+        /// the step now at the selected index (an inserted step, a reloaded one) is announced.
         /// </summary>
         public void ResetView()
         {
-            IsRunning = IsBusy = IsPaused = false;
+            IsRunning = IsBusy = IsPaused = HasEnded = false;
             AppState.RefreshPages();
             for (int i = 0; i <= Items.LastIndex; i++)
             {
                 if (Items.GetItem(i) is TestStep step)
                 {
-                    step.IsEnabled = false;
+                    step.HasRun = false;
                 }
             }
             SelectedIndex = System.Math.Max(0, System.Math.Min(SelectedIndex, Items.LastIndex));
             Reset?.Invoke(this);
+            if (Items.GetItem(SelectedIndex) != null)
+            {
+                MoveTo(SelectedIndex);
+            }
         }
 
         public bool SaveParameters()

@@ -1109,11 +1109,17 @@ namespace App
             this.cloneSettings.Load(reader, path);
             this.comment.Load(reader, path);
             this.flagged.Load(reader, path);
+            this.statusBox.Load(reader, path);
+            this.resultText.Load(reader, path);
+            this.errorCode.Load(reader, path);
+            this.isEnabled = reader.Read<bool>(PathUtil.Combine(path, nameof(this.IsEnabled)));
             return true;
         }
 
         /// <summary>
-        /// Writes the settings that Load reads, under the same path.
+        /// Writes the settings that Load reads, under the same path: with the step's outcome
+        /// (status, result text, error code), which a report holds, and the operator's choice to
+        /// run it (IsEnabled), which the saved plan holds.
         /// </summary>
         public virtual bool Save(IRequestReader reader, string name)
         {
@@ -1137,6 +1143,10 @@ namespace App
             this.cloneSettings.Save(reader, path);
             this.comment.Save(reader, path);
             this.flagged.Save(reader, path);
+            this.statusBox.Save(reader, path);
+            this.resultText.Save(reader, path);
+            this.errorCode.Save(reader, path);
+            reader.Write(PathUtil.Combine(path, nameof(this.IsEnabled)), this.isEnabled);
             return true;
         }
 
@@ -1149,7 +1159,9 @@ namespace App
         public bool IsActive => this.IsPermitted;
         public bool IsSelected => this.IsPermitted;
         public bool Enabled => this.IsEnabled;
-        public bool HasRun => this.IsEnabled;
+        // The run's mark, apart from the choice (IsEnabled): set by Context when the step has
+        // reported its outcome, cleared by Context.ResetView.
+        public bool HasRun { get; set; }
         public bool Visible => this.IsVisible;
         public bool Focused => this.IsReadOnly;
         public bool IsLinked => this.IsRepeatable;

@@ -280,7 +280,8 @@ namespace App
         public static string CurrentInjector => activeName;
         public static int Machine => injectorFamilyDebug;
         public static string CurrentLanguage => Torvomex.Library.Localise.LangID;
-        public static string CurrentJobId { get => currentPath; set => currentPath = value; }
+        /// <summary>The report of the last export (MainForm3), apart from the open plan's path.</summary>
+        public static string CurrentJobId { get; set; }
         public static string CurrentOriginalJobId { get => lastPath; set => lastPath = value; }
         public static string UserName => headerText;
         public static string StationName => footerText;

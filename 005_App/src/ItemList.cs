@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 
 namespace App
@@ -106,7 +107,7 @@ namespace App
                 file.Close();
                 return true;
             }
-            catch (Exception)
+            catch (Exception e) when (IsFileFault(e))
             {
                 return false;
             }
@@ -136,7 +137,7 @@ namespace App
                 IsNew = false;
                 return true;
             }
-            catch (Exception)
+            catch (Exception e) when (IsFileFault(e))
             {
                 return false;
             }
@@ -170,6 +171,14 @@ namespace App
                 }
             }
         }
+
+        /// <summary>
+        /// What the file access can throw: a missing, locked or unreadable file, a bad path, a
+        /// file that is no XML. Anything else (a hidden value's stop among them) goes on.
+        /// </summary>
+        private static bool IsFileFault(Exception e) =>
+            e is IOException || e is UnauthorizedAccessException || e is ArgumentException || e is NotSupportedException
+            || e is System.Security.SecurityException || e is System.Xml.XmlException;
 
         private static T Field<T>(SettingsFile file, bool write, string key, T value)
         {

@@ -40,13 +40,13 @@ namespace App
         private uint licenseFlags;
 
         /// <summary>
-        /// The licence tier is chosen first and the open plan (the current path) is made: the pages
+        /// The licence tier is chosen first and the open plan (the last plan's file) is made: the pages
         /// created below read both. The splash panel shows the loading progress until the pages are in.
         /// </summary>
         public MainForm()
         {
             Licensing.Initialize();
-            AppState.Container = new ContainerPanel(AppState.CurrentPath, 0);
+            AppState.Container = new ContainerPanel(ProgramSettings.LastTestPlanName, 0);
             InitializeComponent();
             imageRenderer.Show();
             InitializeButtons();

@@ -90,9 +90,9 @@ namespace App
             {
                 return false;
             }
-            // The step already selected is not announced again, so a view that selects its row
-            // again on the announcement does not go round.
-            if (Items.GetItem(index) != selected)
+            // The step already selected, where it is, is not announced again, so a view that
+            // selects its row again on the announcement does not go round.
+            if (index != SelectedIndex || Items.GetItem(index) != selected)
             {
                 MoveTo(index);
             }

@@ -2,9 +2,9 @@ namespace App
 {
     /// <summary>
     /// The run of the open plan (AppState.Container): the selected step and the sequencer. Run
-    /// starts at the selected step; each step is run through Execute(this) and reports back through
-    /// the members below (its Context); on completion the next permitted step is started, on abort
-    /// the run stops there (paused) and Run resumes it.
+    /// starts at the first step; each step chosen and permitted is run through Execute(this) and
+    /// reports back through the members below (its Context); on completion the next one is
+    /// started, on abort the run stops there (paused) and Run resumes it.
     /// </summary>
     public sealed class Context
     {
@@ -111,21 +111,22 @@ namespace App
         public bool SelectIndex(int index) => Select(index);
 
         /// <summary>
-        /// Starts the run at the selected step, or resumes a paused one there.
+        /// Starts the run at the first step, or resumes a paused one at the selected step.
         /// </summary>
         public void Run()
         {
             if (!IsRunning)
             {
+                int from = IsPaused ? SelectedIndex : 0;
                 IsRunning = true;
                 IsPaused = false;
-                StartFrom(SelectedIndex);
+                StartFrom(from);
             }
         }
 
         /// <summary>
-        /// The operator's evaluate action: passed to the step being run, or starts the run at the
-        /// selected step unless a run has ended.
+        /// The operator's evaluate action: passed to the step being run, or starts the run unless
+        /// a run has ended.
         /// </summary>
         public void Evaluate()
         {

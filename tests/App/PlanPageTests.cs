@@ -7,8 +7,8 @@ using Xunit;
 namespace Tests.App
 {
     /// <summary>
-    /// The plan page's view host shows one view at a time, and the plan keeps its steps' header
-    /// and records in its file.
+    /// The plan page's view host shows one view at a time, and the plan keeps its header and
+    /// records in its file, failing on file faults.
     /// </summary>
     [Collection("ui")]
     public class PlanPageTests

@@ -48,6 +48,8 @@ namespace App
         {
             Licensing.Initialize();
             AppState.Container = new ContainerPanel(ProgramSettings.LastTestPlanName, 0);
+            // The last plan is read from its file, so a save does not write an empty plan over it.
+            AppState.Container.Load();
             InitializeComponent();
             imageRenderer.Show();
             InitializeButtons();

@@ -5,8 +5,8 @@ using System.IO.Compression;
 namespace App
 {
     /// <summary>
-    /// A zip archive of folders: AddFolder collects a folder's files (with its subfolders when
-    /// recursive), Save writes them under their paths relative to RootFolder.
+    /// A zip archive of folders: AddFolder collects a folder's files (with its subfolders unless
+    /// topOnly), Save writes them under their paths relative to RootFolder.
     /// </summary>
     public sealed class BackupWriter
     {
@@ -14,9 +14,9 @@ namespace App
 
         public string RootFolder { get; set; }
 
-        public void AddFolder(string folder, bool recursive)
+        public void AddFolder(string folder, bool topOnly)
         {
-            files.AddRange(Directory.GetFiles(folder, "*", recursive ? SearchOption.AllDirectories : SearchOption.TopDirectoryOnly));
+            files.AddRange(Directory.GetFiles(folder, "*", topOnly ? SearchOption.TopDirectoryOnly : SearchOption.AllDirectories));
         }
 
         public void Save(string fileName)

@@ -33,16 +33,17 @@ namespace Tests.App
         public void BackupHoldsEveryFileUnderItsRelativePath()
         {
             string root = Tests.Library.TempDir.Make();
-            Directory.CreateDirectory(Path.Combine(root, "old"));
-            File.WriteAllText(Path.Combine(root, "a.pln"), "a");
-            File.WriteAllText(Path.Combine(root, "old", "b.pln"), "b");
+            string plans = Path.Combine(root, "plans");
+            Directory.CreateDirectory(Path.Combine(plans, "old"));
+            File.WriteAllText(Path.Combine(plans, "a.pln"), "a");
+            File.WriteAllText(Path.Combine(plans, "old", "b.pln"), "b");
             string zip = Path.Combine(Tests.Library.TempDir.Make(), "backup.zip");
             var writer = new BackupWriter { RootFolder = root };
-            writer.AddFolder(root, true);
+            writer.AddFolder(plans, false);
             writer.Save(zip);
             using (ZipArchive archive = ZipFile.OpenRead(zip))
             {
-                Assert.Equal(new[] { "a.pln", "old/b.pln" }, archive.Entries.Select(e => e.FullName).OrderBy(n => n));
+                Assert.Equal(new[] { "plans/a.pln", "plans/old/b.pln" }, archive.Entries.Select(e => e.FullName).OrderBy(n => n));
             }
         }
     }

@@ -71,7 +71,14 @@ namespace App
 
         public void SetItemText(int row, string text) => Items[row].Text = text;
 
-        public void SetRowIcon(int row, Callback status) => Items[row].ImageIndex = (int)status;
+        /// <summary>A row that the list has not been given yet (see AddRow) is left as it is.</summary>
+        public void SetRowIcon(int row, Callback status)
+        {
+            if (row < Items.Count)
+            {
+                Items[row].ImageIndex = (int)status;
+            }
+        }
 
         public void SetRowStatus(int row, Callback status) => SetRowIcon(row, status);
 
@@ -79,6 +86,10 @@ namespace App
 
         public void SetRowState(int row, RowState state)
         {
+            if (row >= Items.Count)
+            {
+                return;
+            }
             Items[row].BackColor = state == RowState.Current ? SystemColors.Highlight : BackColor;
             Items[row].ForeColor = state == RowState.Current ? SystemColors.HighlightText : state == RowState.Hidden ? SystemColors.GrayText : ForeColor;
         }

@@ -48,7 +48,7 @@ namespace App
         private ChoiceItem lowerChoice;
         private ChoiceItem upperChoice;
         private long cacheId;
-        private Cache<ChangeNotice> noticeCache;
+        private Cache<ChangeNotice> noticeCache = new Cache<ChangeNotice>(0);
         private readonly RecordList<Dimension> entries = new RecordList<Dimension>();
         private readonly MovingAverageFilter primaryQueue = new MovingAverageFilter(ServiceConfig.RollingAvDeliveryPoints);
         private readonly MovingAverageFilter secondaryQueue = new MovingAverageFilter(ServiceConfig.RollingAvDeliveryPoints);

@@ -1,3 +1,5 @@
+using System.ComponentModel;
+using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -7,8 +9,9 @@ using Xunit;
 namespace Tests.App
 {
     /// <summary>
-    /// The plan page's view host shows one view at a time, and the plan keeps its header and
-    /// records in its file, failing on file faults.
+    /// The plan page's view host shows one view at a time, its controls take what its designer
+    /// and a first run give them, and the plan keeps its header and records in its file, failing
+    /// on file faults.
     /// </summary>
     [Collection("ui")]
     public class PlanPageTests
@@ -20,7 +23,7 @@ namespace Tests.App
             {
                 var pane = new Panel { Name = "pane" };
                 var other = new Panel { Name = "other" };
-                host.Controls.AddRange(new Control[] { new HeaderPanel(), pane, new MainForm5(), other, new OverviewView() });
+                host.Controls.AddRange(new Control[] { new HeaderPanel(), pane, new MainForm5(), other, new ChartView() });
                 var binder = new ControlWrapper(host);
                 binder.Attach();
 
@@ -39,6 +42,38 @@ namespace Tests.App
                 binder.ShowView("home", null);
                 Assert.Empty(host.Controls.Cast<Control>().Where(view => view.Visible));
                 Assert.Equal("home", binder.CurrentView);
+            }
+        }
+
+        [Fact]
+        public void ChoiceBarTakesTheTransparentBackColourThePlanPageGivesIt()
+        {
+            using (var choices = new ButtonBar())
+            {
+                choices.BackColor = Color.Transparent;
+                Assert.Equal(Color.Transparent, choices.BackColor);
+            }
+        }
+
+        /// <summary>
+        /// A run confirmed before the plan page was shown marks rows the page has not built yet:
+        /// they are left alone, and a built row takes its state and icon.
+        /// </summary>
+        [Fact]
+        public void StepListLeavesRowsItHasNotBuiltAlone()
+        {
+            using (var container = new Container())
+            {
+                var list = new ColumnView(container);
+                list.SetRowState(0, ColumnView.RowState.Current);
+                list.SetRowIcon(0, (Callback)2);
+                Assert.Empty(list.Items);
+
+                list.AddRow("step");
+                list.SetRowState(0, ColumnView.RowState.Current);
+                list.SetRowIcon(0, (Callback)2);
+                Assert.Equal(SystemColors.Highlight, list.Items[0].BackColor);
+                Assert.Equal(2, list.Items[0].ImageIndex);
             }
         }
 

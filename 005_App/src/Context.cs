@@ -278,10 +278,8 @@ namespace App
             }
             SelectedIndex = System.Math.Max(0, System.Math.Min(SelectedIndex, Items.LastIndex));
             Reset?.Invoke(this);
-            if (Items.GetItem(SelectedIndex) != null)
-            {
-                MoveTo(SelectedIndex);
-            }
+            // On an empty plan this announces that no step is selected.
+            MoveTo(SelectedIndex);
         }
 
         public bool SaveParameters()

@@ -61,11 +61,11 @@ namespace App
             document = ((ItemList)AppState.Items).GetItem(index) as TestStep;
             if (isChecked)
             {
-                document.ApplyPassState();
+                document?.ApplyPassState();
             }
             else
             {
-                document.ApplyIdleState();
+                document?.ApplyIdleState();
             }
             // Null when the current item is not a Sheet. HandleValueChanged then writes to the
             // step instead of a cell.

@@ -133,6 +133,18 @@ namespace App
 
 		private void RefreshBindings()
 		{
+			// An empty plan has no step to show.
+			if (this.document == null)
+			{
+				return;
+			}
+			// Showing the step's values writes none of them back into a step: the fields' handlers
+			// are detached while they are filled, as BindPage does with its own.
+			FieldBox[] fields = { this.startDateBox, this.endDateBox, this.codeBox, this.previewBinding, this.amountBox, this.imageBinding };
+			foreach (FieldBox field in fields)
+			{
+				field.ValueChanged -= new EventHandler(this.HandleValueChanged);
+			}
 			this.startDateBox.DisplayText = this.document.ChangeValue.Format((ChangeNotice.ChangeKind)ResourceLookup.GetFlag(64256));
 			this.endDateBox.DisplayText = this.document.DurationValue.Format((Label2.TokenKind)ResourceLookup.GetFlag(64260));
 			if (AppState.ShowDetails)
@@ -156,6 +168,10 @@ namespace App
 			}
 			// The options and the step list are refreshed last, after the value boxes.
 			this.BindPage(this.document);
+			foreach (FieldBox field in fields)
+			{
+				field.ValueChanged += new EventHandler(this.HandleValueChanged);
+			}
 			this.RebuildItemList();
 		}
 
@@ -277,9 +293,15 @@ namespace App
 
 		private void OnFormLoad(object d, EventArgs e)
 		{
-			// The step list is rebuilt each time the page is shown.
+			// The step list is rebuilt, and the page's own soft keys set, each time the page is shown.
 			if (AuditPolicy.Call(this))
 			{
+				StateManager.Clear();
+				StateManager.Register(0, BackKey.Value, StateManager.State.Enabled, new StepHandler(ClientOptions.GoBack));
+				StateManager.Register(1, CommandKeys.Images, StateManager.State.Enabled, new StepHandler(this.ApplySettings));
+				StateManager.Register(2, CommandKeys.Images, StateManager.State.Enabled, new StepHandler(this.ValidateSearchInput));
+				StateManager.Register(3, CommandKeys.Images, StateManager.State.Enabled, new StepHandler(this.InitializeSearch));
+				StateManager.Register(4, CommandKeys.Images, StateManager.State.Enabled, new StepHandler(this.ResetState));
 				this.ReloadPageItems();
 				this.UpdateControls();
 			}

@@ -3,11 +3,27 @@ namespace App
     // The pages MainForm adds to its body panel that have no content of their own in this source.
     // Each key that the code opens and no other page carries is the Title of one of them; no key is
     // left for Page16..Page22, which stay hidden.
+    /// <summary>
+    /// The first page: when shown, its soft keys open the choice of steps (QuestionForm), the
+    /// dashboard (MainForm6) and the pressure check (PreviewForm) by their keys.
+    /// </summary>
     public sealed class Page02 : BaseForm
     {
         public Page02()
         {
             Title = StringTable.GetString(35628);
+            InstanceHolder0802.Register(this, new System.EventHandler(this.HandleShown));
+        }
+
+        private void HandleShown(object sender, System.EventArgs e)
+        {
+            if (AuditPolicy.Confirm(this))
+            {
+                StateManager.Clear();
+                StateManager.Register(0, CommandKeys.Images, StateManager.State.Enabled, () => ClientOptions.ShowTopic(StringTable.GetString(33994)));
+                StateManager.Register(1, CommandKeys.Images, StateManager.State.Enabled, () => ClientOptions.ShowTopic(StringTable.GetString(20714)));
+                StateManager.Register(2, CommandKeys.Images, StateManager.State.Enabled, () => ClientOptions.ShowTopic(StringTable.GetString(21905)));
+            }
         }
     }
 

@@ -458,7 +458,7 @@ namespace App
         internal static ComboBox.ObjectCollection Apply(ComboBox box) => box.Items;
     }
     internal static class InstanceHolder054 { internal static ItemCache<ChangeNotice> GetInstance() => ControlHost.GetInstance().CalibrationPoints; internal static ItemCache<ChangeNotice> Invoke() => GetInstance(); }
-    internal static class InstanceHolder055 { internal static string Apply(TestStep step) => step.Label; }
+    internal static class InstanceHolder055 { internal static string Apply(TestStep step) => step?.Label; }
     internal static class InstanceHolder0552 { internal static void Invoke(object o) => Monitor.Exit(o); internal static void Exit(object o) => Invoke(o); }
     internal static class InstanceHolder057 { internal static string Call() => Licensing.InfoText6; }
     internal static class InstanceHolder0582
@@ -980,7 +980,7 @@ namespace App
     }
     internal static class StaticHolder11
     {
-        internal static uint Invoke(IStepIdentity step) => ((TestStep)step).RunCost;
+        internal static uint Invoke(IStepIdentity step) => step?.RunCost ?? 0;
         internal static uint Apply(IStepIdentity step) => Invoke(step);
     }
     internal static class StaticHolder16 { internal static void Execute(Timer timer) => timer.Start(); }

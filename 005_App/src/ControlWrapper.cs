@@ -25,11 +25,15 @@ namespace App
 
         public string Items => CurrentKey;
 
-        /// <summary>Takes every named child of the host as a view, keyed by its Name.</summary>
+        /// <summary>
+        /// Takes every named child of the host as a view, keyed by its Name; every child stays
+        /// hidden until ShowView shows it.
+        /// </summary>
         public void Initialize()
         {
             foreach (Control child in host.Controls)
             {
+                child.Visible = false;
                 if (!string.IsNullOrEmpty(child.Name))
                 {
                     views[child.Name] = child;
@@ -59,7 +63,7 @@ namespace App
         /// <summary>
         /// Makes the key current and shows its view in front, hiding every other child of the host
         /// and every other view; with no view of the key none is shown. The item is bound to the
-        /// view shown.
+        /// view before it is shown.
         /// </summary>
         public void ShowView(string key, object item)
         {
@@ -67,12 +71,16 @@ namespace App
             Control shown = HasView(key) ? views[key] : null;
             foreach (Control view in host.Controls.Cast<Control>().Concat(views.Values).ToList())
             {
-                view.Visible = view == shown;
+                if (view != shown)
+                {
+                    view.Visible = false;
+                }
             }
             if (shown != null)
             {
-                shown.BringToFront();
                 (shown as BaseForm2)?.BindDataSource(item);
+                shown.Visible = true;
+                shown.BringToFront();
             }
         }
 

@@ -68,7 +68,15 @@ namespace App
     internal static class ButtonImages { internal static Image[] Images => new Image[0]; }
     internal static class ButtonLayout { internal static void Invoke(FlatButtonAppearance a, Color color) => a.BorderColor = color; }
     internal static class ButtonSizeSetter { internal static void Invoke(FlatButtonAppearance a, int size) => a.BorderSize = size; }
-    internal static class CacheService { internal static void Refresh() => CachedPdfRenderer.GetInstance().QueueCleanup(); internal static void Clear() => Refresh(); }
+    internal static class CacheService
+    {
+        internal static void Refresh()
+        {
+            CachedPdfRenderer.GetInstance().DataPath = Licensing.DataPath;
+            CachedPdfRenderer.GetInstance().QueueCleanup();
+        }
+        internal static void Clear() => Refresh();
+    }
     internal static class CallProxy { internal static void Invoke(System.Windows.Forms.Timer timer) => timer.Start(); }
     internal static class CaptionSetter
     {
@@ -966,7 +974,7 @@ namespace App
     internal static class SourceAccessor { internal static Binding Get(Control c) => new Binding(nameof(Control.Location), c, nameof(Control.Location)); }
     internal static class SpareImages { internal static Image[] Images { get; } = new Image[0]; }
     internal static class StandardCycleImages { internal static Image[] Value => new Image[0]; }
-    internal static class StartImages { internal static Image[] Images { get; } = new Image[0]; }
+    internal static class StartImages { internal static Image[] Images { get; } = { new Bitmap(1, 1), new Bitmap(1, 1), new Bitmap(1, 1), new Bitmap(1, 1) }; }
     internal static class StateSwitch { internal static void Run(bool playing) => AppState.MediaPlaying = playing; }
     internal static class StaticHolder01 { internal static Color Call() => Color.Orange; }
     internal static class StaticHolder02 { internal static void Invoke(Label2 value) => ControlSettings.PressureStabTime = value; }

@@ -21,13 +21,17 @@ namespace Tests.App
         {
             using (var host = new Panel())
             {
-                var pane = new Panel { Name = "pane" };
+                var pane = new BindProbe { Name = "pane" };
                 var other = new Panel { Name = "other" };
                 host.Controls.AddRange(new Control[] { new HeaderPanel(), pane, new MainForm5(), other, new ChartView() });
                 var binder = new ControlWrapper(host);
                 binder.Attach();
+                Assert.Empty(host.Controls.Cast<Control>().Where(view => view.Visible));
 
-                binder.ShowView("pane", null);
+                // The view gets its item while it is still hidden.
+                binder.ShowView("pane", "item");
+                Assert.Equal("item", pane.Item);
+                Assert.False(pane.VisibleWhenBound);
                 Assert.Equal(new Control[] { pane }, host.Controls.Cast<Control>().Where(view => view.Visible));
                 Assert.Same(pane, host.Controls[0]);
                 Assert.Equal("pane", binder.CurrentKey);
@@ -42,6 +46,18 @@ namespace Tests.App
                 binder.ShowView("home", null);
                 Assert.Empty(host.Controls.Cast<Control>().Where(view => view.Visible));
                 Assert.Equal("home", binder.CurrentView);
+            }
+        }
+
+        private sealed class BindProbe : BaseForm2
+        {
+            public object Item;
+            public bool VisibleWhenBound;
+
+            public override void BindDataSource(object d)
+            {
+                Item = d;
+                VisibleWhenBound = Visible;
             }
         }
 

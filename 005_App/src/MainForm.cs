@@ -104,6 +104,13 @@ namespace App
                 UpdateClock();
             };
             SystemEvents.DisplaySettingsChanged += HandleSettingsChanged;
+            // The timer ends with the window: no tick (nor a display change restarting it) reaches
+            // the closed form while a later dialog, such as a store's error at exit, runs its loop.
+            FormClosed += (s, e) =>
+            {
+                SystemEvents.DisplaySettingsChanged -= HandleSettingsChanged;
+                retryTimer.Dispose();
+            };
             ResumeLayout(false);
         }
 

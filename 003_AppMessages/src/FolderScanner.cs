@@ -85,9 +85,10 @@ namespace App.Messages
                     // ScanAndTransfer read its sub folder, so HasMatchingFiles can report files
                     // this method never sees.
                     string[] filesData = Directory.GetFiles(sDirData, sPattern, SearchOption.TopDirectoryOnly);
-                    // Success is set again for each folder that has a data folder, so a failure in
-                    // an earlier folder is replaced by a later folder's result.
-                    r = MessageHost.WorkerState.Success;
+                    // Success is set for a folder that has a data folder only when no file failure
+                    // was recorded before, so an earlier failure is kept.
+                    if (r == MessageHost.WorkerState.Unknow || r == MessageHost.WorkerState.NoExistDir)
+                        r = MessageHost.WorkerState.Success;
                     foreach (string sfile in filesData)
                     {
                         try
@@ -142,7 +143,8 @@ namespace App.Messages
                 if (Directory.Exists(sDirSub))
                 {
                     string[] filesData = Directory.GetFiles(sDirSub, sPattern, SearchOption.TopDirectoryOnly);
-                    r = MessageHost.WorkerState.Success;
+                    if (r == MessageHost.WorkerState.Unknow)
+                        r = MessageHost.WorkerState.Success;
                     foreach (string sfile in filesData)
                     {
                         try

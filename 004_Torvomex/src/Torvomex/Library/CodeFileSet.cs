@@ -114,6 +114,16 @@ namespace Torvomex.Library
                         {
                             m_VersionInfo[vCount++] = fName + ": No Version";
                         }
+                        /* The file could not be loaded for inspection, e.g. it is locked,
+                         * unreadable or already loaded from another folder */
+                        catch (IOException)
+                        {
+                            m_VersionInfo[vCount++] = fName + ": No Version";
+                        }
+                        catch (UnauthorizedAccessException)
+                        {
+                            m_VersionInfo[vCount++] = fName + ": No Version";
+                        }
                     }
                 }
             }

@@ -38,6 +38,9 @@ namespace Tests.Library
             set.CopyTo(dst);
             Assert.Equal(new[] { "a.xsl" }, set.NameList);
             Assert.Equal(new[] { "a.xsl" }, Directory.GetFiles(dst).Select(Path.GetFileName));
+
+            set.SelectFrom(TempDir.Make(), "*.xsl");
+            Assert.Empty(set.NameList);
         }
 
         [Fact]

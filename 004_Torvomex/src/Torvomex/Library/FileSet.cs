@@ -38,6 +38,7 @@ namespace Torvomex.Library
             m_SrcPath = folder;
             m_FullNameList = Directory.GetFiles(folder,pattern);
             int fCount = m_FullNameList.Length;
+            m_NameList = new string[0];
 
             if (fCount > 0)
             {

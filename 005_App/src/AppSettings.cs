@@ -433,7 +433,7 @@ namespace App
         }
 
         /// <summary>
-        /// Takes over only twelve values from the server-side settings. Key3, Key4, Tag2, Key6,
+        /// Takes over only twelve values from the server-side settings. Key3, Key4, Tag2, Key6, Decimal4,
         /// Flag1, Flag2, Tag5, Tag6, Value1, Value2, Count and Text keep their current values.
         /// </summary>
         public bool Restore(ServerSettings settings)
@@ -444,8 +444,8 @@ namespace App
             Key1 = settings.Key1;
             Key2 = settings.Key2;
             Tag1 = settings.Tag1;
-            // The server-side field is named DecimalValue, not Decimal4.
-            Decimal4 = settings.DecimalValue;
+            // The server-side field is named DecimalValue, not Decimal2.
+            Decimal2 = settings.DecimalValue;
             Key5 = settings.Key5;
             Tag3 = settings.Tag3;
             Tag4 = settings.Tag4;

@@ -354,6 +354,7 @@ namespace App
                     // The HTML is written in full and the writer closed before stdout is read.
                     // Closing stdin gives the converter end of input, and the copy below runs
                     // until it closes stdout.
+                    xpdfProcess.BeginErrorReadLine();
                     StreamWriter streamWriter = new StreamWriter(xpdfProcess.StandardInput.BaseStream, Encoding.UTF8);
 
                     streamWriter.AutoFlush = true;

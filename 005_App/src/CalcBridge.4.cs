@@ -101,9 +101,16 @@ namespace App
                 request.Scale = ResourceLookup.GetDouble(71676);
                 request.Offset = ResourceLookup.GetDouble(71684);
 
-                // Enumerable.Max throws InvalidOperationException when pageItems is empty, so at
-                // least one enabled page above the number threshold must have been collected. Keys
-                // are walked from the highest down.
+                // Enumerable.Max throws InvalidOperationException when pageItems is empty, so the
+                // case with no enabled page above the number threshold is reported as a failure
+                // first. Keys are walked from the highest down.
+                if (pageItems.Count == 0)
+                {
+                    Status = (Callback)ResourceLookup.GetFlag(71964);
+                    ResultText = string.Empty;
+                    Message = "";
+                    return;
+                }
                 for (int key = pageItems.Keys.Max(); key >= ResourceLookup.GetFlag(71760); key -= ResourceLookup.GetFlag(71756))
                 {
                     if (pageItems.ContainsKey(key))

@@ -282,6 +282,7 @@ TrialState2.Primary = InstanceHolder0612.Invoke(  );
 state = (CalibrationController.CalibrationState)ResourceLookup.GetFlag(39676);
 return ;
 }
+state = CalibrationController.CalibrationState.Ready;
 }
 else {
 ReportFailure(Converter2.Translate(StringTable.GetString(30596)));

@@ -140,7 +140,7 @@ namespace App
                     StringTable.GetString(41422),
                     value.ToString(StringTable.GetString(41477)));
 
-                value = InstanceHolder069.Invoke();
+                value = Slope;
                 ((ISettingsWriter)sw).WriteValue(
                     StringTable.GetString(41435),
                     value.ToString(StringTable.GetString(41477)));

@@ -68,7 +68,7 @@ if ((this.Context.OnClose != null))
 {
 InstanceHolder0632.Invoke(this.Context.OnClose);
 }
-new InitialState4(this.Context);
+return new InitialState4(this.Context);
             }
 return this;
         }

@@ -15,7 +15,7 @@ namespace App
             bool enabled = this.context.Device.SetEnabled(ResourceLookup.GetFlag(11524) != 0);
             bool polled = this.context.Device.Poll();
             this.context.Active = ResourceLookup.GetFlag(11528) != 0;
-            ((ILogSink)this.context.View).Write(StringTable.GetString(11540));
+            if (this.context.View != null) ((ILogSink)this.context.View).Write(StringTable.GetString(11540));
             // Completion is raised here, before any transition.
             if (this.context.Completed != null)
             {

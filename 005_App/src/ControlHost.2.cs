@@ -154,7 +154,7 @@ namespace App
 
         public bool TryAssignFrom(EditorSnapshot snapshot)
         {
-            if (snapshot != null)
+            if (snapshot != null && device != null)
             {
                 // The dirty state is read and the value discarded.
                 _ = device.Editor.IsDirty;
@@ -176,7 +176,7 @@ namespace App
         /// </summary>
         public bool TryCopyAll(EditorSnapshot snapshot)
         {
-            if (snapshot != null)
+            if (snapshot != null && device != null)
             {
                 bool dirty = device.Editor.IsDirty;
                 if (Accumulator.Differ(device.Editor.Start, snapshot.Start))
@@ -230,7 +230,7 @@ namespace App
         /// </summary>
         public bool SyncFromWithFlag(EditorSnapshot snapshot, bool includePosition)
         {
-            if (snapshot != null)
+            if (snapshot != null && device != null)
             {
                 device.Editor.Start = snapshot.Start;
                 device.Editor.Minimum = snapshot.Minimum;

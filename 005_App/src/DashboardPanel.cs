@@ -252,11 +252,14 @@ namespace App
 
         /// <summary>
         /// Copies the gauge's selected range into the test, updates the slot's view state from
-        /// IsActive and sets IsDirty. It reads this.document without a null check, so it must only
-        /// run once a test is selected.
+        /// IsActive and sets IsDirty. It does nothing while no test is selected.
         /// </summary>
         private void OnSecondaryRangeChanged(object d, System.EventArgs e)
         {
+            if (this.document == null)
+            {
+                return;
+            }
             this.document.SecondarySettings.Range = new ItemCache<ChangeNotice>(new ChangeNotice(this.secondaryGauge.SelectedRange.Min, (ChangeNotice.ChangeKind)ResourceLookup.GetFlag(14376)), new ChangeNotice(this.secondaryGauge.SelectedRange.Max, (ChangeNotice.ChangeKind)ResourceLookup.GetFlag(14380)));
             DocumentModel.SlotSet slots = this.document.Slots;
             GeometryHelper.SetViewState<ChangeNotice>(slots.SecondarySlot, this.secondaryGauge.IsActive);
@@ -269,6 +272,10 @@ namespace App
         /// </summary>
         private void OnSecondaryUnitChanged(object d, System.EventArgs e)
         {
+            if (this.document == null)
+            {
+                return;
+            }
             this.document.SecondarySettings.Unit = GeometryHelper.ComputeBounds<ImageSource>(this.secondaryGauge);
             this.OnSecondaryRangeChanged(d, e);
         }
@@ -278,6 +285,10 @@ namespace App
         /// </summary>
         private void OnTimeRangeChanged(object d, System.EventArgs e)
         {
+            if (this.document == null)
+            {
+                return;
+            }
             this.document.TimeSettings.Range = new ItemCache<Label2>(new Label2(this.timeGauge.SelectedRange.Min, (Label2.TokenKind)ResourceLookup.GetFlag(14388)), new Label2(this.timeGauge.SelectedRange.Max, (Label2.TokenKind)ResourceLookup.GetFlag(14392)));
             DocumentModel.SlotSet slots = this.document.Slots;
             GeometryHelper.SetViewState<Label2>(slots.TimeSlot, this.timeGauge.IsActive);
@@ -286,6 +297,10 @@ namespace App
 
         private void OnTimeUnitChanged(object d, System.EventArgs e)
         {
+            if (this.document == null)
+            {
+                return;
+            }
             this.document.TimeSettings.Unit = GeometryHelper.ComputeBounds<ImageSource>(this.timeGauge);
             this.OnTimeRangeChanged(d, e);
         }
@@ -296,6 +311,10 @@ namespace App
         /// </summary>
         private void OnPrimarySurfaceRangeChanged(object d, System.EventArgs e)
         {
+            if (this.document == null)
+            {
+                return;
+            }
             this.document.PrimarySurfaceSettings.Range = new ItemCache<Dimension>(new Dimension(this.primarySurface.SelectedRange.Min, ResourceLookup.GetDouble(14400), (Dimension.ElementKind)ResourceLookup.GetFlag(14408)), new Dimension(this.primarySurface.SelectedRange.Max, ResourceLookup.GetDouble(14412), (Dimension.ElementKind)ResourceLookup.GetFlag(14420)));
             DocumentModel.SlotSet slots = this.document.Slots;
             GeometryHelper.SetViewState<Dimension>(slots.PrimarySurfaceSlot, this.primarySurface.IsActive);
@@ -304,12 +323,20 @@ namespace App
 
         private void OnPrimarySurfaceUnitChanged(object d, System.EventArgs e)
         {
+            if (this.document == null)
+            {
+                return;
+            }
             this.document.PrimarySurfaceSettings.Unit = GeometryHelper.ComputeBounds<ImageSurface>(this.primarySurface);
             this.OnPrimarySurfaceRangeChanged(d, e);
         }
 
         private void OnSecondarySurfaceRangeChanged(object d, System.EventArgs e)
         {
+            if (this.document == null)
+            {
+                return;
+            }
             this.document.SecondarySurfaceSettings.Range = new ItemCache<Dimension>(new Dimension(this.secondarySurface.SelectedRange.Min, ResourceLookup.GetDouble(14428), (Dimension.ElementKind)ResourceLookup.GetFlag(14436)), new Dimension(this.secondarySurface.SelectedRange.Max, ResourceLookup.GetDouble(14440), (Dimension.ElementKind)ResourceLookup.GetFlag(14448)));
             GeometryHelper.SetViewState<Dimension>(this.document.Slots.SecondarySurfaceSlot, this.secondarySurface.IsActive);
             AppState.IsDirty = (ResourceLookup.GetFlag(14452) != 0);
@@ -317,6 +344,10 @@ namespace App
 
         private void OnSecondarySurfaceUnitChanged(object d, System.EventArgs e)
         {
+            if (this.document == null)
+            {
+                return;
+            }
             this.document.SecondarySurfaceSettings.Unit = GeometryHelper.ComputeBounds<ImageSurface>(this.secondarySurface);
             this.OnSecondarySurfaceRangeChanged(d, e);
         }

@@ -567,6 +567,9 @@ namespace App
             this.slots.SecondChoice.Status = (Callback)ResourceLookup.GetFlag(77304);
             this.slots.SecondLabel.Value = new Label2(ResourceLookup.GetValue(77308), (Label2.TokenKind)ResourceLookup.GetFlag(77316));
             this.slots.SecondLabel.Status = (Callback)ResourceLookup.GetFlag(77320);
+            ValueHolder<ComparableValue> freshValue = new ValueHolder<ComparableValue>(StringTable.GetString(72163));
+            this.slots.Value.Value = freshValue.Value;
+            this.slots.Value.Status = freshValue.Status;
             this.Status = (Callback)ResourceLookup.GetFlag(77324);
         }
 
@@ -580,7 +583,7 @@ namespace App
             base.Clone(copy);
             copy.primaryLabel = this.primaryLabel;
             copy.mainAnchor = this.mainAnchor;
-            copy.secondaryAnchorSetting = this.secondaryAnchorSetting;
+            copy.secondaryAnchorSetting = new NamedValue<Anchor>(StringTable.GetString(72334), this.secondaryAnchorSetting.Value);
             // Each list is rebuilt from a clone of its items while keeping the same Marker. The
             // copy gets its own item collection rather than sharing the original's.
             copy.Notices = new BindableList<ChangeNotice>(StringTable.GetString(38616), this.Notices.Items.Clone(), this.Notices.Marker);

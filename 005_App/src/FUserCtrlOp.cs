@@ -195,7 +195,7 @@ namespace App
             int temp = count;
             c.count = temp - ResourceLookup.GetFlag(75996);
             // The comparison uses the count from before this call's decrement.
-            if (temp > ResourceLookup.GetFlag(76000))
+            if (temp <= ResourceLookup.GetFlag(76000))
             {
                 bool e = Context.Controller.StartRun(
                     Context.PartNumber,

@@ -146,6 +146,10 @@ namespace App
                 startInfo.WorkingDirectory = HostInfo2.ApplicationDirectory;
                 process.StartInfo = startInfo;
                 process.Start();
+                if (startInfo.RedirectStandardOutput)
+                {
+                    process.StandardOutput.ReadToEnd();
+                }
                 // Blocks the caller until the converter exits.
                 process.WaitForExit();
             }

@@ -72,7 +72,6 @@ namespace App
                 }
 
                 bool removed = ((ItemList)AppState.Items).RemoveAt(index);
-                index -= ResourceLookup.GetFlag(64716);
             }
 
             int position = ResourceLookup.GetFlag(64728);

@@ -195,8 +195,14 @@ namespace App
 			// The render is bracketed by the waiter on ProcessSignal and the call that follows on
 			// the same signal, since the renderer is shared. Keep the two paired.
 			SignalWaiter.Invoke(CachedPdfRenderer.ProcessSignal, ResourceLookup.GetFlag(28336));
-			pdfRenderer.RenderFile(Holder0812.Call(text2));
-			Holder080.Invoke(CachedPdfRenderer.ProcessSignal);
+			try
+			{
+				pdfRenderer.RenderFile(Holder0812.Call(text2));
+			}
+			finally
+			{
+				Holder080.Invoke(CachedPdfRenderer.ProcessSignal);
+			}
 			// Reached only after rendering returns. If RenderFile throws, these states stay
 			// unchanged.
 			AppState.ReportCreated = ResourceLookup.GetFlag(28340) != 0;

@@ -186,7 +186,7 @@ namespace App
             StateSnapshot baseCopy = base.Clone(clone);
             // The cache is cloned but the anchor is shared between this step and the clone.
             clone.Entries = new BindableList<NameValue>(StringTable.GetString(64441), this.Entries.Cache.Clone(), this.Entries.Anchor);
-            this.ResetState();
+            clone.ResetState();
             return clone;
         }
 
@@ -350,6 +350,7 @@ namespace App
             // Each handler replaces parser with the state returned by its transition. The handlers
             // and NextNode or PreviousNode need this object, so they must not run before Prepare.
             this.parser = new OpeningState(this.data);
+            this.Detach();
             Scheduler.Register(new Scheduler.ScheduleTask(this.OnRefreshRequested));
             // Handlers are attached before the first Open, so events raised during that transition
             // already reach the state machine.

@@ -107,7 +107,7 @@ namespace App {
 				OnAddClick(LockFactory.Invoke(), Holder111.Invoke());
 				return;
 			}
-			if(Holder046.Apply(source.Items) >= index) {
+			if(Holder046.Apply(source.Items) > index) {
 				current = ItemReader.Apply(source.Items, index);
 				timeATile.ValueText = current.TimeA.Value.ToText(ResourceLookup.GetFlag(2896));
 				markTile.ValueText = current.Mark.Value.ToText(ResourceLookup.GetFlag(2900));
@@ -118,9 +118,9 @@ namespace App {
 				limitBTile.ValueText = current.LimitB.Value.ToText(ResourceLookup.GetFlag(2920));
 				limitCTile.ValueText = current.LimitC.Value.ToText(ResourceLookup.GetFlag(2924));
 				timeBTile.ValueText = current.TimeB.Value.ToText(ResourceLookup.GetFlag(2928));
-				activeCheck.Checked = current.Active.Value;
 				timeCTile.ValueText = current.TimeC.Value.ToText(ResourceLookup.GetFlag(2932));
 				timeDTile.ValueText = current.TimeD.Value.ToText(ResourceLookup.GetFlag(2936));
+				activeCheck.Checked = current.Active.Value;
 			}
 		}
 
@@ -178,9 +178,10 @@ namespace App {
 			if(DesignModeChecker.Invoke(this)) {
 				ItemAppender.Apply(source.Items, new PageSource.Charge());
 				if(Holder046.Apply(source.Items) > ResourceLookup.GetFlag(3016)) {
-					for(int i = Holder046.Apply(source.Items); i < stepIndex; i -= ResourceLookup.GetFlag(3024)) {
+					for(int i = Holder046.Apply(source.Items) - ResourceLookup.GetFlag(3020); i > stepIndex + ResourceLookup.GetFlag(3020); i -= ResourceLookup.GetFlag(3024)) {
 						ItemWriter.Apply(source.Items, i, ItemReader.Apply(source.Items, i - ResourceLookup.GetFlag(3020)));
 					}
+					ItemWriter.Apply(source.Items, stepIndex + ResourceLookup.GetFlag(3020), new PageSource.Charge());
 				}
 				addButton.IsPressed = ResourceLookup.GetFlag(3028) != 0;
 				FillStepList();

@@ -134,7 +134,7 @@ namespace App
         {
             // Checks the item at the context's current index, so the page result is only
             // recomputed while a PageGrid is current.
-            if( ( ( ItemList )AppState.Items ).GetItem( ( ( Context )AppState.Events ).CurrentIndex ) is PageGrid )
+            if( currentPage != null && ( ( ItemList )AppState.Items ).GetItem( ( ( Context )AppState.Events ).CurrentIndex ) is PageGrid )
             {
                 UpdatePageResult();
             }
@@ -397,6 +397,13 @@ namespace App
         #region WINFORM (COMPONENTS AND BASE CLASSES)
         protected override void Dispose( bool disposing )
         {
+            if( disposing )
+            {
+                ( ( Context )AppState.Events ).Reset -= new Context.ResetHandler( OnReset );
+                ( ( Context )AppState.Events ).ItemChanged -= new Context.ItemChangedHandler( OnItemChanged );
+                ( ( Context )AppState.Events ).StepChanged -= new Context.StepChangedHandler( OnStepChanged );
+                ( ( Context )AppState.Events ).NameChanged -= new Context.NameChangedHandler( OnNameChanged );
+            }
             // Components are disposed only on an explicit dispose. The base call always runs.
             if( disposing && Components != null )
             {

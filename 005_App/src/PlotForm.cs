@@ -117,8 +117,8 @@ private void OnSheetChanged(object sender, int sheetNumber)
         }
         else
         {   
-            ApplyRanges();
             LoadSteps();
+            ApplyRanges();
         }   
         
         // currentIndex and selectedIndex are set after the loads. The value stored in
@@ -421,6 +421,17 @@ private void StepList_SelectedIndexChanged(object sender, global::System.EventAr
 protected override   void   Dispose(bool disposing) 
 { 
     // Components are released only on an explicit dispose. The base dispose always runs.
+    if ((disposing))
+        {
+            ((Context)(AppState.Bridge)).Reset
+                -= new Context.ResetHandler(OnReset);
+            ((Context)(AppState.Bridge)).StepChanged
+                -= new Context.StepChangedHandler(OnStepChanged);
+            ((Context)(AppState.Bridge)).MessageReceived
+                -= new Context.MessageHandler(OnMessage);
+            ((Context)(AppState.Bridge)).SheetChanged
+                -= new Context.SheetHandler(OnSheetChanged);
+        }
     if ((disposing && (Components != null)))
         {
             ComponentDisposer.Apply(Components);

@@ -107,8 +107,9 @@ namespace App
 			signalState.Baseline = SingletonHolder093.Invoke();
 			signalState.Maximum = new ChangeNotice(ResourceLookup.GetValue(10472), (ChangeNotice.ChangeKind)ResourceLookup.GetFlag(10480));
 			signalState.Switch = new ContentAlign(ResourceLookup.GetValue(10484), (ContentAlign.AlignKind)ResourceLookup.GetFlag(10492));
-			// Each call adds these handlers again; only Detach removes them, and OnEvaluate calls
-			// Detach only when enabled.
+			// Any handlers left from an earlier call are removed before these are added again;
+			// OnEvaluate also calls Detach when enabled.
+			Detach();
 			Scheduler.Register(new Scheduler.ScheduleTask(Release));
 			host.ResetRequested += new ControlHost.ResetHandler(Hold);
 			host.StateChanged += new ControlHost.StateChangedHandler(Ramp);

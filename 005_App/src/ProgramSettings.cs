@@ -253,6 +253,7 @@ namespace App
                     writer.SetValue("Language", Language);
 
                     writer.SetValue("MachineSerial", MachineSerial);
+                    writer.SetValue("GlobalGradingEnable", GlobalGradingEnable.ToString());
 
                     writer.SetValue("ResultsViewPercentScale", ResultsViewPercentScale.ToString());
                     writer.SetValue("ResultsPrintPercentScale", ResultsPrintPercentScale.ToString());

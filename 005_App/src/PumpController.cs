@@ -237,10 +237,13 @@ namespace App
 			// 位置情報(計算値)保存用
 			this.data.Offset = Holder0802.Invoke();
 			// 終了状態識別変数
+			Scheduler.Unregister(new Scheduler.ScheduleTask(this.Reset));
 			Scheduler.Register(new Scheduler.ScheduleTask(this.Reset));
 			// イベント登録
+			this.host.ResetRequested -= new ControlHost.ResetHandler(this.Continue);
 			this.host.ResetRequested += new ControlHost.ResetHandler(this.Continue);
-			// Each Start adds these subscriptions again, and only ClearEvents removes them.
+			// Any earlier subscription is removed first, so each Start leaves exactly one of each.
+			this.host.StateChanged -= new ControlHost.StateChangedHandler(this.Cancel);
 			this.host.StateChanged += new ControlHost.StateChangedHandler(this.Cancel);
 
 			this.state = new ReconnectHandler(this.data);

@@ -95,7 +95,7 @@ namespace App
 				// every check and uncheck being seen here.
 				selectedCycles += StaticHolder11.Apply(step);
 			}
-			else if (selectedCycles > (uint) ResourceLookup.GetFlag(42700))
+			else if (selectedCycles > (uint) ResourceLookup.GetFlag(42700) && selectedCycles >= StaticHolder11.Apply(step))
 			{
 				selectedCycles -= StaticHolder11.Apply(step);
 			}

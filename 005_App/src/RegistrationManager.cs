@@ -183,10 +183,10 @@ namespace App
                     dateText = (string)key.GetValue(StringTable.GetString(8067), string.Empty);
                     statusText = (string)key.GetValue(StringTable.GetString(8084), string.Empty);
                     
+                    this.status = ConvertToStatus(statusText);
                     // The date must be parsed before the elapsed time is computed from it.
                     this.lastPutDate = ConvertToDateTime(dateText);
                     this.elapsedSeconds = CalcElapsedSeconds(this.lastPutDate);
-                    this.status = ConvertToStatus(statusText);
                     
                     this.WriteLog(StringTable.GetString(8097) + dateText);
                     this.WriteLog(StringTable.GetString(8128) + this.lastPutDate);
@@ -195,6 +195,10 @@ namespace App
                     this.WriteLog(StringTable.GetString(8190) + (this.elapsedSeconds / 60));
                     this.WriteLog(StringTable.GetString(8221));
                     result = this.IsComplete();
+                }
+                else
+                {
+                    status = TransferStatus.NotInstalled;
                 }
                 return result;
             }
@@ -294,7 +298,7 @@ namespace App
             private int CalcElapsedSeconds(DateTime date)
             {
                 var span = DateTime.Now - date;
-                return (int)span.TotalSeconds;
+                return (int)Math.Max(int.MinValue, Math.Min(int.MaxValue, span.TotalSeconds));
             }
             private bool IsComplete()
             {

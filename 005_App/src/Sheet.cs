@@ -248,17 +248,17 @@ namespace App
 					ref Sheet.Cell firstCell = ref copy.cells[index];
 					firstCell.FirstList = new BindableList<ChangeNotice>(StringTable.GetString(46563), cells[source].FirstList.Items.Clone(), cells[source].FirstList.Options);
 					ref Sheet.Cell secondCell = ref copy.cells[index];
-					secondCell.SecondList = new BindableList<ChangeNotice>(StringTable.GetString(76205), cells[source].SecondList.Items.Clone(), cells[source].FirstList.Options);
+					secondCell.SecondList = new BindableList<ChangeNotice>(StringTable.GetString(76205), cells[source].SecondList.Items.Clone(), cells[source].SecondList.Options);
 					ref Sheet.Cell valueCell = ref copy.cells[index];
 					valueCell.Value = new ChangeNotice(cells[source].Value.ValueIn((ChangeNotice.ChangeKind)ResourceLookup.GetFlag(82916)), (ChangeNotice.ChangeKind)ResourceLookup.GetFlag(82920));
 					copy.links[index] = default(Sheet.Link);
 					ref Sheet.Link link = ref copy.links[index];
 					link.First = new ValueHolder<ChangeNotice>(StringTable.GetString(76230));
 					copy.links[index].First.Value = new ChangeNotice(links[source].First.Value.ValueIn((ChangeNotice.ChangeKind)ResourceLookup.GetFlag(82924)), (ChangeNotice.ChangeKind)ResourceLookup.GetFlag(82928));
-					copy.links[index].First.Handler = copy.links[source].First.Handler;
+					copy.links[index].First.Handler = links[source].First.Handler;
 					copy.links[index].Second = new ValueHolder<ChangeNotice>(StringTable.GetString(76261));
 					copy.links[index].Second.Value = new ChangeNotice(links[source].Second.Value.ValueIn((ChangeNotice.ChangeKind)ResourceLookup.GetFlag(82932)), (ChangeNotice.ChangeKind)ResourceLookup.GetFlag(82936));
-					copy.links[index].Second.Handler = copy.links[source].Second.Handler;
+					copy.links[index].Second.Handler = links[source].Second.Handler;
 					if (source + ResourceLookup.GetFlag(82940) < count)
 					{
 						source += ResourceLookup.GetFlag(82944);

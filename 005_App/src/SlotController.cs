@@ -125,7 +125,7 @@ namespace App
 				copy.waypointLists[i].Bounds = this.waypointLists[i].Bounds.Clone();
 				copy.waypointLists[i].Anchor = this.waypointLists[i].Anchor;
 			}
-			this.ResetDefaults();
+			copy.ResetDefaults();
 			return copy;
 		}
 

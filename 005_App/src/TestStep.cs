@@ -953,7 +953,7 @@ namespace App
             step.Demand = this.Demand;
             step.LastMeasurement = this.LastMeasurement;
             step.Unit = this.Unit;
-            step.cloneSettings = this.cloneSettings;
+            step.CloneSettings = this.CloneSettings;
             step.Settings = this.Settings;
             step.Target = this.Target;
             step.LowerTarget = this.LowerTarget;
@@ -974,8 +974,8 @@ namespace App
             SingletonHolder125.Invoke(step, InstanceHolder119.Call(this));
             step.IsSampling = this.IsSampling;
             step.IsCalibrated = this.IsCalibrated;
-            step.autoTolerance = this.autoTolerance;
-            step.useTarget = this.useTarget;
+            step.AutoTolerance = this.AutoTolerance;
+            step.UseTarget = this.UseTarget;
             // The primary and secondary sets are copied last, after the copy's tolerance and
             // AutoTolerance are already in place.
             step.PrimaryTolerance = this.PrimaryTolerance;
@@ -1030,6 +1030,7 @@ namespace App
             array[ResourceLookup.GetFlag(83612)] = this.Label;
             logger.Write(SingletonHolder021.Call(array), Holder1302.Call(StringTable.GetString(74140), this.DisplayName, StringTable.GetString(74145)));
             this.DefaultUnit = this.unit.Value;
+            this.errorKind = TestStep.ErrorType.NoError;
             this.ErrorCode = (uint)ResourceLookup.GetFlag(83616);
             this.resultText.Value = string.Empty;
             this.host.IsActive = ResourceLookup.GetFlag(83620) != 0;

@@ -61,7 +61,7 @@ namespace App { public sealed class OpeningState2 : ParserState4 { private bool 
  // The rate is elapsed time divided by the measure time limit. For example, 30 elapsed against a
  // limit of 60 in matching units gives 0.5. Any result below the floor is replaced by a fixed
  // value.
- this.stopped = ResourceLookup.GetFlag(79844) != 0; Accumulator elapsed; elapsed = default(Accumulator); elapsed = Accumulator.Subtract(this.context.StartTime, this.context.Device.Time); double rate = elapsed.ValueIn((Accumulator.Unit)ResourceLookup.GetFlag(79848)) / this.context.MeasureTimeLimit.ValueIn((Label2.TokenKind)ResourceLookup.GetFlag(79852)); if (rate < ResourceLookup.GetNumber(79856)) {
+ this.stopped = ResourceLookup.GetFlag(79844) != 0; Accumulator elapsed; elapsed = default(Accumulator); elapsed = Accumulator.Subtract(this.context.Device.Time, this.context.StartTime); double rate = elapsed.ValueIn((Accumulator.Unit)ResourceLookup.GetFlag(79848)) / this.context.MeasureTimeLimit.ValueIn((Label2.TokenKind)ResourceLookup.GetFlag(79852)); if (rate < ResourceLookup.GetNumber(79856)) {
  rate = ResourceLookup.GetNumber(79864); } this.context.Results.Rate.Value = new ScaledValue(rate, (ScaledValue.Unit)ResourceLookup.GetFlag(79872)); StaticHolder31.WriteLine(this.context.Logger, InstanceHolder110.Format(StringTable.GetString(73411), this.context.StartTime.ToString(), this.context.Device.Time.ToString(), this.context.Results.Rate.Value.ToString())); return new TimingState(this.context); } return this; } public override ParserState4 Abort() {
  this.context.Error = (TestStep.ErrorType)ResourceLookup.GetFlag(79876); return new FinishState(this.context); } private void Initialize() {
  this.context.MeasureTime = this.context.MeasureTimeLimit; } } }

@@ -143,7 +143,7 @@ namespace App.Instances
                 string path = args[EmbeddedReader.ReadInt32(0)];
                 Program.Processor program = new Program.Processor();
                 // With only a path given, the extension stays empty and usage is shown. Processing
-                // still runs afterwards.
+                // does not run.
                 if (args.Length > EmbeddedReader.ReadInt32(4))
                 {
                     extension = args[EmbeddedReader.ReadInt32(8)].Trim();
@@ -158,6 +158,7 @@ namespace App.Instances
                 {
                     program.WriteLog(StringTable.GetString(6));
                     program.ShowUsage();
+                    return;
                 }
                 program.ProcessPath(path, extension, enableLog);
             }

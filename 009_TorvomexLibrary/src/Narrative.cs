@@ -39,6 +39,7 @@ namespace Torvomex.Library
             m_ClearBtn = null;
             m_MsgBox.Text = @"";
             m_DoCallback = null;
+            m_MsgBox.TextChanged += new EventHandler(m_MsgBox_TextChanged);
         }
         /// <summary>
         /// Overwrite the default UI Control Messenger, to include a Clear Button
@@ -207,6 +208,11 @@ namespace Torvomex.Library
         {
             if (m_MsgBox != null)
             {
+                if (m_MsgBox.InvokeRequired)
+                {
+                    m_MsgBox.BeginInvoke(new ClearFn(Clear));
+                    return;
+                }
                 m_MsgBox.Text = "";
             }
         }

@@ -64,6 +64,12 @@ namespace Tests.Library
             Narrative.AddMessage("b");
             Narrative.ClearAll();
             Assert.Equal("", box.Text);
+
+            Narrative.NotifyUI(new Label());
+            bool ran = false;
+            Narrative.Message("only a label", () => ran = true);
+            Narrative.Clear();
+            Assert.True(ran);
         }
 
         [Fact]

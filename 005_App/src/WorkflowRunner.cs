@@ -454,25 +454,25 @@ namespace App
 			this.secondaryRangeSlot.Handler = (Callback)ResourceLookup.GetFlag(79244);
 		}
 		/// <summary>
-		/// The three lists get new BindableList wrappers around Items.Clone(). The boxes and the
-		/// enabled values are assigned as they are.
+		/// The three lists get new BindableList wrappers around Items.Clone(). The copy keeps its
+		/// own boxes and enabled values and takes over their values.
 		/// </summary>
 		public override StateSnapshot Clone(StateSnapshot source)
 		{
 			WorkflowRunner copy = PrimaryRegistry.Instance.Create(StringTable.GetString(56418)) as WorkflowRunner;
 			base.Clone(copy);
-			copy.primaryColumnBox = this.primaryColumnBox;
-			copy.secondParameterValue = this.secondParameterValue;
-			copy.secondaryColumnBox = this.secondaryColumnBox;
-			copy.firstParameterValue = this.firstParameterValue;
-			copy.resultValueBox = this.resultValueBox;
-			copy.leftOptionBox = this.leftOptionBox;
-			copy.rightOptionBox = this.rightOptionBox;
+			copy.primaryColumnBox.Value = this.primaryColumnBox.Value;
+			copy.secondParameterValue.Value = this.secondParameterValue.Value;
+			copy.secondaryColumnBox.Value = this.secondaryColumnBox.Value;
+			copy.firstParameterValue.Value = this.firstParameterValue.Value;
+			copy.resultValueBox.Value = this.resultValueBox.Value;
+			copy.leftOptionBox.Value = this.leftOptionBox.Value;
+			copy.rightOptionBox.Value = this.rightOptionBox.Value;
 			copy.PrimaryRanges = new BindableList<Dimension>(StringTable.GetString(64514), this.PrimaryRanges.Items.Clone(), this.PrimaryRanges.Annotation);
 			copy.Markers = new BindableList<ChangeNotice>(StringTable.GetString(38616), this.Markers.Items.Clone(), this.Markers.Annotation);
 			copy.SecondaryRanges = new BindableList<Dimension>(StringTable.GetString(72982), this.SecondaryRanges.Items.Clone(), this.SecondaryRanges.Annotation);
-			copy.primaryEnabled = this.primaryEnabled;
-			copy.secondaryEnabled = this.secondaryEnabled;
+			copy.primaryEnabled.Value = this.primaryEnabled.Value;
+			copy.secondaryEnabled.Value = this.secondaryEnabled.Value;
 			return copy;
 		}
 		public override void ApplyPassState()

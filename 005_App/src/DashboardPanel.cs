@@ -510,6 +510,14 @@ namespace App
         /// </summary>
         protected override void Dispose(bool disposing)
         {
+            if (disposing)
+            {
+                ((Context)AppState.CurrentContext).DocumentEvent -= new Context.DocumentEventHandler(this.OnDocumentEvent);
+                ((Context)AppState.CurrentContext).StepChanged -= new Context.StepChangedHandler(this.OnStepChanged);
+                ((Context)AppState.CurrentContext).ItemSelected -= new Context.ItemSelectedHandler(this.OnItemSelected);
+                ((Context)AppState.CurrentContext).DocumentRenamed -= new Context.DocumentRenamedHandler(this.OnDocumentRenamed);
+                ((Context)AppState.CurrentContext).StatusMessage -= new Context.StatusMessageHandler(this.OnStatusMessage);
+            }
             if (disposing && this.Components != null)
             {
                 ComponentDisposer.Apply(this.Components);

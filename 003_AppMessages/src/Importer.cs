@@ -6,14 +6,14 @@ namespace App.Messages
     /// インポーター: reads each comma-separated file into a table of one data set and writes the
     /// data set to one XML file.
     /// </summary>
-    internal sealed class c6db08df9f3096cc61b415c4015adeed2
+    internal sealed class Importer
     {
         private readonly DataSet data = new DataSet();
 
         /// <summary>
         /// DataSet 名
         /// </summary>
-        internal string c5319cb177d6ef994925c3df60404e6c3
+        internal string DataSetName
         {
             get { return data.DataSetName; }
             set { data.DataSetName = value; }
@@ -23,7 +23,7 @@ namespace App.Messages
         /// Adds a table named by the file's path; with a header, its first line names the columns,
         /// otherwise the columns are named Column1, Column2, ...
         /// </summary>
-        internal void c5f1b00e789955bf21f3630fb5c6585e6(string fileName, bool hasHeader)
+        internal void ReadFile(string fileName, bool hasHeader)
         {
             string[] lines = File.ReadAllLines(fileName);
             DataTable table = data.Tables.Add(fileName);
@@ -48,7 +48,7 @@ namespace App.Messages
         /// <summary>
         /// 出力ファイルに書き出します.
         /// </summary>
-        internal void cb61864bc566e6d6b824cb81fbb56ba23(string outputFile)
+        internal void WriteFile(string outputFile)
         {
             data.WriteXml(outputFile);
         }

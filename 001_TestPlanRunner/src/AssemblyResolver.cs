@@ -11,11 +11,11 @@ namespace TestPlanRunner
 		/// </summary>
 		static AssemblyResolver()
 		{
-			HazelHolder.Invoke(KestrelHolder.Call(), new ResolveEventHandler(AssemblyResolver.ResolveFromLoaded));
-			MapleHolder.Invoke(KestrelHolder.Call(), new ResolveEventHandler(AssemblyResolver.ResolveFromResource));
-			Assembly assembly = IvyHolder.Call();
+			AppDomain.CurrentDomain.ResourceResolve += new ResolveEventHandler(AssemblyResolver.ResolveFromLoaded);
+			AppDomain.CurrentDomain.AssemblyResolve += new ResolveEventHandler(AssemblyResolver.ResolveFromResource);
+			Assembly assembly = Assembly.GetExecutingAssembly();
 			string resourceName = AssemblyResolver.GetResourceName(assembly);
-			AssemblyResolver.loadedAssembly = VelvetHolder.Call(resourceName);
+			AssemblyResolver.loadedAssembly = Assembly.Load(resourceName);
 		}
 
 		/// <summary>
@@ -27,13 +27,13 @@ namespace TestPlanRunner
 
 		private static Assembly ResolveFromResource(object sender, ResolveEventArgs args)
 		{
-			Assembly executingAssembly = IvyHolder.Call();
+			Assembly executingAssembly = Assembly.GetExecutingAssembly();
 			string resourceName = AssemblyResolver.GetResourceName(executingAssembly);
-			if (JuniperHolder.Invoke(PineHolder.Invoke(args), resourceName))
+			if (string.Equals(args.Name, resourceName))
 			{
-				Stream resourceStream = HarborHolder.Invoke(executingAssembly, resourceName);
+				Stream resourceStream = executingAssembly.GetManifestResourceStream(resourceName);
 				byte[] assemblyBytes = ResourceDecoder.Decode(97L, resourceStream);
-				return LarchHolder.Call(assemblyBytes);
+				return Assembly.Load(assemblyBytes);
 			}
 			// Returns null for names it does not match, so other resolvers can still try.
 			return null;
@@ -45,13 +45,13 @@ namespace TestPlanRunner
 		/// </summary>
 		private static string GetResourceName(Assembly assembly)
 		{
-			string name = YewHolder.Invoke(assembly);
-			int commaIndex = WillowHolder.Invoke(name, ',');
+			string name = assembly.FullName;
+			int commaIndex = name.IndexOf(',');
 			if (commaIndex >= 0)
 			{
-				name = BasaltHolder.Invoke(name, 0, commaIndex);
+				name = name.Substring(0, commaIndex);
 			}
-			return DuneHolder.Call(name, '&');
+			return string.Concat(name, '&');
 		}
 
 		private static Assembly ResolveFromLoaded(object sender, ResolveEventArgs args)
@@ -59,9 +59,9 @@ namespace TestPlanRunner
 			// Returns the loaded assembly only when one of its names matches the request.
 			if (AssemblyResolver.loadedAssembly != null)
 			{
-				foreach (string resourceName in MossHolder.Invoke(AssemblyResolver.loadedAssembly))
+				foreach (string resourceName in AssemblyResolver.loadedAssembly.GetManifestResourceNames())
 				{
-					if (ZephyrHolder.Call(resourceName, PineHolder.Invoke(args)))
+					if (resourceName == args.Name)
 					{
 						return AssemblyResolver.loadedAssembly;
 					}

@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using System.Threading;
 using CyviRel180.TestPlanA262;
 
@@ -19,7 +20,7 @@ namespace TestPlanRunner
 			do
 			{
 				previous = observed;
-				MessageHandler combined = (MessageHandler)AspenHolder.Call(previous, handler);
+				MessageHandler combined = (MessageHandler)Delegate.Combine(previous, handler);
 				observed = Interlocked.CompareExchange<MessageHandler>(ref this.messageReceived, combined, previous);
 			}
 			while (!ReferenceEquals(observed, previous));
@@ -35,7 +36,7 @@ namespace TestPlanRunner
 			do
 			{
 				previous = observed;
-				MessageHandler remaining = (MessageHandler)SageHolder.Call(previous, handler);
+				MessageHandler remaining = (MessageHandler)Delegate.Remove(previous, handler);
 				observed = Interlocked.CompareExchange<MessageHandler>(ref this.messageReceived, remaining, previous);
 			}
 			while (!ReferenceEquals(observed, previous));
@@ -53,39 +54,39 @@ namespace TestPlanRunner
 			if (new TokenValidator().IsValid(StringTable.ReadString(1)))
 			{
 				// The plan file is checked only after the token check passes.
-				if (InputChecker.Call(planFile))
+				if (Directory.Exists(planFile))
 				{
-					string planName = LaurelHolder.Call(planFile);
-					string location = WrenHolder.Call(planFile);
+					string planName = Path.GetFileName(planFile);
+					string location = Path.GetDirectoryName(planFile);
 					string namePart = planName;
 					string separator = StringTable.ReadString(18);
-					DateTime now = Clock.Call();
+					DateTime now = DateTime.Now;
 					// The output path is the plan's location plus its name, the separator, the
 					// formatted current time and a suffix.
-					outputPath = ContentBuilder.Call(location, EddyHolder.Call(namePart, separator, AnchorHolder.Call(ref now, StringTable.ReadString(35)), StringTable.ReadString(64)));
-					var testPlanSet = EmberHolder.Call();
+					outputPath = Path.Combine(location, string.Concat(namePart, separator, now.ToString(StringTable.ReadString(35)), StringTable.ReadString(64)));
+					var testPlanSet = new TestPlanSet();
 					if (verbose)
 					{
 						// Per-item feedback is wired only in verbose mode, so without it
 						// OnFeedback is never called.
-						PebbleHolder.Invoke(testPlanSet, new TestPlanSet.FeedbackFn(this.OnFeedback));
+						testPlanSet.FeedbackMsg += new TestPlanSet.FeedbackFn(this.OnFeedback);
 					}
 					if (this.messageReceived != null)
 					{
-						BrookHolder.Invoke(this.messageReceived, ThistleHolder.Call(StringTable.ReadString(73), outputPath));
+						this.messageReceived.Invoke(string.Concat(StringTable.ReadString(73), outputPath));
 					}
 					// The second call on the set runs only after this one returns true.
-					if (CobaltHolder.Invoke(testPlanSet, planFile, outputPath))
+					if (testPlanSet.Backup(planFile, outputPath))
 					{
 						if (verbose)
 						{
-							TimberHolder.Call(StringTable.ReadString(104));
+							Console.WriteLine(StringTable.ReadString(104));
 						}
-						if (FernHolder.Invoke(testPlanSet, planFile, extraOption))
+						if (testPlanSet.ConvertAllPlans(planFile, extraOption))
 						{
 							if (verbose && this.messageReceived != null)
 							{
-								BrookHolder.Invoke(this.messageReceived, StringTable.ReadString(129));
+								this.messageReceived.Invoke(StringTable.ReadString(129));
 							}
 							result = ResourceBlobReader.ReadInt32(4);
 						}
@@ -93,7 +94,7 @@ namespace TestPlanRunner
 						{
 							if (this.messageReceived != null)
 							{
-								BrookHolder.Invoke(this.messageReceived, StringTable.ReadString(156));
+								this.messageReceived.Invoke(StringTable.ReadString(156));
 							}
 							result = ResourceBlobReader.ReadInt32(8);
 						}
@@ -102,7 +103,7 @@ namespace TestPlanRunner
 					{
 						if (this.messageReceived != null)
 						{
-							BrookHolder.Invoke(this.messageReceived, StringTable.ReadString(221));
+							this.messageReceived.Invoke(StringTable.ReadString(221));
 						}
 						result = ResourceBlobReader.ReadInt32(12);
 					}
@@ -111,7 +112,7 @@ namespace TestPlanRunner
 				{
 					if (this.messageReceived != null)
 					{
-						BrookHolder.Invoke(this.messageReceived, StringTable.ReadString(292));
+						this.messageReceived.Invoke(StringTable.ReadString(292));
 					}
 					result = ResourceBlobReader.ReadInt32(16);
 				}
@@ -120,7 +121,7 @@ namespace TestPlanRunner
 			{
 				if (this.messageReceived != null)
 				{
-					BrookHolder.Invoke(this.messageReceived, StringTable.ReadString(371));
+					this.messageReceived.Invoke(StringTable.ReadString(371));
 				}
 				result = ResourceBlobReader.ReadInt32(20);
 			}
@@ -133,10 +134,10 @@ namespace TestPlanRunner
 		/// </summary>
 		private void OnFeedback(string item, TestPlanSet.FeedbackStatus status)
 		{
-			string itemName = LaurelHolder.Call(item);
+			string itemName = Path.GetFileName(item);
 			if (this.messageReceived != null)
 			{
-				BrookHolder.Invoke(this.messageReceived, EddyHolder.Call(itemName, StringTable.ReadString(458), status.ToString(), StringTable.ReadString(463)));
+				this.messageReceived.Invoke(string.Concat(itemName, StringTable.ReadString(458), status.ToString(), StringTable.ReadString(463)));
 			}
 		}
 

@@ -1,3 +1,5 @@
+using System;
+
 namespace TestPlanRunner
 {
 	internal sealed class Program
@@ -21,11 +23,11 @@ namespace TestPlanRunner
 				{
 					// Only arguments beyond the plan path set the flags. Missing ones leave them
 					// false.
-					Program.verbose = ZephyrHolder.Call(GraniteHolder.Invoke(args[ResourceBlobReader.ReadInt32(36)]), StringTable.ReadString(466));
+					Program.verbose = args[ResourceBlobReader.ReadInt32(36)].ToLower() == StringTable.ReadString(466);
 				}
 				if (args.Length > ResourceBlobReader.ReadInt32(40))
 				{
-					Program.extraOption = ZephyrHolder.Call(GraniteHolder.Invoke(args[ResourceBlobReader.ReadInt32(44)]), StringTable.ReadString(471));
+					Program.extraOption = args[ResourceBlobReader.ReadInt32(44)].ToLower() == StringTable.ReadString(471);
 				}
 				PlanExecutor executor = new PlanExecutor();
 				executor.add_MessageReceived(new PlanExecutor.MessageHandler(Program.WriteMessage));
@@ -49,16 +51,16 @@ namespace TestPlanRunner
 			// Messages are dropped unless the verbose flag was set from the arguments.
 			if (Program.verbose)
 			{
-				TimberHolder.Call(message);
+				Console.WriteLine(message);
 			}
 		}
 
 		private static void PrintUsage()
 		{
-			TimberHolder.Call(StringTable.ReadString(577));
-			TimberHolder.Call(StringTable.ReadString(678));
-			TimberHolder.Call(StringTable.ReadString(812));
-			TimberHolder.Call(StringTable.ReadString(917));
+			Console.WriteLine(StringTable.ReadString(577));
+			Console.WriteLine(StringTable.ReadString(678));
+			Console.WriteLine(StringTable.ReadString(812));
+			Console.WriteLine(StringTable.ReadString(917));
 		}
 	}
 }

@@ -27,7 +27,7 @@ public sealed partial class CallbackHolder : BaseForm
     /// </summary>
     private void HandleHostEvent(object sender, System.EventArgs e)
     {
-        if (AuditPolicy.Confirm(this))
+        if (Visible)
         {
             StateManager.Clear();
             StateManager.Register(0, BackKey.Value, StateManager.State.Enabled, new StepHandler(ClientOptions.GoBack));

@@ -21,7 +21,7 @@ namespace App {
 		}
 		
 		private void HandleLoad(object d, System.EventArgs e) {
-			if (DesignModeChecker.Call(this)) {
+			if (!DesignMode) {
 				this.RefreshView();
 			}
 		}
@@ -54,7 +54,7 @@ namespace App {
 		}
 		
 		private void HandleActivated(System.EventArgs d) {
-			if (DesignModeChecker.Call(this)) {
+			if (!DesignMode) {
 				this.RefreshView();
 				AppState.HasChanges = ResourceLookup.GetFlag(7360) != 0;
 			}

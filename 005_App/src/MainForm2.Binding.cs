@@ -294,7 +294,7 @@ namespace App
 		private void OnFormLoad(object d, EventArgs e)
 		{
 			// The step list is rebuilt, and the page's own soft keys set, each time the page is shown.
-			if (AuditPolicy.Call(this))
+			if (Visible)
 			{
 				StateManager.Clear();
 				StateManager.Register(0, BackKey.Value, StateManager.State.Enabled, new StepHandler(ClientOptions.GoBack));

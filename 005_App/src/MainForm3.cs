@@ -70,10 +70,10 @@ namespace App
 
 		private void OnFormLoad(object d, EventArgs e)
 		{
-			// Assigned before the policy check, so mainForm is set even when the rest of the load
+			// Assigned before the visibility check, so mainForm is set even when the rest of the load
 			// is skipped. The click handlers dereference it and rely on load having run.
 			mainForm = (MainForm2)SingletonHolder1012.Invoke(SingletonHolder1012.Call(this));
-			if (AuditPolicy.Call(this))
+			if (Visible)
 			{
 				ItemList itemList = (ItemList)AppState.CurrentSocketManager;
 				itemList.Plan.IsRunning = ResourceLookup.GetFlag(28256) != 0;

@@ -146,7 +146,7 @@ namespace App
 
             // When this check fails, no keys are registered, the detail names stay empty, and no
             // view is shown.
-            if (AuditPolicy.Invoke(this))
+            if (Visible)
             {
                 // Earlier key bindings are cleared before this screen's four handlers are
                 // registered.

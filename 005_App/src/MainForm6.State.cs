@@ -6,9 +6,9 @@ namespace App
     {
         private void OnSaveClicked(object d, EventArgs e)
         {
-            // The reset, the nine registrations and both text updates happen only when Confirm
-            // returns true.
-            if (AuditPolicy.Confirm(this))
+            // The reset, the nine registrations and both text updates happen only while the page
+            // is visible.
+            if (Visible)
             {
                 // Reset runs before the registrations; moving it after them would apply it to the
                 // handlers just added.

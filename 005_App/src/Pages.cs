@@ -17,7 +17,7 @@ namespace App
 
         private void HandleShown(object sender, System.EventArgs e)
         {
-            if (AuditPolicy.Confirm(this))
+            if (Visible)
             {
                 StateManager.Clear();
                 StateManager.Register(0, CommandKeys.Images, StateManager.State.Enabled, () => ClientOptions.ShowTopic(StringTable.GetString(33994)));

@@ -82,7 +82,7 @@ namespace App {
 		}
 
 		void OnViewLoad(object sender, EventArgs e) {
-			if(DesignModeChecker.Invoke(this)) {
+			if(!DesignMode) {
 				FillStepList();
 				AfterLoad();
 			}
@@ -130,7 +130,7 @@ namespace App {
 		/// provides, or values from another step would be written into it.
 		/// </summary>
 		void OnValueChanged(object sender, EventArgs e) {
-			if(DesignModeChecker.Invoke(this)) {
+			if(!DesignMode) {
 				current.TimeA.Value = new Label2(timeATile.Value, (Label2.TokenKind)ResourceLookup.GetFlag(2940));
 				current.Mark.Value = new Anchor(markTile.Value, (Anchor.AnnotationKind)ResourceLookup.GetFlag(2944));
 				// Bounds is replaced as a whole pair. The two tiles are taken as they stand, and
@@ -157,7 +157,7 @@ namespace App {
 		/// substitute sender and args.
 		/// </summary>
 		void OnActiveChanged(EventArgs e) {
-			if(DesignModeChecker.Invoke(this)) {
+			if(!DesignMode) {
 				OnValueChanged(LockFactory.Invoke(), Holder111.Invoke());
 			}
 		}
@@ -175,7 +175,7 @@ namespace App {
 		}
 
 		void OnAddClick(object sender, EventArgs e) {
-			if(DesignModeChecker.Invoke(this)) {
+			if(!DesignMode) {
 				ItemAppender.Apply(source.Items, new PageSource.Charge());
 				if(Holder046.Apply(source.Items) > ResourceLookup.GetFlag(3016)) {
 					for(int i = Holder046.Apply(source.Items) - ResourceLookup.GetFlag(3020); i > stepIndex + ResourceLookup.GetFlag(3020); i -= ResourceLookup.GetFlag(3024)) {
@@ -189,7 +189,7 @@ namespace App {
 		}
 
 		void OnDeleteClick(object sender, EventArgs e) {
-			if(DesignModeChecker.Invoke(this)) {
+			if(!DesignMode) {
 				// The step is removed before the index is adjusted. The index is lowered only
 				// while above the looked-up floor.
 				ItemRemover.Apply(source.Items, stepIndex);
@@ -202,7 +202,7 @@ namespace App {
 		}
 
 		void OnStepSelected(object sender, EventArgs e) {
-			if(DesignModeChecker.Invoke(this)) {
+			if(!DesignMode) {
 				stepIndex = Holder103.Apply(stepCombo);
 				ShowStep(stepIndex);
 			}
@@ -225,7 +225,7 @@ namespace App {
 		}
 
 		void OnMoveUpClick(object sender, EventArgs e) {
-			if(DesignModeChecker.Invoke(this)) {
+			if(!DesignMode) {
 				if(stepIndex > ResourceLookup.GetFlag(3052)) {
 					PageSource.Charge neighbour = new PageSource.Charge();
 					// The neighbour is read before either write. Writing first would overwrite it
@@ -245,7 +245,7 @@ namespace App {
 		}
 
 		void OnMoveDownClick(object sender, EventArgs e) {
-			if(DesignModeChecker.Invoke(this)) {
+			if(!DesignMode) {
 				// Moving down is allowed only while a step exists past `stepIndex` by the
 				// looked-up offset.
 				if(Holder046.Apply(source.Items) > stepIndex + ResourceLookup.GetFlag(3072)) {

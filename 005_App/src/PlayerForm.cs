@@ -36,9 +36,9 @@ private void OpenVideo ()  // Open form and play video
 #region  Form_Shown: Play video
 private void Form_Shown (object d, System.EventArgs e)
 {  
-   // Playback starts only when the audit check passes; otherwise the same Holder142 step as the
+   // Playback starts only while the form is visible; otherwise the same Holder142 step as the
    // stop path runs instead.
-   if (AuditPolicy.Run(this))
+   if (Visible)
    {  Holder0402.Invoke(PlayerControls.Invoke(player));
       StateManager.Release();
 

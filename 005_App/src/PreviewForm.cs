@@ -62,14 +62,14 @@ namespace App
         }
 
         /// <summary>
-        /// Buttons and slot values are set up only when AuditPolicy passes. Status, title and
+        /// Buttons and slot values are set up only while the page is visible. Status, title and
         /// buttons are refreshed either way.
         /// </summary>
         private void OnFormLoad(object sender, EventArgs e)
         {
             bool online = ClientOptions.IsOnline;
             bool simulation = ClientOptions.IsSimulation;
-            if (AuditPolicy.Call(this))
+            if (Visible)
             {
                 // Clear runs before the five registrations so buttons from an earlier screen are
                 // not left alongside them.

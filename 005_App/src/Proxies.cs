@@ -29,13 +29,6 @@ namespace App
     internal static class AnchorStylesFactory { internal static Color Invoke() => Color.Transparent; internal static Color Run() => Invoke(); internal static Color Get() => Invoke(); }
     internal static class ArgbColor { internal static Color FromValue(uint argb) => Color.FromArgb((int)argb); }
     internal static class ArgumentList { internal static string Invoke(params string[] parts) => string.Concat(parts); internal static string Call(params string[] parts) => Invoke(parts); internal static string Format(params string[] parts) => Invoke(parts); }
-    internal static class AuditPolicy
-    {
-        internal static bool Invoke(Control c) => c.Visible;
-        internal static bool Call(Control c) => Invoke(c);
-        internal static bool Confirm(Control c) => Invoke(c);
-        internal static bool Run(Control c) => Invoke(c);
-    }
     internal static class AutoScaleModeSetter
     {
         internal static void Invoke(ContainerControl c, AutoScaleMode mode) => c.AutoScaleMode = mode;
@@ -128,12 +121,6 @@ namespace App
     internal static class DefaultRanges { internal static ItemCache<ChangeNotice> SecondaryRange => ControlHost.GetInstance().PressureRange; }
     internal static class DefaultTextHolder { internal static string Invoke() => string.Empty; }
     internal static class DeleteImages { internal static Image[] Frames => new Image[0]; }
-    internal static class DesignModeChecker
-    {
-        internal static bool Invoke(Control c) => c.Site?.DesignMode != true;
-        internal static bool Call(Control c) => Invoke(c);
-        internal static bool IsRuntime(Control c) => Invoke(c);
-    }
     internal static class DirectoryChecker { internal static bool Invoke(string path) => Directory.Exists(path); }
     internal static class DirectoryFactory { internal static DirectoryInfo Invoke(string path) => Directory.CreateDirectory(path); }
     internal static class DiscardKeys { internal static Image[] Images { get; } = new Image[0]; }

@@ -46,9 +46,9 @@ namespace App
 
 		private void QuestionForm_Load(object sender, System.EventArgs e)
 		{
-			// Back and Next handlers, values and control states are set up only when the audit
-			// policy allows it.
-			if (AuditPolicy.Invoke(this))
+			// Back and Next handlers, values and control states are set up only while the page
+			// is visible.
+			if (Visible)
 			{
 				StateManager.Reset();
 				StateManager.Register(ResourceLookup.GetFlag(42664), BackKey.Value, (StateManager.State) ResourceLookup.GetFlag(42668), new StepHandler(ClientOptions.GoBack));

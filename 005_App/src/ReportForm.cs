@@ -27,7 +27,7 @@ secondTimeTile.Caption = Converter2.Convert(StringTable.GetString(6369));
 limitTile.Caption = Converter2.Convert(StringTable.GetString(6412));
 }
 private void HandleLoad(object sender, System.EventArgs e) {
-if (DesignModeChecker.Invoke(this)) {
+if (!DesignMode) {
 // The combo selection is derived from the model's RowCount. HandleCountChanged maps the selection
 // back the other way.
 SingletonHolder0232.Apply(countComboBox, pageGrid.RowCount - ResourceLookup.GetFlag(6712));

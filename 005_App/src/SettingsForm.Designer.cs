@@ -103,7 +103,7 @@ namespace App
 
         private void SettingsForm_Load(object d, EventArgs e)
         {
-            if (!DesignModeChecker.IsRuntime(this))
+            if (DesignMode)
             {
                 return;
             }
@@ -168,7 +168,7 @@ namespace App
 
         private void ApplyValues(object d, EventArgs e)
         {
-            if (!DesignModeChecker.IsRuntime(this))
+            if (DesignMode)
             {
                 return;
             }
@@ -217,7 +217,7 @@ namespace App
 
         private void OnUpdated(EventArgs d)
         {
-            if (!DesignModeChecker.IsRuntime(this))
+            if (DesignMode)
             {
                 return;
             }

@@ -262,7 +262,7 @@ namespace App
                 return ResourceLookup.GetFlag(13164) != 0;
             }
             int b = ResourceLookup.GetFlag(13168);
-            int num2 = InstanceHolder0712.Call(SingletonHolder027.Invoke(((ItemList) AppState.Active).Header.Code), StringTable.GetString(13364)) ? ResourceLookup.GetFlag(13176) : ResourceLookup.GetFlag(13172);
+            int num2 = InstanceHolder0712.Call(SingletonHolder027.Invoke(AppState.Active.Header.Code), StringTable.GetString(13364)) ? ResourceLookup.GetFlag(13176) : ResourceLookup.GetFlag(13172);
             if (!IsPairSupported(b, num2)) {
                 return ResourceLookup.GetFlag(13180) != 0;
             }

@@ -112,11 +112,11 @@ namespace App
             this.secondarySurface.DefaultRange = new ItemCache<double>(ResourceLookup.GetDouble(15400), ResourceLookup.GetDouble(15408));
             this.secondarySurface.TagDecimals = ResourceLookup.GetFlag(15416);
             this.secondarySurface.TagUnitText = ChoiceItem.GetUnitText((ChoiceItem.ChoiceKind)ResourceLookup.GetFlag(15420));
-            ((Context)AppState.CurrentContext).DocumentEvent += new Context.DocumentEventHandler(this.OnDocumentEvent);
-            ((Context)AppState.CurrentContext).StepChanged += new Context.StepChangedHandler(this.OnStepChanged);
-            ((Context)AppState.CurrentContext).ItemSelected += new Context.ItemSelectedHandler(this.OnItemSelected);
-            ((Context)AppState.CurrentContext).DocumentRenamed += new Context.DocumentRenamedHandler(this.OnDocumentRenamed);
-            ((Context)AppState.CurrentContext).StatusMessage += new Context.StatusMessageHandler(this.OnStatusMessage);
+            AppState.CurrentContext.DocumentEvent += new Context.DocumentEventHandler(this.OnDocumentEvent);
+            AppState.CurrentContext.StepChanged += new Context.StepChangedHandler(this.OnStepChanged);
+            AppState.CurrentContext.ItemSelected += new Context.ItemSelectedHandler(this.OnItemSelected);
+            AppState.CurrentContext.DocumentRenamed += new Context.DocumentRenamedHandler(this.OnDocumentRenamed);
+            AppState.CurrentContext.StatusMessage += new Context.StatusMessageHandler(this.OnStatusMessage);
         }
 
         private static ControlHost controlHost = ControlHost.Create();
@@ -135,7 +135,7 @@ namespace App
                 Holder092.Invoke(obj, ref flag);
                 // The "as" cast yields null when the item is not a DocumentModel. In that case
                 // nothing is loaded and the controls keep their previous values.
-                this.document = ((ItemList)AppState.Items).GetItem(e) as DocumentModel;
+                this.document = AppState.Items.GetItem(e) as DocumentModel;
             }
             finally
             {
@@ -512,11 +512,11 @@ namespace App
         {
             if (disposing)
             {
-                ((Context)AppState.CurrentContext).DocumentEvent -= new Context.DocumentEventHandler(this.OnDocumentEvent);
-                ((Context)AppState.CurrentContext).StepChanged -= new Context.StepChangedHandler(this.OnStepChanged);
-                ((Context)AppState.CurrentContext).ItemSelected -= new Context.ItemSelectedHandler(this.OnItemSelected);
-                ((Context)AppState.CurrentContext).DocumentRenamed -= new Context.DocumentRenamedHandler(this.OnDocumentRenamed);
-                ((Context)AppState.CurrentContext).StatusMessage -= new Context.StatusMessageHandler(this.OnStatusMessage);
+                AppState.CurrentContext.DocumentEvent -= new Context.DocumentEventHandler(this.OnDocumentEvent);
+                AppState.CurrentContext.StepChanged -= new Context.StepChangedHandler(this.OnStepChanged);
+                AppState.CurrentContext.ItemSelected -= new Context.ItemSelectedHandler(this.OnItemSelected);
+                AppState.CurrentContext.DocumentRenamed -= new Context.DocumentRenamedHandler(this.OnDocumentRenamed);
+                AppState.CurrentContext.StatusMessage -= new Context.StatusMessageHandler(this.OnStatusMessage);
             }
             if (disposing && this.Components != null)
             {

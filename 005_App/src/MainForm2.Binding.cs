@@ -39,7 +39,7 @@ namespace App
 
 		private bool IsCurrentItemPage()
 		{
-			return (CounterSource.Count < StaticHolder11.Invoke(((ItemList)AppState.Items).GetItem(((Context)AppState.CurrentContext).CurrentIndex) as IStepIdentity) ? 1 : 0) == ResourceLookup.GetFlag(64204);
+			return (CounterSource.Count < StaticHolder11.Invoke(AppState.Items.GetItem(AppState.CurrentContext.CurrentIndex) as IStepIdentity) ? 1 : 0) == ResourceLookup.GetFlag(64204);
 		}
 
 		private bool HasMoreItems()
@@ -49,12 +49,12 @@ namespace App
 
 		private uint GetItemKind(int d)
 		{
-			return StaticHolder11.Invoke(((ItemList)AppState.Items).GetItem(d) as IStepIdentity);
+			return StaticHolder11.Invoke(AppState.Items.GetItem(d) as IStepIdentity);
 		}
 
 		private bool HasHighKind(int d)
 		{
-			return (uint)(int)((StateSnapshot)(((ItemList)AppState.Items).GetItem(d) as IStepIdentity)).Status > (uint)ResourceLookup.GetFlag(64212);
+			return (uint)(int)((StateSnapshot)(AppState.Items.GetItem(d) as IStepIdentity)).Status > (uint)ResourceLookup.GetFlag(64212);
 		}
 
 		private bool IsSupportedPage(TestStep d)
@@ -178,7 +178,7 @@ namespace App
 		private void ApplyPagerMode()
 		{
 			// Raw amount text and file path are written back only while the context is running.
-			if (((Context)AppState.CurrentContext).IsRunning)
+			if (AppState.CurrentContext.IsRunning)
 			{
 				this.amountBox.Value = this.document.AmountText;
 				this.imageBinding.Value = this.document.FilePath;
@@ -199,19 +199,19 @@ namespace App
 		private void RebuildItemList()
 		{
 			Holder130.Invoke(this.itemList, ResourceLookup.GetFlag(64564) != 0);
-			for (int i = ResourceLookup.GetFlag(64568); i < ((ItemList)AppState.Items).Count; i += ResourceLookup.GetFlag(64600))
+			for (int i = ResourceLookup.GetFlag(64568); i < AppState.Items.Count; i += ResourceLookup.GetFlag(64600))
 			{
 				// List row i maps to item i plus a looked-up offset. ReloadPageItems and
 				// OnSelectionChanged shift by an offset too, and all three must agree or rows and
 				// items go out of step.
-				StateSnapshot item = ((ItemList)AppState.Items).GetItem(i + ResourceLookup.GetFlag(64572));
+				StateSnapshot item = AppState.Items.GetItem(i + ResourceLookup.GetFlag(64572));
 				if (VisibilityRule.Invoke(item))
 				{
 					// While the test runs, the current row gets a fixed marker in place of its own
 					// status.
-					if (i + ResourceLookup.GetFlag(64576) == ((Context)AppState.CurrentContext).CurrentIndex)
+					if (i + ResourceLookup.GetFlag(64576) == AppState.CurrentContext.CurrentIndex)
 					{
-						if (((Context)AppState.CurrentContext).IsRunning)
+						if (AppState.CurrentContext.IsRunning)
 						{
 							this.SetItemState(i, (Callback)ResourceLookup.GetFlag(64580), ResourceLookup.GetFlag(64584) != 0);
 						}
@@ -273,9 +273,9 @@ namespace App
 		private void ReloadPageItems()
 		{
 			this.itemList.Clear();
-			for (int i = ResourceLookup.GetFlag(64660); i < ((ItemList)AppState.Items).Count; i += ResourceLookup.GetFlag(64668))
+			for (int i = ResourceLookup.GetFlag(64660); i < AppState.Items.Count; i += ResourceLookup.GetFlag(64668))
 			{
-				TestStep step = ((ItemList)AppState.Items).GetItem(i + ResourceLookup.GetFlag(64664)) as TestStep;
+				TestStep step = AppState.Items.GetItem(i + ResourceLookup.GetFlag(64664)) as TestStep;
 				this.itemList.AddRow(step.Name);
 			}
 		}
@@ -284,9 +284,9 @@ namespace App
 		{
 			// The choice is passed on only while the context is neither busy nor running. The
 			// controls are updated in either case.
-			if (!((Context)AppState.CurrentContext).IsBusy && !((Context)AppState.CurrentContext).IsRunning)
+			if (!AppState.CurrentContext.IsBusy && !AppState.CurrentContext.IsRunning)
 			{
-				((Context)AppState.CurrentContext).SelectIndex(this.itemList.SelectedIndex + ResourceLookup.GetFlag(64672));
+				AppState.CurrentContext.SelectIndex(this.itemList.SelectedIndex + ResourceLookup.GetFlag(64672));
 			}
 			this.UpdateControls();
 		}

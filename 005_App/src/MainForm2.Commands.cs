@@ -10,8 +10,8 @@ namespace App
         {
             // Syncs the selection with the clicked entry before the menu reads SelectedIndex.
             OnSelectionChanged(sender, Holder111.Invoke());
-            contextMenu.ItemCount = ((ItemList)AppState.Items).LastIndex;
-            contextMenu.SelectedIndex = ((Context)AppState.Context).SelectedIndex;
+            contextMenu.ItemCount = AppState.Items.LastIndex;
+            contextMenu.SelectedIndex = AppState.Context.SelectedIndex;
             contextMenu.Caption = InstanceHolder0712.Invoke(document?.Code, StringTable.GetString(56401));
             contextMenu.Checked = isChecked;
             contextMenu.Description = Converter2.Translate(document?.Name ?? string.Empty);
@@ -27,7 +27,7 @@ namespace App
             // Prune first, so that the view reset and reload below show the list in its final
             // order.
             bool pruned = PruneItems();
-            ((Context)AppState.Context).ResetView();
+            AppState.Context.ResetView();
             ReloadPageItems();
             RefreshBindings();
             AppState.Modified = ResourceLookup.GetFlag(64696) != 0;
@@ -35,9 +35,9 @@ namespace App
 
         public static bool FindMatchingItem()
         {
-            for (int index = ResourceLookup.GetFlag(64700); index <= ((ItemList)AppState.Items).LastIndex; index += ResourceLookup.GetFlag(64708))
+            for (int index = ResourceLookup.GetFlag(64700); index <= AppState.Items.LastIndex; index += ResourceLookup.GetFlag(64708))
             {
-                if (SingletonHolder1332.Invoke(InstanceHolder076.Call(((ItemList)AppState.Items).GetItem(index)), SingletonHolder0772.Invoke(typeof(PageSource).TypeHandle)))
+                if (SingletonHolder1332.Invoke(InstanceHolder076.Call(AppState.Items.GetItem(index)), SingletonHolder0772.Invoke(typeof(PageSource).TypeHandle)))
                 {
                     return ResourceLookup.GetFlag(64704) != 0;
                 }
@@ -52,38 +52,38 @@ namespace App
         /// </summary>
         private bool PruneItems()
         {
-            int selectedIndex = ((Context)AppState.Context).SelectedIndex;
+            int selectedIndex = AppState.Context.SelectedIndex;
             // This is computed once before the loop, because only EmissionsTest and CalcBridge
             // steps are removed, so whether a PageSource step exists cannot change during the
             // loop.
             bool hasPageSource = FindMatchingItem();
             int index;
-            for (index = ((ItemList)AppState.Items).LastIndex; index >= ResourceLookup.GetFlag(64724); index -= ResourceLookup.GetFlag(64720))
+            for (index = AppState.Items.LastIndex; index >= ResourceLookup.GetFlag(64724); index -= ResourceLookup.GetFlag(64720))
             {
                 // Removal keeps a matching EmissionsTest step only while no PageSource step
                 // exists, and a matching CalcBridge step only while one does. Walking from the end
                 // keeps the indexes still to be checked valid after RemoveAt.
-                if (!(SingletonHolder1332.Invoke(InstanceHolder076.Call(((ItemList)AppState.Items).GetItem(index)), SingletonHolder0772.Invoke(typeof(EmissionsTest).TypeHandle)) & hasPageSource))
+                if (!(SingletonHolder1332.Invoke(InstanceHolder076.Call(AppState.Items.GetItem(index)), SingletonHolder0772.Invoke(typeof(EmissionsTest).TypeHandle)) & hasPageSource))
                 {
-                    if (!SingletonHolder1332.Invoke(InstanceHolder076.Call(((ItemList)AppState.Items).GetItem(index)), SingletonHolder0772.Invoke(typeof(CalcBridge).TypeHandle)) || hasPageSource)
+                    if (!SingletonHolder1332.Invoke(InstanceHolder076.Call(AppState.Items.GetItem(index)), SingletonHolder0772.Invoke(typeof(CalcBridge).TypeHandle)) || hasPageSource)
                     {
                         continue;
                     }
                 }
 
-                bool removed = ((ItemList)AppState.Items).RemoveAt(index);
+                bool removed = AppState.Items.RemoveAt(index);
             }
 
             int position = ResourceLookup.GetFlag(64728);
-            while (position <= ((ItemList)AppState.Items).LastIndex)
+            while (position <= AppState.Items.LastIndex)
             {
                 // Only the first EmissionsTest or CalcBridge match is moved to the end. The method
                 // then returns at once, so at most one step is reordered per call.
-                if (SingletonHolder1332.Invoke(InstanceHolder076.Call(((ItemList)AppState.Items).GetItem(position)), SingletonHolder0772.Invoke(typeof(EmissionsTest).TypeHandle)) || SingletonHolder1332.Invoke(InstanceHolder076.Call(((ItemList)AppState.Items).GetItem(position)), SingletonHolder0772.Invoke(typeof(CalcBridge).TypeHandle)))
+                if (SingletonHolder1332.Invoke(InstanceHolder076.Call(AppState.Items.GetItem(position)), SingletonHolder0772.Invoke(typeof(EmissionsTest).TypeHandle)) || SingletonHolder1332.Invoke(InstanceHolder076.Call(AppState.Items.GetItem(position)), SingletonHolder0772.Invoke(typeof(CalcBridge).TypeHandle)))
                 {
-                    bool selected = ((Context)AppState.Context).Select(position);
-                    bool moved = ((ItemList)AppState.Items).Move(((Context)AppState.Context).SelectedIndex, ((ItemList)AppState.Items).LastIndex);
-                    ((Context)AppState.Context).Select(selectedIndex);
+                    bool selected = AppState.Context.Select(position);
+                    bool moved = AppState.Items.Move(AppState.Context.SelectedIndex, AppState.Items.LastIndex);
+                    AppState.Context.Select(selectedIndex);
                     return ResourceLookup.GetFlag(64732) != 0;
                 }
 
@@ -102,7 +102,7 @@ namespace App
             // The item must be a TestStep. The `as` cast below yields null otherwise, and reading
             // HasSource then throws.
             SingletonHolder0512.Call(item, ResourceLookup.GetFlag(64744) != 0);
-            ((ItemList)AppState.Items).Insert(((Context)AppState.Context).SelectedIndex, item);
+            AppState.Items.Insert(AppState.Context.SelectedIndex, item);
             TestStep step = item as TestStep;
             if (!step.HasSource)
             {
@@ -203,15 +203,15 @@ namespace App
         private void OnMoveDownClick(object sender, EventArgs e)
         {
             // The selection is moved with the step so it stays on the same step.
-            bool moved = ((ItemList)AppState.Items).MoveDown(((Context)AppState.Context).SelectedIndex);
-            bool selected = ((Context)AppState.Context).Select(((Context)AppState.Context).SelectedIndex + ResourceLookup.GetFlag(64748));
+            bool moved = AppState.Items.MoveDown(AppState.Context.SelectedIndex);
+            bool selected = AppState.Context.Select(AppState.Context.SelectedIndex + ResourceLookup.GetFlag(64748));
             UpdateStatus();
         }
 
         private void OnMoveUpClick(object sender, EventArgs e)
         {
-            bool moved = ((ItemList)AppState.Items).MoveUp(((Context)AppState.Context).SelectedIndex);
-            bool selected = ((Context)AppState.Context).Select(((Context)AppState.Context).SelectedIndex - ResourceLookup.GetFlag(64752));
+            bool moved = AppState.Items.MoveUp(AppState.Context.SelectedIndex);
+            bool selected = AppState.Context.Select(AppState.Context.SelectedIndex - ResourceLookup.GetFlag(64752));
             UpdateStatus();
         }
 
@@ -219,9 +219,9 @@ namespace App
         {
             // The confirmation is shown, and the step removed, only when the entry count exceeds
             // the configured minimum.
-            if (((ItemList)AppState.Items).Entries.Count > ResourceLookup.GetFlag(64756))
+            if (AppState.Items.Entries.Count > ResourceLookup.GetFlag(64756))
             {
-                TestStep step = ((ItemList)AppState.Items).GetItem(((Context)AppState.Context).SelectedIndex) as TestStep;
+                TestStep step = AppState.Items.GetItem(AppState.Context.SelectedIndex) as TestStep;
                 string[] parts = new string[ResourceLookup.GetFlag(64760)];
                 parts[ResourceLookup.GetFlag(64764)] = Converter2.Translate(StringTable.GetString(56547));
                 parts[ResourceLookup.GetFlag(64768)] = StringTable.GetString(56562);
@@ -229,7 +229,7 @@ namespace App
                 parts[ResourceLookup.GetFlag(64776)] = StringTable.GetString(56567);
                 string[] target = parts;
                 int slot = ResourceLookup.GetFlag(64780);
-                int index = ((Context)AppState.Context).SelectedIndex;
+                int index = AppState.Context.SelectedIndex;
                 target[slot] = InstanceHolder0332.Invoke(ref index);
                 parts[ResourceLookup.GetFlag(64784)] = StringTable.GetString(56576);
                 ConfirmDialog dialog = new ConfirmDialog(ArgumentList.Invoke(parts), Converter2.Translate(StringTable.GetString(56547)), (ConfirmDialog.ConfirmCallback)null, (ConfirmDialog.DialogButtons)ResourceLookup.GetFlag(64788), (ConfirmDialog.Category)ResourceLookup.GetFlag(64792));
@@ -239,8 +239,8 @@ namespace App
                 // value. Any other result leaves the list unchanged.
                 if ((int)StaticHolder10.Call(dialog) == ResourceLookup.GetFlag(64796))
                 {
-                    bool removed = ((ItemList)AppState.Items).RemoveAt(((Context)AppState.Context).SelectedIndex);
-                    ((Context)AppState.Context).Select(((Context)AppState.Context).SelectedIndex - ResourceLookup.GetFlag(64800));
+                    bool removed = AppState.Items.RemoveAt(AppState.Context.SelectedIndex);
+                    AppState.Context.Select(AppState.Context.SelectedIndex - ResourceLookup.GetFlag(64800));
                     UpdateStatus();
                 }
             }
@@ -261,8 +261,8 @@ namespace App
         {
             // Moves the selected step to the index and then selects it there, so the selection
             // follows the step.
-            bool moved = ((ItemList)AppState.Items).Move(((Context)AppState.Context).SelectedIndex, index);
-            bool selected = ((Context)AppState.Context).Select(index);
+            bool moved = AppState.Items.Move(AppState.Context.SelectedIndex, index);
+            bool selected = AppState.Context.Select(index);
             UpdateStatus();
         }
 

@@ -8,7 +8,7 @@ namespace App
             {
                 // Edits are dropped while the context is running or busy, so a test in progress
                 // never sees its step change.
-                if (!((Context)AppState.CurrentContext).IsRunning && !((Context)AppState.CurrentContext).IsBusy)
+                if (!AppState.CurrentContext.IsRunning && !AppState.CurrentContext.IsBusy)
                 {
                     // When a sheet is selected, the start date goes into its cell. The step's own
                     // StartDate is written only when there is no sheet.
@@ -58,7 +58,7 @@ namespace App
         {
             // The 'as' cast yields null for an item that is not a TestStep, and the next lines
             // dereference document. So the item at index must be a TestStep.
-            document = ((ItemList)AppState.Items).GetItem(index) as TestStep;
+            document = AppState.Items.GetItem(index) as TestStep;
             if (isChecked)
             {
                 document?.ApplyPassState();
@@ -69,7 +69,7 @@ namespace App
             }
             // Null when the current item is not a Sheet. HandleValueChanged then writes to the
             // step instead of a cell.
-            recordList = ((ItemList)AppState.Items).GetItem(((Context)AppState.CurrentContext).CurrentIndex) as Sheet;
+            recordList = AppState.Items.GetItem(AppState.CurrentContext.CurrentIndex) as Sheet;
             // When this returns true, RefreshBindings is handed to InstanceHolder1292 rather than
             // run here. The same split recurs below.
             if (Holder0952.Run(nameBox))
@@ -95,7 +95,7 @@ namespace App
             {
                 if ((int)document.Status == ResourceLookup.GetFlag(63976) && ProgramSettings.EvaluateOnChange)
                 {
-                    ((Context)AppState.CurrentContext).Evaluate();
+                    AppState.CurrentContext.Evaluate();
                 }
             }
             uint kind;
@@ -121,7 +121,7 @@ namespace App
                 args[ResourceLookup.GetFlag(63996)] = StringTable.GetString(56117);
                 int slot = ResourceLookup.GetFlag(64000);
                 // Properties cannot be passed by ref, hence the local copy.
-                int currentIndex = ((Context)AppState.CurrentContext).CurrentIndex;
+                int currentIndex = AppState.CurrentContext.CurrentIndex;
                 args[slot] = InstanceHolder0332.Invoke(ref currentIndex);
                 args[ResourceLookup.GetFlag(64004)] = StringTable.GetString(34154);
                 args[ResourceLookup.GetFlag(64008)] = document.Name;
@@ -143,15 +143,15 @@ namespace App
             {
                 if (ProgramSettings.CommitOnChange)
                 {
-                    ((Context)AppState.CurrentContext).CommitPending();
-                    ((Context)AppState.CurrentContext).ReloadItems();
+                    AppState.CurrentContext.CommitPending();
+                    AppState.CurrentContext.ReloadItems();
                 }
             }
         }
 
         private void ValidateAndSave(object sender)
         {
-            int currentIndex = ((Context)AppState.CurrentContext).CurrentIndex;
+            int currentIndex = AppState.CurrentContext.CurrentIndex;
             bool isItemPage = IsCurrentItemPage();
             // Both fields are reset before validation, so they change even when validation fails.
             isLocked = ResourceLookup.GetFlag(64036) != 0;
@@ -160,7 +160,7 @@ namespace App
             // not refreshed.
             if (!ValidateRates())
             {
-                ((Context)AppState.CurrentContext).Evaluate();
+                AppState.CurrentContext.Evaluate();
                 return;
             }
             if (GetItemKind(currentIndex) > (uint)ResourceLookup.GetFlag(64044))
@@ -179,7 +179,7 @@ namespace App
             // re-evaluated instead of refreshed.
             if (!isItemPage)
             {
-                ((Context)AppState.CurrentContext).Evaluate();
+                AppState.CurrentContext.Evaluate();
                 return;
             }
             if (Holder0952.Run(nameBox))
@@ -197,7 +197,7 @@ namespace App
             string[] args = new string[ResourceLookup.GetFlag(64084)];
             args[ResourceLookup.GetFlag(64088)] = StringTable.GetString(56117);
             int slot = ResourceLookup.GetFlag(64092);
-            int currentIndex = ((Context)AppState.CurrentContext).CurrentIndex;
+            int currentIndex = AppState.CurrentContext.CurrentIndex;
             args[slot] = InstanceHolder0332.Invoke(ref currentIndex);
             args[ResourceLookup.GetFlag(64096)] = StringTable.GetString(34154);
             args[ResourceLookup.GetFlag(64100)] = document.Name;
@@ -208,7 +208,7 @@ namespace App
             {
                 if (ProgramSettings.EvaluateOnChange)
                 {
-                    ((Context)AppState.CurrentContext).Evaluate();
+                    AppState.CurrentContext.Evaluate();
                 }
             }
         }

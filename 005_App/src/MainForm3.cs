@@ -75,7 +75,7 @@ namespace App
 			mainForm = (MainForm2)SingletonHolder1012.Invoke(SingletonHolder1012.Call(this));
 			if (Visible)
 			{
-				ItemList itemList = (ItemList)AppState.CurrentSocketManager;
+				ItemList itemList = AppState.CurrentSocketManager;
 				itemList.Plan.IsRunning = ResourceLookup.GetFlag(28256) != 0;
 				itemList.Caption = StringTable.GetString(19545);
 				// Takes the note before the text box is cleared further down.
@@ -118,11 +118,11 @@ namespace App
 				int num = ResourceLookup.GetFlag(28280);
 				// Upper bound is Plan.LastStep and is inclusive. UpdateWarning and BuildResultText
 				// iterate up to LastIndex instead.
-				while (num <= ((ItemList)AppState.CurrentSocketManager).Plan.LastStep)
+				while (num <= AppState.CurrentSocketManager.Plan.LastStep)
 				{
 					// Items in this range are expected to be TestStep. The as-cast yields null
 					// otherwise, and step.Result would then throw.
-					TestStep step = ((ItemList)AppState.CurrentSocketManager).GetItem(num) as TestStep;
+					TestStep step = AppState.CurrentSocketManager.GetItem(num) as TestStep;
 					if ((int)step.Result == ResourceLookup.GetFlag(28284))
 					{
 						AppState.CurrentSocketManager.PlugDataManager.OverallResult = (Callback)ResourceLookup.GetFlag(28288);
@@ -189,7 +189,7 @@ namespace App
 			// Items and timestamp must be set before SaveReport so the saved report contains them.
 			AppState.CurrentSocketManager.PlugDataManager.Items = new ItemBuilder().Build();
 			AppState.CurrentSocketManager.PlugDataManager.Timestamp = ReportClock.Call();
-			((ItemList)AppState.CurrentSocketManager).SaveReport(text2);
+			AppState.CurrentSocketManager.SaveReport(text2);
 			pdfRenderer.DataPath = Licensing.DataPath;
 			pdfRenderer.ProgramPath = Licensing.ProgramPath;
 			// The render is bracketed by the waiter on ProcessSignal and the call that follows on
@@ -242,9 +242,9 @@ namespace App
 			InstanceHolder109.Invoke(warningPictureBox, null);
 			InstanceHolder0832.Invoke(warningTextBox, string.Empty);
 			int num = ResourceLookup.GetFlag(28376);
-			while (num <= ((ItemList)AppState.CurrentSocketManager).LastIndex)
+			while (num <= AppState.CurrentSocketManager.LastIndex)
 			{
-				if (!InstanceHolder119.Invoke(((ItemList)AppState.CurrentSocketManager).GetItem(num) as TestStep))
+				if (!InstanceHolder119.Invoke(AppState.CurrentSocketManager.GetItem(num) as TestStep))
 				{
 					InstanceHolder109.Invoke(warningPictureBox, Holder093.Call());
 					InstanceHolder0832.Invoke(warningTextBox, Converter2.Translate(StringTable.GetString(19916)));
@@ -264,9 +264,9 @@ namespace App
 			InstanceHolder109.Invoke(resultPictureBox, Holder093.Call());
 			int num = ResourceLookup.GetFlag(28384);
 			TestStep step;
-			while (num <= ((ItemList)AppState.CurrentSocketManager).LastIndex)
+			while (num <= AppState.CurrentSocketManager.LastIndex)
 			{
-				step = ((ItemList)AppState.CurrentSocketManager).GetItem(num) as TestStep;
+				step = AppState.CurrentSocketManager.GetItem(num) as TestStep;
 				if ((int)step.Classification != 0)
 				{
 					if (ProgramSettings.DetailedMode)

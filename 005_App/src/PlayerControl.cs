@@ -45,10 +45,10 @@ namespace App
             Holder1142.Apply( SingletonHolder0822.Apply( guidePlayer ), StringTable.GetString( 17502 ), ResourceLookup.GetFlag( 24764 ) != 0 );
             SingletonHolder126.Apply( guidePictureBox, ( System.Windows.Forms.PictureBoxSizeMode )ResourceLookup.GetFlag( 24768 ) );
 
-            ( ( Context )AppState.Events ).Reset += new Context.ResetHandler( OnReset );
-            ( ( Context )AppState.Events ).ItemChanged += new Context.ItemChangedHandler( OnItemChanged );
-            ( ( Context )AppState.Events ).StepChanged += new Context.StepChangedHandler( OnStepChanged );
-            ( ( Context )AppState.Events ).NameChanged += new Context.NameChangedHandler( OnNameChanged );
+            AppState.Events.Reset += new Context.ResetHandler( OnReset );
+            AppState.Events.ItemChanged += new Context.ItemChangedHandler( OnItemChanged );
+            AppState.Events.StepChanged += new Context.StepChangedHandler( OnStepChanged );
+            AppState.Events.NameChanged += new Context.NameChangedHandler( OnNameChanged );
         }
 
         #region Variables
@@ -102,7 +102,7 @@ namespace App
                 lastStepNo = ResourceLookup.GetFlag( 24044 );
                 // The "as" cast leaves currentPage null when the item is not a PageGrid, and the
                 // rest of this method is then skipped.
-                currentPage = ( ( ItemList )AppState.Items ).GetItem( index ) as PageGrid;
+                currentPage = AppState.Items.GetItem( index ) as PageGrid;
             }
 
             if( currentPage != null )
@@ -134,7 +134,7 @@ namespace App
         {
             // Checks the item at the context's current index, so the page result is only
             // recomputed while a PageGrid is current.
-            if( currentPage != null && ( ( ItemList )AppState.Items ).GetItem( ( ( Context )AppState.Events ).CurrentIndex ) is PageGrid )
+            if( currentPage != null && AppState.Items.GetItem( AppState.Events.CurrentIndex ) is PageGrid )
             {
                 UpdatePageResult();
             }
@@ -170,7 +170,7 @@ namespace App
         private void OnNameChanged( object sender, string name )
         {
             // A rename is handled like an item change at the current index.
-            OnItemChanged( LockFactory.Run(), ( ( Context )AppState.Events ).CurrentIndex );
+            OnItemChanged( LockFactory.Run(), AppState.Events.CurrentIndex );
         }
 
         /// <summary>
@@ -399,10 +399,10 @@ namespace App
         {
             if( disposing )
             {
-                ( ( Context )AppState.Events ).Reset -= new Context.ResetHandler( OnReset );
-                ( ( Context )AppState.Events ).ItemChanged -= new Context.ItemChangedHandler( OnItemChanged );
-                ( ( Context )AppState.Events ).StepChanged -= new Context.StepChangedHandler( OnStepChanged );
-                ( ( Context )AppState.Events ).NameChanged -= new Context.NameChangedHandler( OnNameChanged );
+                AppState.Events.Reset -= new Context.ResetHandler( OnReset );
+                AppState.Events.ItemChanged -= new Context.ItemChangedHandler( OnItemChanged );
+                AppState.Events.StepChanged -= new Context.StepChangedHandler( OnStepChanged );
+                AppState.Events.NameChanged -= new Context.NameChangedHandler( OnNameChanged );
             }
             // Components are disposed only on an explicit dispose. The base call always runs.
             if( disposing && Components != null )

@@ -56,13 +56,13 @@ public PlotForm()
         surfacePlot.DefaultRange = new ItemCache<double>(ResourceLookup.GetDouble(16628), ResourceLookup.GetDouble(16636));
         sourcePlot.DefaultRange = new ItemCache<double>(ResourceLookup.GetDouble(16644), ResourceLookup.GetDouble(16652));
         
-        ((Context)(AppState.Bridge)).Reset
+        AppState.Bridge.Reset
             += new Context.ResetHandler(OnReset);
-        ((Context)(AppState.Bridge)).StepChanged
+        AppState.Bridge.StepChanged
             += new Context.StepChangedHandler(OnStepChanged);
-        ((Context)(AppState.Bridge)).MessageReceived
+        AppState.Bridge.MessageReceived
             += new Context.MessageHandler(OnMessage);
-        ((Context)(AppState.Bridge)).SheetChanged
+        AppState.Bridge.SheetChanged
             += new Context.SheetHandler(OnSheetChanged);
 
         InstanceHolder1232.Apply(modeCheck, ((global::System.Windows.Forms.BorderStyle)(ResourceLookup.GetFlag(16660))));
@@ -95,7 +95,7 @@ private void OnSheetChanged(object sender, int sheetNumber)
     try
     {
         Holder092.Invoke(lockObject, ref lockTaken);
-        sheet = ((ItemList)AppState.Items).GetItem(sheetNumber) as Sheet;
+        sheet = AppState.Items.GetItem(sheetNumber) as Sheet;
     }
     finally
     {
@@ -174,7 +174,7 @@ private void OnMessage(object sender, string message)
 {
 // Every controller message triggers the step refresh, using the controller's current step number
 // rather than anything in the message.
-OnStepChanged(LockFactory.Invoke(), (((Context)(AppState.Bridge)).StepNumber));
+OnStepChanged(LockFactory.Invoke(), (AppState.Bridge.StepNumber));
 }
 private void SourceRangeChanged(object sender, global::System.EventArgs e)
 {
@@ -398,18 +398,18 @@ private void UpdateList()
     
     // Enablement of the list follows the controller's running and paused flags. When the
     // controller is idle, the mode check's enablement also depends on FixedMode.
-    Holder130.Apply(stepList, (((Context)(AppState.Bridge)).IsRunning ? ResourceLookup.GetFlag(16164) != 0 : ((((Context)(AppState.Bridge)).IsPaused ? 1 : 0) 
+    Holder130.Apply(stepList, (AppState.Bridge.IsRunning ? ResourceLookup.GetFlag(16164) != 0 : ((AppState.Bridge.IsPaused ? 1 : 0) 
                     == ResourceLookup.GetFlag(16160))));
-    Holder130.Apply(modeCheck, ((((Context)(AppState.Bridge)).IsRunning 
-                        || ((Context)(AppState.Bridge)).IsPaused) ? ResourceLookup.GetFlag(16172) != 0 : ((ProgramSettings.FixedMode ? 1 : 0) 
+    Holder130.Apply(modeCheck, ((AppState.Bridge.IsRunning 
+                        || AppState.Bridge.IsPaused) ? ResourceLookup.GetFlag(16172) != 0 : ((ProgramSettings.FixedMode ? 1 : 0) 
                         == ResourceLookup.GetFlag(16168))));
 }
 private void StepList_SelectedIndexChanged(object sender, global::System.EventArgs e)
 {
     // The selection moves currentIndex and the sheet's StepIndex only while the controller is
     // neither busy nor paused. Otherwise the plots are redrawn for the unchanged step.
-    if ((!((Context)(AppState.Bridge)).IsBusy 
-                && !((Context)(AppState.Bridge)).IsPaused))
+    if ((!AppState.Bridge.IsBusy 
+                && !AppState.Bridge.IsPaused))
         {
             currentIndex = stepList.SelectedIndex;
             sheet.StepIndex = currentIndex;
@@ -423,13 +423,13 @@ protected override   void   Dispose(bool disposing)
     // Components are released only on an explicit dispose. The base dispose always runs.
     if ((disposing))
         {
-            ((Context)(AppState.Bridge)).Reset
+            AppState.Bridge.Reset
                 -= new Context.ResetHandler(OnReset);
-            ((Context)(AppState.Bridge)).StepChanged
+            AppState.Bridge.StepChanged
                 -= new Context.StepChangedHandler(OnStepChanged);
-            ((Context)(AppState.Bridge)).MessageReceived
+            AppState.Bridge.MessageReceived
                 -= new Context.MessageHandler(OnMessage);
-            ((Context)(AppState.Bridge)).SheetChanged
+            AppState.Bridge.SheetChanged
                 -= new Context.SheetHandler(OnSheetChanged);
         }
     if ((disposing && (Components != null)))

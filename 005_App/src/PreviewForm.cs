@@ -239,7 +239,7 @@ namespace App
                 StateManager.SetState(ResourceLookup.GetFlag(29396), (StateManager.State)ResourceLookup.GetFlag(29400));
                 StateManager.SetState(ResourceLookup.GetFlag(29404), (StateManager.State)ResourceLookup.GetFlag(29408));
                 StateManager.SetState(ResourceLookup.GetFlag(29412), (StateManager.State)ResourceLookup.GetFlag(29416));
-                if (((Context)AppState.Current).HasServiceMode || ((Context)AppState.Current).HasExtendedMode)
+                if (AppState.Current.HasServiceMode || AppState.Current.HasExtendedMode)
                 {
                     StateManager.SetState(ResourceLookup.GetFlag(29420), (StateManager.State)ResourceLookup.GetFlag(29424));
                     InstanceHolder109.Invoke(this.ThumbnailBox, StartImages.Images[ResourceLookup.GetFlag(29428)]);

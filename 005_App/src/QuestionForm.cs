@@ -74,7 +74,7 @@ namespace App
 			StateManager.SetState(ResourceLookup.GetFlag(42680), (StateManager.State) ResourceLookup.GetFlag(42684));
 			//Apply the choices to the items
 			choiceGroup.ApplyChangeable();
-            ((Context)AppState.Connection).SaveParameters();
+            AppState.Connection.SaveParameters();
 			//Record selected cycles in audit trail
 			AuditWriter.Write((CyviRel180.AuditAction) ResourceLookup.GetFlag(42688), Formatter.Invoke(StringTable.GetString(32833), SingletonHolder146.Invoke(ref selectedCycles)));
 			bool enabled = ClientOptions.IsEnabled(StringTable.GetString(30941));
@@ -86,7 +86,7 @@ namespace App
 			bool chosen = e.Checked;
 			//Validate the new choice
 			chosen = choiceGroup.SetChoice(index + ResourceLookup.GetFlag(42692), chosen);
-			IStepIdentity step = ((ItemList) AppState.Items).GetItem(index + ResourceLookup.GetFlag(42696)) as IStepIdentity;
+			IStepIdentity step = AppState.Items.GetItem(index + ResourceLookup.GetFlag(42696)) as IStepIdentity;
 			//register sample requested
 			//Adjust sample requested data according to checked value
 			if (chosen)
@@ -156,7 +156,7 @@ namespace App
 			choiceGroup.ChoiceChanged += new ChoiceGroup.ChoiceChangedHandler(ChoiceGroup_ChoiceChanged);
 			// The loop is bounded by the name count but reads items by position, so it expects one
 			// name per item.
-			string[] names = ((ItemList) AppState.Items).GetNames();
+			string[] names = AppState.Items.GetNames();
 			choiceList.ClearItems();
 			for (
 				int index = ResourceLookup.GetFlag(42756);
@@ -164,7 +164,7 @@ namespace App
 				index += ResourceLookup.GetFlag(42772)
 			)
 			{
-				TestStep step = ((ItemList) AppState.Items).GetItem(index + ResourceLookup.GetFlag(42760)) as TestStep;
+				TestStep step = AppState.Items.GetItem(index + ResourceLookup.GetFlag(42760)) as TestStep;
 				choiceList.AddItem(step.Title, choiceGroup.IsChangeable(index + ResourceLookup.GetFlag(42764)));
 				choiceList.SetItemEnabled(index, choiceGroup.GetChoice(index + ResourceLookup.GetFlag(42768)));
 			}
@@ -176,8 +176,8 @@ namespace App
 				// group treats it as selectable.
 				if (SingletonHolder1432.Invoke())
 				{
-					int selected = ((ItemList) AppState.Items).Selection.Index;
-					StateSnapshot item = ((ItemList) AppState.Items).GetItem(selected);
+					int selected = AppState.Items.Selection.Index;
+					StateSnapshot item = AppState.Items.GetItem(selected);
 					if (choiceGroup.IsSelectable(item))
 					{
 						choiceList.SetItemChecked(selected - ResourceLookup.GetFlag(42780), ResourceLookup.GetFlag(42784) != 0);

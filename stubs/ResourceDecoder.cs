@@ -1,4 +1,4 @@
-// Stand-in for the obfuscating tool's resource decoder (PayloadDecoder in 005). Neither that decoder
+// Stand-in for the obfuscating tool's resource decoder (PayloadDecoder in App). Neither that decoder
 // nor the hidden tables it decoded are part of this source, so this decodes nothing and says so.
 using System;
 using System.IO;

@@ -6,8 +6,8 @@ using Xunit;
 namespace Tests.Programs
 {
     /// <summary>
-    /// 003 reads hidden values from its first scan on, so its result writing is reached through the
-    /// program's own classes directly.
+    /// App.Messages reads hidden values from its first scan on, so its result writing is reached
+    /// through the program's own classes directly.
     /// </summary>
     public class ToolTests
     {

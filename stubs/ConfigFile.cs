@@ -1,5 +1,5 @@
 // Stand-in for the vendor's XML data file API (HXmlDatRw: ConfigFile, ValidatingConfigFile, IConfigWriter,
-// TagPath) and error text helper (HDiagnostics: ErrWarn) that 003 calls (not part of this source).
+// TagPath) and error text helper (HDiagnostics: ErrWarn) that App.Messages calls (not part of this source).
 // Keys are XPath-like tag paths below the root element, e.g. "Orders/Order[2]/State".
 using System;
 using System.Globalization;

@@ -5,7 +5,7 @@ using System.Reflection;
 namespace App
 {
     /// <summary>
-    /// Start-up set-up, run first by Launcher.Main (as 001's Bootstrap.Run): an assembly that is
+    /// Start-up set-up, run first by Launcher.Main (as TestPlanRunner's Bootstrap.Run): an assembly that is
     /// not found is loaded from the app's embedded resource of its name, through the decoder.
     /// </summary>
     internal static class Bootstrap

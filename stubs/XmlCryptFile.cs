@@ -1,5 +1,5 @@
 // Stand-in for the vendor's XML crypt file writer, program-info reader, crypt functions and value converter
-// that 006 calls (not part of this source). Files are AES-encrypted and stored as Base64 of IV + cipher text;
+// that App.Instances calls (not part of this source). Files are AES-encrypted and stored as Base64 of IV + cipher text;
 // XmlCryptFile keys with the machine name, CryptFn with the key it is given (SHA-256 of its text).
 using System;
 using System.IO;

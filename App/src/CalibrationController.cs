@@ -167,7 +167,7 @@ running = ResourceLookup.GetFlag(39520)!=0;
 // below.
 string[] f = new string[ResourceLookup.GetFlag(39524)];
 f[ResourceLookup.GetFlag(39528)] = d;
-f[ResourceLookup.GetFlag(39532)] = HostInfo.Invoke(  );
+f[ResourceLookup.GetFlag(39532)] = NewLineText.Invoke(  );
 f[ResourceLookup.GetFlag(39536)] = Converter2.Translate(StringTable.GetString(30253));
 f[ResourceLookup.GetFlag(39540)] = StringTable.GetString(337);
 f[ResourceLookup.GetFlag(39544)] = Converter2.Translate(StringTable.GetString(30290));

@@ -63,7 +63,7 @@ namespace App
 			this.tenthButton.DisplayMode = (FieldBox.ButtonDisplayMode)ResourceLookup.GetFlag(35304);
 			// The Lower table value goes first and the Upper table value second. Each is converted
 			// with Holder051.ToValue before being stored as a double.
-			this.tenthButton.Limits = new ItemCache<double>(Holder051.ToValue(ConfigReader.GetInstance().Lower.GetValue((ChangeNotice.ChangeKind)ResourceLookup.GetFlag(35308))), Holder051.ToValue(ConfigReader.GetInstance().Upper.GetValue((ChangeNotice.ChangeKind)ResourceLookup.GetFlag(35312))));
+			this.tenthButton.Limits = new ItemCache<double>(Holder051.ToValue(PressureRangeReader.GetInstance().Lower.GetValue((ChangeNotice.ChangeKind)ResourceLookup.GetFlag(35308))), Holder051.ToValue(PressureRangeReader.GetInstance().Upper.GetValue((ChangeNotice.ChangeKind)ResourceLookup.GetFlag(35312))));
 			this.tenthButton.Caption = ChangeNotice.GetName((ChangeNotice.ChangeKind)ResourceLookup.GetFlag(35316));
 			this.tenthButton.Index = ResourceLookup.GetFlag(35320);
 			// Any nonzero flag enables editing; only zero makes the field read-only.
@@ -71,7 +71,7 @@ namespace App
 
 			this.eleventhButton.Style = UpperLimitStyle.Instance;
 			this.eleventhButton.DisplayMode = (FieldBox.ButtonDisplayMode)ResourceLookup.GetFlag(35328);
-			this.eleventhButton.Limits = new ItemCache<double>(Holder051.ToValue(ConfigReader.GetInstance().Lower.GetValue((ChangeNotice.ChangeKind)ResourceLookup.GetFlag(35332))), Holder051.ToValue(ConfigReader.GetInstance().Upper.GetValue((ChangeNotice.ChangeKind)ResourceLookup.GetFlag(35336))));
+			this.eleventhButton.Limits = new ItemCache<double>(Holder051.ToValue(PressureRangeReader.GetInstance().Lower.GetValue((ChangeNotice.ChangeKind)ResourceLookup.GetFlag(35332))), Holder051.ToValue(PressureRangeReader.GetInstance().Upper.GetValue((ChangeNotice.ChangeKind)ResourceLookup.GetFlag(35336))));
 			this.eleventhButton.Caption = ChangeNotice.GetName((ChangeNotice.ChangeKind)ResourceLookup.GetFlag(35340));
 			this.eleventhButton.Index = ResourceLookup.GetFlag(35344);
 			this.eleventhButton.AllowEdit = (ResourceLookup.GetFlag(35348) != 0);

@@ -70,7 +70,7 @@ namespace App
                     StaticHolder25.Invoke(secondaryTask);
                 }
                 if (tertiaryTask != null && device.Options.HasTertiary) {
-                    CallProxy.Invoke(tertiaryTask);
+                    TimerStarter.Invoke(tertiaryTask);
                 }
                 if ((monitorTask != null) && !CheckOption(ResourceLookup.GetFlag(12948) != 0)) {
                     InstanceHolder079.Invoke(monitorTask);

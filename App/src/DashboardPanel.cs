@@ -539,11 +539,11 @@ namespace App
             this.statusLabel = Holder0712.Invoke();
             this.secondarySurface = new ImageSurface();
             this.timerButton = new ImageButton();
-            PanelControlsHost.Apply(this.statusPicture);
+            InitBeginner.Apply(this.statusPicture);
             InstanceHolder1202.Invoke(this);
             BackgroundLayout.Apply(this.statusPicture, (System.Windows.Forms.ImageLayout)ResourceLookup.GetFlag(14592));
             StaticHolder47.Apply(this.statusPicture, new System.Drawing.Point(ResourceLookup.GetFlag(14596), ResourceLookup.GetFlag(14600)));
-            CaptionSetter.Apply(this.statusPicture, StringTable.GetString(13429));
+            NameSetter.Apply(this.statusPicture, StringTable.GetString(13429));
             SingletonHolder086.Apply(this.statusPicture, new System.Drawing.Size(ResourceLookup.GetFlag(14604), ResourceLookup.GetFlag(14608)));
             InstanceHolder034.Apply(this.statusPicture, ResourceLookup.GetFlag(14612));
             InstanceHolder1412.Apply(this.statusPicture, ResourceLookup.GetFlag(14616) != 0);
@@ -557,7 +557,7 @@ namespace App
             this.timeGauge.TextColor = SingletonHolder1172.Invoke();
             this.timeGauge.NeedleColor = SingletonHolder122.Invoke();
             StaticHolder47.Apply(this.timeGauge, new System.Drawing.Point(ResourceLookup.GetFlag(14636), ResourceLookup.GetFlag(14640)));
-            CaptionSetter.Apply(this.timeGauge, StringTable.GetString(13623));
+            NameSetter.Apply(this.timeGauge, StringTable.GetString(13623));
             this.timeGauge.ScaleFactor = ResourceLookup.GetDouble(14644);
             this.timeGauge.HighlightColor = SingletonHolder122.Invoke();
             this.timeGauge.Style = (ImageSource.GaugeStyle)ResourceLookup.GetFlag(14652);
@@ -594,7 +594,7 @@ namespace App
             this.secondaryGauge.TextColor = SingletonHolder1172.Invoke();
             this.secondaryGauge.NeedleColor = SingletonHolder122.Invoke();
             StaticHolder47.Apply(this.secondaryGauge, new System.Drawing.Point(ResourceLookup.GetFlag(14744), ResourceLookup.GetFlag(14748)));
-            CaptionSetter.Apply(this.secondaryGauge, StringTable.GetString(6068));
+            NameSetter.Apply(this.secondaryGauge, StringTable.GetString(6068));
             this.secondaryGauge.ScaleFactor = ResourceLookup.GetDouble(14752);
             this.secondaryGauge.HighlightColor = SingletonHolder122.Invoke();
             this.secondaryGauge.Style = (ImageSource.GaugeStyle)ResourceLookup.GetFlag(14760);
@@ -629,7 +629,7 @@ namespace App
             this.primarySurface.TagValue = ResourceLookup.GetDouble(14844);
             this.primarySurface.TagFormat = StringTable.GetString(14053);
             this.primarySurface.ShowTagUnit = (ResourceLookup.GetFlag(14852) != 0);
-            InstanceHolder003.Apply(this.primarySurface, AnchorStylesFactory.Invoke());
+            InstanceHolder003.Apply(this.primarySurface, TransparentColor.Invoke());
             this.primarySurface.DecimalPlaces = ResourceLookup.GetFlag(14856);
             this.primarySurface.FaceColor = InstanceHolder038.Invoke();
             this.primarySurface.Rounded = (ResourceLookup.GetFlag(14860) != 0);
@@ -639,7 +639,7 @@ namespace App
             this.primarySurface.NeedleColor = SingletonHolder122.Invoke();
             StaticHolder47.Apply(this.primarySurface, new System.Drawing.Point(ResourceLookup.GetFlag(14872), ResourceLookup.GetFlag(14876)));
             SingletonHolder0922.Apply(this.primarySurface, new System.Windows.Forms.Padding(ResourceLookup.GetFlag(14880)));
-            CaptionSetter.Apply(this.primarySurface, StringTable.GetString(14062));
+            NameSetter.Apply(this.primarySurface, StringTable.GetString(14062));
             this.primarySurface.Segments = (uint)ResourceLookup.GetFlag(14884);
             this.primarySurface.ScaleFactor = ResourceLookup.GetDouble(14888);
             this.primarySurface.HighlightColor = SingletonHolder122.Invoke();
@@ -660,7 +660,7 @@ namespace App
             Holder119.Apply(this.statusLabel, FontFactory.Invoke(StringTable.GetString(2197), ResourceLookup.GetFloat(14944), (System.Drawing.FontStyle)ResourceLookup.GetFlag(14948), (System.Drawing.GraphicsUnit)ResourceLookup.GetFlag(14952), (byte)ResourceLookup.GetFlag(14956)));
             InstanceHolder1002.Apply(this.statusLabel, SingletonHolder1172.Invoke());
             StaticHolder47.Apply(this.statusLabel, new System.Drawing.Point(ResourceLookup.GetFlag(14960), ResourceLookup.GetFlag(14964)));
-            CaptionSetter.Apply(this.statusLabel, StringTable.GetString(13408));
+            NameSetter.Apply(this.statusLabel, StringTable.GetString(13408));
             SingletonHolder086.Apply(this.statusLabel, new System.Drawing.Size(ResourceLookup.GetFlag(14968), ResourceLookup.GetFlag(14972)));
             SingletonHolder0782.Apply(this.statusLabel, ResourceLookup.GetFlag(14976));
             InstanceHolder015.Apply(this.statusLabel, (System.Drawing.ContentAlignment)ResourceLookup.GetFlag(14980));
@@ -672,7 +672,7 @@ namespace App
             this.secondarySurface.TagValue = ResourceLookup.GetDouble(14992);
             this.secondarySurface.TagFormat = StringTable.GetString(14053);
             this.secondarySurface.ShowTagUnit = (ResourceLookup.GetFlag(15000) != 0);
-            InstanceHolder003.Apply(this.secondarySurface, AnchorStylesFactory.Invoke());
+            InstanceHolder003.Apply(this.secondarySurface, TransparentColor.Invoke());
             this.secondarySurface.DecimalPlaces = ResourceLookup.GetFlag(15004);
             this.secondarySurface.FaceColor = InstanceHolder038.Invoke();
             this.secondarySurface.Rounded = (ResourceLookup.GetFlag(15008) != 0);
@@ -682,7 +682,7 @@ namespace App
             this.secondarySurface.NeedleColor = SingletonHolder122.Invoke();
             StaticHolder47.Apply(this.secondarySurface, new System.Drawing.Point(ResourceLookup.GetFlag(15020), ResourceLookup.GetFlag(15024)));
             SingletonHolder0922.Apply(this.secondarySurface, new System.Windows.Forms.Padding(ResourceLookup.GetFlag(15028)));
-            CaptionSetter.Apply(this.secondarySurface, StringTable.GetString(14144));
+            NameSetter.Apply(this.secondarySurface, StringTable.GetString(14144));
             this.secondarySurface.Segments = (uint)ResourceLookup.GetFlag(15032);
             this.secondarySurface.ScaleFactor = ResourceLookup.GetDouble(15036);
             this.secondarySurface.HighlightColor = SingletonHolder122.Invoke();
@@ -706,7 +706,7 @@ namespace App
             this.timerButton.DecimalPlaces = ResourceLookup.GetFlag(15100);
             this.timerButton.FaceColor = InstanceHolder038.Invoke();
             StaticHolder47.Apply(this.timerButton, new System.Drawing.Point(ResourceLookup.GetFlag(15104), ResourceLookup.GetFlag(15108)));
-            CaptionSetter.Apply(this.timerButton, StringTable.GetString(4280));
+            NameSetter.Apply(this.timerButton, StringTable.GetString(4280));
             this.timerButton.ScaleFactor = ResourceLookup.GetDouble(15112);
             this.timerButton.Style = (ImageButton.ButtonStyle)ResourceLookup.GetFlag(15120);
             this.timerButton.Orientation = (ImageButton.ButtonOrientation)ResourceLookup.GetFlag(15124);
@@ -727,8 +727,8 @@ namespace App
             this.timerButton.Value = ResourceLookup.GetDouble(15172);
             this.timerButton.FormatString = StringTable.GetString(14401);
             AutoScaleModeSetter.Invoke(this, (System.Windows.Forms.AutoScaleMode)ResourceLookup.GetFlag(15180));
-            InstanceHolder003.Apply(this, BindingCollection.Invoke());
-            ColorSetter.Apply(this, SingletonHolder058.Invoke());
+            InstanceHolder003.Apply(this, WhiteColor.Invoke());
+            BackgroundImageSetter.Apply(this, SingletonHolder058.Invoke());
             BackgroundLayout.Apply(this, (System.Windows.Forms.ImageLayout)ResourceLookup.GetFlag(15184));
             InstanceHolder0412.Apply(InstanceHolder094.Invoke(this), this.timerButton);
             InstanceHolder0412.Apply(InstanceHolder094.Invoke(this), this.secondarySurface);
@@ -738,10 +738,10 @@ namespace App
             InstanceHolder0412.Apply(InstanceHolder094.Invoke(this), this.secondaryGauge);
             InstanceHolder0412.Apply(InstanceHolder094.Invoke(this), this.primarySurface);
             InstanceHolder073.Apply(this, ResourceLookup.GetFlag(15188) != 0);
-            CaptionSetter.Invoke(this, StringTable.GetString(14438));
+            NameSetter.Invoke(this, StringTable.GetString(14438));
             SingletonHolder086.Invoke(this, new System.Drawing.Size(ResourceLookup.GetFlag(15192), ResourceLookup.GetFlag(15196)));
             SingletonHolder1202.Apply(this.statusPicture);
-            AutoScrollSetter.Invoke(this, ResourceLookup.GetFlag(15200) != 0);
+            LayoutResumer.Invoke(this, ResourceLookup.GetFlag(15200) != 0);
         }
 
         /// <summary>

@@ -228,7 +228,7 @@ namespace App
                ProfileRecord fop = new ProfileRecord();
                fop.strSchema = StringTable.GetString(12531);
                fop.strSchemaLocation = StringTable.GetString(40163);
-               ((ISettingsWriter)fss).set_Value(StringTable.GetString(40218), ValueFactory.Invoke().ToValueString());
+               ((ISettingsWriter)fss).set_Value(StringTable.GetString(40218), PressureStabTimeReader.Invoke().ToValueString());
 
                for (int i = ResourceLookup.GetFlag(48432); i < ResourceLookup.GetFlag(48444); i += ResourceLookup.GetFlag(48440))
                {

@@ -91,7 +91,7 @@ namespace App {
 			this.imageTile.FillColor = SingletonHolder1172.Call();
 			this.imageTile.TextColor = InstanceHolder136.Call(ResourceLookup.GetFlag(7380), ResourceLookup.GetFlag(7384), ResourceLookup.GetFlag(7388));
 			StaticHolder47.Apply(this.imageTile, new System.Drawing.Point(ResourceLookup.GetFlag(7392), ResourceLookup.GetFlag(7396)));
-			CaptionSetter.Apply(this.imageTile, StringTable.GetString(6473));
+			NameSetter.Apply(this.imageTile, StringTable.GetString(6473));
 			this.imageTile.Increment = ResourceLookup.GetValue(7400);
 			this.imageTile.Alignment = ((ImageTile.ImageAlignment)(ResourceLookup.GetFlag(7408)));
 			this.imageTile.ShowUnits = (ResourceLookup.GetFlag(7412) != 0);
@@ -104,11 +104,11 @@ namespace App {
 			this.imageTile.DisplayText = StringTable.GetString(240);
 			Holder1282.Call(this, new System.Drawing.SizeF(ResourceLookup.GetSingle(7440), ResourceLookup.GetSingle(7444)));
 			AutoScaleModeSetter.Call(this, ((System.Windows.Forms.AutoScaleMode)(ResourceLookup.GetFlag(7448))));
-			InstanceHolder003.Apply(this, BindingCollection.Call());
+			InstanceHolder003.Apply(this, WhiteColor.Call());
 			InstanceHolder0412.Apply(InstanceHolder094.Call(this), this.imageTile);
-			CaptionSetter.Call(this, StringTable.GetString(6502));
+			NameSetter.Call(this, StringTable.GetString(6502));
 			SingletonHolder086.Call(this, new System.Drawing.Size(ResourceLookup.GetFlag(7452), ResourceLookup.GetFlag(7456)));
-			AutoScrollSetter.Call(this, (ResourceLookup.GetFlag(7460) != 0));
+			LayoutResumer.Call(this, (ResourceLookup.GetFlag(7460) != 0));
 		}
 	}
 }

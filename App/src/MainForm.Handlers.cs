@@ -28,7 +28,7 @@ namespace App
 						{
 							// Reached only when the key code matches and all three modifier and
 							// state checks pass.
-							KeyDispatcher.Invoke(e, ResourceLookup.GetFlag(59432) != 0);
+							SuppressKeyPressSetter.Invoke(e, ResourceLookup.GetFlag(59432) != 0);
 						}
 					}
 				}
@@ -157,36 +157,36 @@ namespace App
 		private void LayoutControls()
 		{
 			SingletonHolder0622.Invoke(titleLabel, logoBox);
-			InstanceHolder003.Invoke(titleLabel, AnchorStylesFactory.Get());
+			InstanceHolder003.Invoke(titleLabel, TransparentColor.Get());
 			SingletonHolder0622.Invoke(versionLabel, logoBox);
-			InstanceHolder003.Invoke(versionLabel, AnchorStylesFactory.Get());
+			InstanceHolder003.Invoke(versionLabel, TransparentColor.Get());
 			SingletonHolder0622.Invoke(captionLabel, logoBox);
 			InstanceHolder0832.Invoke(captionLabel, InstanceHolder0502.Invoke(sessionState));
-			InstanceHolder003.Invoke(captionLabel, AnchorStylesFactory.Get());
+			InstanceHolder003.Invoke(captionLabel, TransparentColor.Get());
 			// The label's point is read before it is moved under logoBox, then re-expressed
 			// relative to logoBox. Doing this after the move would measure from the wrong parent.
 			Point d = ScreenPointHolder.Get(this, InstanceHolder086.Invoke(footerLabel));
 			d = ClientPointHolder.Invoke(logoBox, d);
 			SingletonHolder0622.Invoke(footerLabel, logoBox);
 			StaticHolder47.Invoke(footerLabel, d);
-			InstanceHolder003.Invoke(footerLabel, AnchorStylesFactory.Get());
+			InstanceHolder003.Invoke(footerLabel, TransparentColor.Get());
 			// The same capture, convert, reparent and place order is used for each control moved
 			// onto previewBox.
 			Point e = ScreenPointHolder.Get(this, InstanceHolder086.Invoke(hintLabel));
 			e = ClientPointHolder.Invoke(previewBox, e);
 			SingletonHolder0622.Invoke(hintLabel, previewBox);
 			StaticHolder47.Invoke(hintLabel, e);
-			InstanceHolder003.Invoke(hintLabel, AnchorStylesFactory.Get());
+			InstanceHolder003.Invoke(hintLabel, TransparentColor.Get());
 			e = ScreenPointHolder.Get(this, InstanceHolder086.Invoke(messageLabel));
 			e = ClientPointHolder.Invoke(previewBox, e);
 			SingletonHolder0622.Invoke(messageLabel, previewBox);
 			StaticHolder47.Invoke(messageLabel, e);
-			InstanceHolder003.Invoke(messageLabel, AnchorStylesFactory.Get());
+			InstanceHolder003.Invoke(messageLabel, TransparentColor.Get());
 			e = ScreenPointHolder.Get(this, InstanceHolder086.Invoke(iconBox));
 			e = ClientPointHolder.Invoke(previewBox, e);
 			SingletonHolder0622.Invoke(iconBox, previewBox);
 			StaticHolder47.Invoke(iconBox, e);
-			InstanceHolder003.Invoke(iconBox, AnchorStylesFactory.Get());
+			InstanceHolder003.Invoke(iconBox, TransparentColor.Get());
 			ShowLogo(SelectStatusImage());
 		}
 
@@ -221,11 +221,11 @@ namespace App
 			// The preview background colour depends on the licence edition.
 			if ((int)Licensing.Edition == ResourceLookup.GetFlag(59580))
 			{
-				ColorSetter.Invoke(previewBox, InstanceHolder0642.Get());
+				BackgroundImageSetter.Invoke(previewBox, InstanceHolder0642.Get());
 			}
 			else
 			{
-				ColorSetter.Invoke(previewBox, Holder096.Get());
+				BackgroundImageSetter.Invoke(previewBox, Holder096.Get());
 			}
 			if (isPaused)
 			{
@@ -239,7 +239,7 @@ namespace App
 				// Once the countdown is at or below the threshold, the pause ends and the message
 				// label and logo are refreshed.
 				isPaused = ResourceLookup.GetFlag(59592) != 0;
-				InstanceHolder1002.Invoke(messageLabel, BindingCollection.Get());
+				InstanceHolder1002.Invoke(messageLabel, WhiteColor.Get());
 				ShowLogo(SelectStatusImage());
 			}
 		}

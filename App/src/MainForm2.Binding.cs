@@ -266,8 +266,8 @@ namespace App
 		private void StyleButton(Button d)
 		{
 			Holder107.Invoke(d, (FlatStyle)ResourceLookup.GetFlag(64636));
-			ButtonSizeSetter.Invoke(Holder0332.Invoke(d), ResourceLookup.GetFlag(64640));
-			ButtonLayout.Invoke(Holder0332.Invoke(d), InstanceHolder009.Call(ResourceLookup.GetFlag(64644), ResourceLookup.GetFlag(64648), ResourceLookup.GetFlag(64652), ResourceLookup.GetFlag(64656)));
+			BorderSizeSetter.Invoke(Holder0332.Invoke(d), ResourceLookup.GetFlag(64640));
+			BorderColorSetter.Invoke(Holder0332.Invoke(d), InstanceHolder009.Call(ResourceLookup.GetFlag(64644), ResourceLookup.GetFlag(64648), ResourceLookup.GetFlag(64652), ResourceLookup.GetFlag(64656)));
 		}
 
 		private void ReloadPageItems()

@@ -26,7 +26,7 @@ namespace App
 			selectionSource = new FieldBox();
 			amountBox = new FieldBox();
 			imageBinding = new FieldBox();
-			contentPanel = LabelFactory.Invoke();
+			contentPanel = PanelFactory.Invoke();
 			itemList = new ColumnView(components);
 			headerRight = new HeaderLabel();
 			headerLeft = new HeaderLabel();
@@ -34,46 +34,46 @@ namespace App
 			codeBox = new FieldBox();
 			previewBinding = new FieldBox();
 			choices = new ButtonBar();
-			PanelControlsHost.Apply(logoBox);
+			InitBeginner.Apply(logoBox);
 			InstanceHolder1202.Invoke(this);
 
-			CheckedSetter.Apply(titleLabel, ResourceLookup.GetFlag(64808) != 0);
+			AutoSizeSetter.Apply(titleLabel, ResourceLookup.GetFlag(64808) != 0);
 			Holder119.Apply(titleLabel, FontFactory.Invoke(StringTable.GetString(5313), ResourceLookup.GetSingle(64812), (FontStyle)ResourceLookup.GetFlag(64816), (GraphicsUnit)ResourceLookup.GetFlag(64820), (byte)ResourceLookup.GetFlag(64824)));
-			InstanceHolder1002.Apply(titleLabel, BindingCollection.Invoke());
+			InstanceHolder1002.Apply(titleLabel, WhiteColor.Invoke());
 			StaticHolder47.Apply(titleLabel, new Point(ResourceLookup.GetFlag(64828), ResourceLookup.GetFlag(64832)));
-			CaptionSetter.Apply(titleLabel, StringTable.GetString(53497));
+			NameSetter.Apply(titleLabel, StringTable.GetString(53497));
 			SingletonHolder086.Apply(titleLabel, new Size(ResourceLookup.GetFlag(64836), ResourceLookup.GetFlag(64840)));
 			SingletonHolder0782.Apply(titleLabel, ResourceLookup.GetFlag(64844));
 			InstanceHolder0832.Apply(titleLabel, StringTable.GetString(56583));
 			SingletonHolder0912.Apply(titleLabel, ResourceLookup.GetFlag(64848) != 0);
 
-			CheckedSetter.Apply(subtitleLabel, ResourceLookup.GetFlag(64852) != 0);
-			InstanceHolder003.Apply(subtitleLabel, AnchorStylesFactory.Invoke());
+			AutoSizeSetter.Apply(subtitleLabel, ResourceLookup.GetFlag(64852) != 0);
+			InstanceHolder003.Apply(subtitleLabel, TransparentColor.Invoke());
 			Holder119.Apply(subtitleLabel, FontFactory.Invoke(StringTable.GetString(5313), ResourceLookup.GetSingle(64856), (FontStyle)ResourceLookup.GetFlag(64860), (GraphicsUnit)ResourceLookup.GetFlag(64864), (byte)ResourceLookup.GetFlag(64868)));
-			InstanceHolder1002.Apply(subtitleLabel, BindingCollection.Invoke());
+			InstanceHolder1002.Apply(subtitleLabel, WhiteColor.Invoke());
 			StaticHolder47.Apply(subtitleLabel, new Point(ResourceLookup.GetFlag(64872), ResourceLookup.GetFlag(64876)));
-			CaptionSetter.Apply(subtitleLabel, StringTable.GetString(31814));
+			NameSetter.Apply(subtitleLabel, StringTable.GetString(31814));
 			SingletonHolder086.Apply(subtitleLabel, new Size(ResourceLookup.GetFlag(64880), ResourceLookup.GetFlag(64884)));
 			SingletonHolder0782.Apply(subtitleLabel, ResourceLookup.GetFlag(64888));
 
-			CheckedSetter.Apply(statusLabel, ResourceLookup.GetFlag(64892) != 0);
-			InstanceHolder003.Apply(statusLabel, AnchorStylesFactory.Invoke());
+			AutoSizeSetter.Apply(statusLabel, ResourceLookup.GetFlag(64892) != 0);
+			InstanceHolder003.Apply(statusLabel, TransparentColor.Invoke());
 			Holder119.Apply(statusLabel, FontFactory.Invoke(StringTable.GetString(2197), ResourceLookup.GetSingle(64896), (FontStyle)ResourceLookup.GetFlag(64900), (GraphicsUnit)ResourceLookup.GetFlag(64904), (byte)ResourceLookup.GetFlag(64908)));
-			InstanceHolder1002.Apply(statusLabel, BindingCollection.Invoke());
+			InstanceHolder1002.Apply(statusLabel, WhiteColor.Invoke());
 			StaticHolder47.Apply(statusLabel, new Point(ResourceLookup.GetFlag(64912), ResourceLookup.GetFlag(64916)));
-			CaptionSetter.Apply(statusLabel, StringTable.GetString(56592));
+			NameSetter.Apply(statusLabel, StringTable.GetString(56592));
 			SingletonHolder086.Apply(statusLabel, new Size(ResourceLookup.GetFlag(64920), ResourceLookup.GetFlag(64924)));
 			SingletonHolder0782.Apply(statusLabel, ResourceLookup.GetFlag(64928));
 			InstanceHolder0832.Apply(statusLabel, StringTable.GetString(56605));
 
-			InstanceHolder003.Apply(searchBox, BindingCollection.Invoke());
+			InstanceHolder003.Apply(searchBox, WhiteColor.Invoke());
 			BorderStyleSetter.Apply(searchBox, (BorderStyle)ResourceLookup.GetFlag(64932));
 			Holder119.Apply(searchBox, FontFactory.Invoke(StringTable.GetString(2197), ResourceLookup.GetSingle(64936), (FontStyle)ResourceLookup.GetFlag(64940), (GraphicsUnit)ResourceLookup.GetFlag(64944), (byte)ResourceLookup.GetFlag(64948)));
 			StaticHolder47.Apply(searchBox, new Point(ResourceLookup.GetFlag(64952), ResourceLookup.GetFlag(64956)));
 			SingletonHolder0922.Apply(searchBox, new Padding(ResourceLookup.GetFlag(64960)));
 			SingletonHolder106.Apply(searchBox, new Size(ResourceLookup.GetFlag(64964), ResourceLookup.GetFlag(64968)));
-			CaptionSetter.Apply(searchBox, StringTable.GetString(56616));
-			OptionSetter.Apply(searchBox, ResourceLookup.GetFlag(64972) != 0);
+			NameSetter.Apply(searchBox, StringTable.GetString(56616));
+			ReadOnlySetter.Apply(searchBox, ResourceLookup.GetFlag(64972) != 0);
 			SingletonHolder086.Apply(searchBox, new Size(ResourceLookup.GetFlag(64976), ResourceLookup.GetFlag(64980)));
 			SingletonHolder0782.Apply(searchBox, ResourceLookup.GetFlag(64984));
 			SingletonHolder016.Apply(searchBox, ResourceLookup.GetFlag(64988) != 0);
@@ -87,7 +87,7 @@ namespace App
 			primaryGauge.HoverColor = SingletonHolder0852.Invoke();
 			StaticHolder47.Apply(primaryGauge, new Point(ResourceLookup.GetFlag(65020), ResourceLookup.GetFlag(65024)));
 			SingletonHolder0922.Apply(primaryGauge, new Padding(ResourceLookup.GetFlag(65028), ResourceLookup.GetFlag(65032), ResourceLookup.GetFlag(65036), ResourceLookup.GetFlag(65040)));
-			CaptionSetter.Apply(primaryGauge, StringTable.GetString(50518));
+			NameSetter.Apply(primaryGauge, StringTable.GetString(50518));
 			primaryGauge.CornerRadius = ResourceLookup.GetValue(65044);
 			primaryGauge.PressedColor = SingletonHolder122.Invoke();
 			primaryGauge.DisplayMode = (FieldBox.ButtonDisplayMode)ResourceLookup.GetFlag(65052);
@@ -116,7 +116,7 @@ namespace App
 			nameBox.HoverColor = SingletonHolder0852.Invoke();
 			StaticHolder47.Apply(nameBox, new Point(ResourceLookup.GetFlag(65132), ResourceLookup.GetFlag(65136)));
 			SingletonHolder0922.Apply(nameBox, new Padding(ResourceLookup.GetFlag(65140), ResourceLookup.GetFlag(65144), ResourceLookup.GetFlag(65148), ResourceLookup.GetFlag(65152)));
-			CaptionSetter.Apply(nameBox, StringTable.GetString(6068));
+			NameSetter.Apply(nameBox, StringTable.GetString(6068));
 			nameBox.CornerRadius = ResourceLookup.GetValue(65156);
 			nameBox.PressedColor = SingletonHolder122.Invoke();
 			nameBox.DisplayMode = (FieldBox.ButtonDisplayMode)ResourceLookup.GetFlag(65164);
@@ -143,7 +143,7 @@ namespace App
 			startDateBox.BaseColor = InstanceHolder038.Invoke();
 			startDateBox.HoverColor = SingletonHolder0852.Invoke();
 			StaticHolder47.Apply(startDateBox, new Point(ResourceLookup.GetFlag(65228), ResourceLookup.GetFlag(65232)));
-			CaptionSetter.Apply(startDateBox, StringTable.GetString(56873));
+			NameSetter.Apply(startDateBox, StringTable.GetString(56873));
 			startDateBox.CornerRadius = ResourceLookup.GetValue(65236);
 			startDateBox.PressedColor = SingletonHolder122.Invoke();
 			startDateBox.DisplayMode = (FieldBox.ButtonDisplayMode)ResourceLookup.GetFlag(65244);
@@ -170,7 +170,7 @@ namespace App
 			endDateBox.BaseColor = InstanceHolder038.Invoke();
 			endDateBox.HoverColor = SingletonHolder0852.Invoke();
 			StaticHolder47.Apply(endDateBox, new Point(ResourceLookup.GetFlag(65308), ResourceLookup.GetFlag(65312)));
-			CaptionSetter.Apply(endDateBox, StringTable.GetString(57106));
+			NameSetter.Apply(endDateBox, StringTable.GetString(57106));
 			endDateBox.CornerRadius = ResourceLookup.GetValue(65316);
 			endDateBox.PressedColor = SingletonHolder122.Invoke();
 			endDateBox.DisplayMode = (FieldBox.ButtonDisplayMode)ResourceLookup.GetFlag(65324);
@@ -197,7 +197,7 @@ namespace App
 			selectionSource.BaseColor = InstanceHolder038.Invoke();
 			selectionSource.HoverColor = SingletonHolder0852.Invoke();
 			StaticHolder47.Apply(selectionSource, new Point(ResourceLookup.GetFlag(65388), ResourceLookup.GetFlag(65392)));
-			CaptionSetter.Apply(selectionSource, StringTable.GetString(57359));
+			NameSetter.Apply(selectionSource, StringTable.GetString(57359));
 			selectionSource.CornerRadius = ResourceLookup.GetValue(65396);
 			selectionSource.PressedColor = SingletonHolder122.Invoke();
 			selectionSource.DisplayMode = (FieldBox.ButtonDisplayMode)ResourceLookup.GetFlag(65404);
@@ -224,7 +224,7 @@ namespace App
 			amountBox.BaseColor = InstanceHolder038.Invoke();
 			amountBox.HoverColor = SingletonHolder0852.Invoke();
 			StaticHolder47.Apply(amountBox, new Point(ResourceLookup.GetFlag(65468), ResourceLookup.GetFlag(65472)));
-			CaptionSetter.Apply(amountBox, StringTable.GetString(57562));
+			NameSetter.Apply(amountBox, StringTable.GetString(57562));
 			amountBox.CornerRadius = ResourceLookup.GetValue(65476);
 			amountBox.PressedColor = SingletonHolder122.Invoke();
 			amountBox.DisplayMode = (FieldBox.ButtonDisplayMode)ResourceLookup.GetFlag(65484);
@@ -251,7 +251,7 @@ namespace App
 			imageBinding.BaseColor = InstanceHolder038.Invoke();
 			imageBinding.HoverColor = SingletonHolder0852.Invoke();
 			StaticHolder47.Apply(imageBinding, new Point(ResourceLookup.GetFlag(65548), ResourceLookup.GetFlag(65552)));
-			CaptionSetter.Apply(imageBinding, StringTable.GetString(5526));
+			NameSetter.Apply(imageBinding, StringTable.GetString(5526));
 			imageBinding.CornerRadius = ResourceLookup.GetValue(65556);
 			imageBinding.PressedColor = SingletonHolder122.Invoke();
 			imageBinding.DisplayMode = (FieldBox.ButtonDisplayMode)ResourceLookup.GetFlag(65564);
@@ -273,15 +273,15 @@ namespace App
 
 			StaticHolder47.Apply(contentPanel, new Point(ResourceLookup.GetFlag(65616), ResourceLookup.GetFlag(65620)));
 			SingletonHolder0922.Apply(contentPanel, new Padding(ResourceLookup.GetFlag(65624)));
-			CaptionSetter.Apply(contentPanel, StringTable.GetString(57965));
+			NameSetter.Apply(contentPanel, StringTable.GetString(57965));
 			SingletonHolder086.Apply(contentPanel, new Size(ResourceLookup.GetFlag(65628), ResourceLookup.GetFlag(65632)));
 			SingletonHolder0782.Apply(contentPanel, ResourceLookup.GetFlag(65636));
 
-			ListOptionSetter.Apply(itemList, ResourceLookup.GetFlag(65640) != 0);
+			HideSelectionSetter.Apply(itemList, ResourceLookup.GetFlag(65640) != 0);
 			itemList.MultiSelect = ResourceLookup.GetFlag(65644) != 0;
-			ListValueSetter.Apply(itemList, ResourceLookup.GetFlag(65648));
+			ViewSetter.Apply(itemList, ResourceLookup.GetFlag(65648));
 			StaticHolder47.Apply(itemList, new Point(ResourceLookup.GetFlag(65652), ResourceLookup.GetFlag(65656)));
-			CaptionSetter.Apply(itemList, StringTable.GetString(57984));
+			NameSetter.Apply(itemList, StringTable.GetString(57984));
 			itemList.ShowHeader = ResourceLookup.GetFlag(65660) != 0;
 			itemList.ItemHeight = ResourceLookup.GetFlag(65664);
 			Holder0562.Apply(itemList, null);
@@ -290,32 +290,32 @@ namespace App
 			itemList.SelectionChanged += new EventHandler(OnSelectionChanged);
 			itemList.ItemMouseUp += new MouseEventHandler(ShowContextMenu);
 
-			ColorSetter.Apply(headerRight, (Image)StaticHolder33.Apply(resources, StringTable.GetString(58005)));
+			BackgroundImageSetter.Apply(headerRight, (Image)StaticHolder33.Apply(resources, StringTable.GetString(58005)));
 			BackgroundLayout.Apply(headerRight, (ImageLayout)ResourceLookup.GetFlag(65680));
 			((ImageSlot)headerRight).SlotImage = null;
 			StaticHolder47.Apply(headerRight, new Point(ResourceLookup.GetFlag(65684), ResourceLookup.GetFlag(65688)));
-			CaptionSetter.Apply(headerRight, StringTable.GetString(58064));
+			NameSetter.Apply(headerRight, StringTable.GetString(58064));
 			SingletonHolder086.Apply(headerRight, new Size(ResourceLookup.GetFlag(65692), ResourceLookup.GetFlag(65696)));
 			headerRight.Alignment = (ButtonAlignmentKind)ResourceLookup.GetFlag(65700);
 			SingletonHolder0782.Apply(headerRight, ResourceLookup.GetFlag(65704));
 			InstanceHolder0832.Apply(headerRight, StringTable.GetString(58091));
 			headerRight.Transparent = ResourceLookup.GetFlag(65708) != 0;
 
-			ColorSetter.Apply(headerLeft, (Image)StaticHolder33.Apply(resources, StringTable.GetString(58114)));
+			BackgroundImageSetter.Apply(headerLeft, (Image)StaticHolder33.Apply(resources, StringTable.GetString(58114)));
 			BackgroundLayout.Apply(headerLeft, (ImageLayout)ResourceLookup.GetFlag(65712));
 			((ImageSlot)headerLeft).SlotImage = null;
 			StaticHolder47.Apply(headerLeft, new Point(ResourceLookup.GetFlag(65716), ResourceLookup.GetFlag(65720)));
-			CaptionSetter.Apply(headerLeft, StringTable.GetString(58173));
+			NameSetter.Apply(headerLeft, StringTable.GetString(58173));
 			SingletonHolder086.Apply(headerLeft, new Size(ResourceLookup.GetFlag(65724), ResourceLookup.GetFlag(65728)));
 			headerLeft.Alignment = (ButtonAlignmentKind)ResourceLookup.GetFlag(65732);
 			SingletonHolder0782.Apply(headerLeft, ResourceLookup.GetFlag(65736));
 			InstanceHolder0832.Apply(headerLeft, StringTable.GetString(58200));
 			headerLeft.Transparent = ResourceLookup.GetFlag(65740) != 0;
 
-			ColorSetter.Apply(logoBox, (Image)StaticHolder33.Apply(resources, StringTable.GetString(58223)));
+			BackgroundImageSetter.Apply(logoBox, (Image)StaticHolder33.Apply(resources, StringTable.GetString(58223)));
 			BackgroundLayout.Apply(logoBox, (ImageLayout)ResourceLookup.GetFlag(65744));
 			StaticHolder47.Apply(logoBox, new Point(ResourceLookup.GetFlag(65748), ResourceLookup.GetFlag(65752)));
-			CaptionSetter.Apply(logoBox, StringTable.GetString(58278));
+			NameSetter.Apply(logoBox, StringTable.GetString(58278));
 			SingletonHolder086.Apply(logoBox, new Size(ResourceLookup.GetFlag(65756), ResourceLookup.GetFlag(65760)));
 			InstanceHolder034.Apply(logoBox, ResourceLookup.GetFlag(65764));
 			InstanceHolder1412.Apply(logoBox, ResourceLookup.GetFlag(65768) != 0);
@@ -327,7 +327,7 @@ namespace App
 			codeBox.BaseColor = InstanceHolder038.Invoke();
 			codeBox.HoverColor = SingletonHolder0852.Invoke();
 			StaticHolder47.Apply(codeBox, new Point(ResourceLookup.GetFlag(65784), ResourceLookup.GetFlag(65788)));
-			CaptionSetter.Apply(codeBox, StringTable.GetString(58301));
+			NameSetter.Apply(codeBox, StringTable.GetString(58301));
 			codeBox.CornerRadius = ResourceLookup.GetValue(65792);
 			codeBox.PressedColor = SingletonHolder122.Invoke();
 			codeBox.DisplayMode = (FieldBox.ButtonDisplayMode)ResourceLookup.GetFlag(65800);
@@ -354,7 +354,7 @@ namespace App
 			previewBinding.BaseColor = InstanceHolder038.Invoke();
 			previewBinding.HoverColor = SingletonHolder0852.Invoke();
 			StaticHolder47.Apply(previewBinding, new Point(ResourceLookup.GetFlag(65864), ResourceLookup.GetFlag(65868)));
-			CaptionSetter.Apply(previewBinding, StringTable.GetString(58564));
+			NameSetter.Apply(previewBinding, StringTable.GetString(58564));
 			previewBinding.CornerRadius = ResourceLookup.GetValue(65872);
 			previewBinding.PressedColor = SingletonHolder122.Invoke();
 			previewBinding.DisplayMode = (FieldBox.ButtonDisplayMode)ResourceLookup.GetFlag(65880);
@@ -379,7 +379,7 @@ namespace App
 			choices.BaseColor = InstanceHolder038.Invoke();
 			Holder119.Apply(choices, FontFactory.Invoke(StringTable.GetString(2197), ResourceLookup.GetSingle(65936), (FontStyle)ResourceLookup.GetFlag(65940), (GraphicsUnit)ResourceLookup.GetFlag(65944), (byte)ResourceLookup.GetFlag(65948)));
 			StaticHolder47.Apply(choices, new Point(ResourceLookup.GetFlag(65952), ResourceLookup.GetFlag(65956)));
-			CaptionSetter.Apply(choices, StringTable.GetString(58777));
+			NameSetter.Apply(choices, StringTable.GetString(58777));
 			choices.DisplayMode = (ButtonBar.ListPanelMode)ResourceLookup.GetFlag(65960);
 			choices.Expanded = ResourceLookup.GetFlag(65964) != 0;
 			choices.ItemHeight = ResourceLookup.GetFlag(65968);
@@ -402,7 +402,7 @@ namespace App
 
 			//フォーム全体に関するプロパティの初期化
 			AutoScaleModeSetter.Invoke(this, (AutoScaleMode)ResourceLookup.GetFlag(66012));
-			InstanceHolder003.Apply(this, BindingCollection.Invoke());
+			InstanceHolder003.Apply(this, WhiteColor.Invoke());
 			InstanceHolder0412.Apply(InstanceHolder094.Invoke(this), choices);
 			InstanceHolder0412.Apply(InstanceHolder094.Invoke(this), previewBinding);
 			InstanceHolder0412.Apply(InstanceHolder094.Invoke(this), codeBox);
@@ -424,10 +424,10 @@ namespace App
 			InstanceHolder0412.Apply(InstanceHolder094.Invoke(this), titleLabel);
 			InstanceHolder1002.Apply(this, SingletonHolder1172.Invoke());
 			SingletonHolder0922.Invoke(this, new Padding(ResourceLookup.GetFlag(66016)));
-			CaptionSetter.Invoke(this, StringTable.GetString(59020));
+			NameSetter.Invoke(this, StringTable.GetString(59020));
 			SingletonHolder086.Invoke(this, new Size(ResourceLookup.GetFlag(66020), ResourceLookup.GetFlag(66024)));
 			SingletonHolder1202.Apply(logoBox);
-			AutoScrollSetter.Invoke(this, ResourceLookup.GetFlag(66028) != 0);
+			LayoutResumer.Invoke(this, ResourceLookup.GetFlag(66028) != 0);
 			InstanceHolder0142.Invoke(this);
 		}
 	}

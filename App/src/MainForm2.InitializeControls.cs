@@ -41,7 +41,7 @@ namespace App {
             startDateBox.Order = ResourceLookup.GetFlag(63544);
             // Limits takes the minimum first, then the maximum. Each bound is looked up for its
             // own kind and passed through Holder051.Resolve before use.
-            startDateBox.Limits =new ItemCache<double>(Holder051.Resolve(ConfigReader.Resolve().Minimum.ValueFor((ChangeNotice.ChangeKind)ResourceLookup.GetFlag(63548))),Holder051.Resolve(ConfigReader.Resolve().Maximum.ValueFor((ChangeNotice.ChangeKind)ResourceLookup.GetFlag(63552))));
+            startDateBox.Limits =new ItemCache<double>(Holder051.Resolve(PressureRangeReader.Resolve().Minimum.ValueFor((ChangeNotice.ChangeKind)ResourceLookup.GetFlag(63548))),Holder051.Resolve(PressureRangeReader.Resolve().Maximum.ValueFor((ChangeNotice.ChangeKind)ResourceLookup.GetFlag(63552))));
             endDateBox.Descriptor=EndDateDescriptor.Instance;
             endDateBox.AllowEmpty = ResourceLookup.GetFlag(63556) != 0;
             endDateBox.ValueChanged+=HandleValueChanged;

@@ -269,21 +269,21 @@ namespace App
         /// </summary>
         private void InitializeComponent()
         {
-            this.contentPanel = LabelFactory.Invoke();
+            this.contentPanel = PanelFactory.Invoke();
             InstanceHolder1202.Invoke(this);
 
             StaticHolder47.Apply(this.contentPanel, new Point(ResourceLookup.GetFlag(47340), ResourceLookup.GetFlag(47344)));
             SingletonHolder0922.Apply(this.contentPanel, new Padding(ResourceLookup.GetFlag(47348)));
-            CaptionSetter.Apply(this.contentPanel, StringTable.GetString(38063));
+            NameSetter.Apply(this.contentPanel, StringTable.GetString(38063));
             SingletonHolder086.Apply(this.contentPanel, new Size(ResourceLookup.GetFlag(47352), ResourceLookup.GetFlag(47356)));
             SingletonHolder0782.Apply(this.contentPanel, ResourceLookup.GetFlag(47360));
 
             AutoScaleModeSetter.Invoke(this, (AutoScaleMode)ResourceLookup.GetFlag(47364));
-            InstanceHolder003.Apply(this, BindingCollection.Invoke());
+            InstanceHolder003.Apply(this, WhiteColor.Invoke());
             InstanceHolder0412.Apply(InstanceHolder094.Invoke(this), this.contentPanel);
-            CaptionSetter.Invoke(this, StringTable.GetString(38094));
+            NameSetter.Invoke(this, StringTable.GetString(38094));
             SingletonHolder086.Invoke(this, new Size(ResourceLookup.GetFlag(47368), ResourceLookup.GetFlag(47372)));
-            AutoScrollSetter.Invoke(this, ResourceLookup.GetFlag(47376) != 0);
+            LayoutResumer.Invoke(this, ResourceLookup.GetFlag(47376) != 0);
         }
     }
 }

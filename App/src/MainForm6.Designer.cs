@@ -144,12 +144,12 @@ namespace App
 			{
 				box.KeyPress += HandleKeyPress;
 			}
-			CheckedSetter.Invoke(commentLabelA, ResourceLookup.GetFlag(51756) != 0);
+			AutoSizeSetter.Invoke(commentLabelA, ResourceLookup.GetFlag(51756) != 0);
 			InstanceHolder132.Invoke(commentLabelA, new System.Drawing.Size(ResourceLookup.GetFlag(51760), ResourceLookup.GetFlag(51764)));
-			CheckedSetter.Invoke(commentLabelA, ResourceLookup.GetFlag(51768) != 0);
-			logoImage = ControlFactory.Create(PreviewImages.Logo);
+			AutoSizeSetter.Invoke(commentLabelA, ResourceLookup.GetFlag(51768) != 0);
+			logoImage = BitmapFactory.Create(PreviewImages.Logo);
 			Holder105.Invoke(logoImage, InstanceHolder129.Invoke(logoImage, ResourceLookup.GetFlag(51772), ResourceLookup.GetFlag(51776)));
-			iconImage = ControlFactory.Create(PreviewImages.Icon);
+			iconImage = BitmapFactory.Create(PreviewImages.Icon);
 			Holder105.Invoke(iconImage, InstanceHolder129.Invoke(iconImage, ResourceLookup.GetFlag(51780), ResourceLookup.GetFlag(51784)));
 			itemStore = InstanceHolder0472.Create();
 			InstanceHolder0832.Invoke(commentLabelE, Converter2.Convert(StringTable.GetString(43167)));

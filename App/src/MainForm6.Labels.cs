@@ -221,7 +221,7 @@ namespace App
 					if (!ActiveSession.IsActive)
 					{
 						// With no session the gauge gets a fixed colour and level.
-						dataSource.IndicatorColor = BindingCollection.GetColor();
+						dataSource.IndicatorColor = WhiteColor.GetColor();
 						dataSource.Level = ResourceLookup.GetFlag(52224);
 						InstanceHolder0832.SetText(buttonLabelA, StringTable.GetString(44844));
 						InstanceHolder0832.SetText(buttonLabelH, StringTable.GetString(44844));

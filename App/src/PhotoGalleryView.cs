@@ -327,7 +327,7 @@ namespace App {
 			limitCTile.TitleColor = SingletonHolder1172.Invoke();
 			limitCTile.ValueColor = InstanceHolder136.Invoke(ResourceLookup.GetFlag(3124), ResourceLookup.GetFlag(3128), ResourceLookup.GetFlag(3132));
 			StaticHolder47.Apply(limitCTile, new Point(ResourceLookup.GetFlag(3136), ResourceLookup.GetFlag(3140)));
-			CaptionSetter.Apply(limitCTile, StringTable.GetString(3121));
+			NameSetter.Apply(limitCTile, StringTable.GetString(3121));
 			limitCTile.Step = ResourceLookup.GetNumber(3144);
 			limitCTile.Alignment = (ImageTile.ImageAlignment)ResourceLookup.GetFlag(3152);
 			limitCTile.Selectable = ResourceLookup.GetFlag(3156) != 0;
@@ -346,7 +346,7 @@ namespace App {
 			limitBTile.TitleColor = SingletonHolder1172.Invoke();
 			limitBTile.ValueColor = InstanceHolder136.Invoke(ResourceLookup.GetFlag(3196), ResourceLookup.GetFlag(3200), ResourceLookup.GetFlag(3204));
 			StaticHolder47.Apply(limitBTile, new Point(ResourceLookup.GetFlag(3208), ResourceLookup.GetFlag(3212)));
-			CaptionSetter.Apply(limitBTile, StringTable.GetString(3166));
+			NameSetter.Apply(limitBTile, StringTable.GetString(3166));
 			limitBTile.Step = ResourceLookup.GetNumber(3216);
 			limitBTile.Alignment = (ImageTile.ImageAlignment)ResourceLookup.GetFlag(3224);
 			limitBTile.Selectable = ResourceLookup.GetFlag(3228) != 0;
@@ -365,7 +365,7 @@ namespace App {
 			timeATile.TitleColor = SingletonHolder1172.Invoke();
 			timeATile.ValueColor = InstanceHolder136.Invoke(ResourceLookup.GetFlag(3268), ResourceLookup.GetFlag(3272), ResourceLookup.GetFlag(3276));
 			StaticHolder47.Apply(timeATile, new Point(ResourceLookup.GetFlag(3280), ResourceLookup.GetFlag(3284)));
-			CaptionSetter.Apply(timeATile, StringTable.GetString(3197));
+			NameSetter.Apply(timeATile, StringTable.GetString(3197));
 			timeATile.Step = ResourceLookup.GetNumber(3288);
 			timeATile.Alignment = (ImageTile.ImageAlignment)ResourceLookup.GetFlag(3296);
 			timeATile.Selectable = ResourceLookup.GetFlag(3300) != 0;
@@ -384,7 +384,7 @@ namespace App {
 			axisTile.TitleColor = SingletonHolder1172.Invoke();
 			axisTile.ValueColor = InstanceHolder136.Invoke(ResourceLookup.GetFlag(3340), ResourceLookup.GetFlag(3344), ResourceLookup.GetFlag(3348));
 			StaticHolder47.Apply(axisTile, new Point(ResourceLookup.GetFlag(3352), ResourceLookup.GetFlag(3356)));
-			CaptionSetter.Apply(axisTile, StringTable.GetString(3238));
+			NameSetter.Apply(axisTile, StringTable.GetString(3238));
 			axisTile.Step = ResourceLookup.GetNumber(3360);
 			axisTile.Alignment = (ImageTile.ImageAlignment)ResourceLookup.GetFlag(3368);
 			axisTile.Selectable = ResourceLookup.GetFlag(3372) != 0;
@@ -403,7 +403,7 @@ namespace App {
 			limitATile.TitleColor = SingletonHolder1172.Invoke();
 			limitATile.ValueColor = InstanceHolder136.Invoke(ResourceLookup.GetFlag(3412), ResourceLookup.GetFlag(3416), ResourceLookup.GetFlag(3420));
 			StaticHolder47.Apply(limitATile, new Point(ResourceLookup.GetFlag(3424), ResourceLookup.GetFlag(3428)));
-			CaptionSetter.Apply(limitATile, StringTable.GetString(3279));
+			NameSetter.Apply(limitATile, StringTable.GetString(3279));
 			limitATile.Step = ResourceLookup.GetNumber(3432);
 			limitATile.Alignment = (ImageTile.ImageAlignment)ResourceLookup.GetFlag(3440);
 			limitATile.Selectable = ResourceLookup.GetFlag(3444) != 0;
@@ -422,7 +422,7 @@ namespace App {
 			upperTile.TitleColor = SingletonHolder1172.Invoke();
 			upperTile.ValueColor = InstanceHolder136.Invoke(ResourceLookup.GetFlag(3484), ResourceLookup.GetFlag(3488), ResourceLookup.GetFlag(3492));
 			StaticHolder47.Apply(upperTile, new Point(ResourceLookup.GetFlag(3496), ResourceLookup.GetFlag(3500)));
-			CaptionSetter.Apply(upperTile, StringTable.GetString(3324));
+			NameSetter.Apply(upperTile, StringTable.GetString(3324));
 			upperTile.Step = ResourceLookup.GetNumber(3504);
 			upperTile.Alignment = (ImageTile.ImageAlignment)ResourceLookup.GetFlag(3512);
 			upperTile.Selectable = ResourceLookup.GetFlag(3516) != 0;
@@ -441,7 +441,7 @@ namespace App {
 			lowerTile.TitleColor = SingletonHolder1172.Invoke();
 			lowerTile.ValueColor = InstanceHolder136.Invoke(ResourceLookup.GetFlag(3556), ResourceLookup.GetFlag(3560), ResourceLookup.GetFlag(3564));
 			StaticHolder47.Apply(lowerTile, new Point(ResourceLookup.GetFlag(3568), ResourceLookup.GetFlag(3572)));
-			CaptionSetter.Apply(lowerTile, StringTable.GetString(3355));
+			NameSetter.Apply(lowerTile, StringTable.GetString(3355));
 			lowerTile.Step = ResourceLookup.GetNumber(3576);
 			lowerTile.Alignment = (ImageTile.ImageAlignment)ResourceLookup.GetFlag(3584);
 			lowerTile.Selectable = ResourceLookup.GetFlag(3588) != 0;
@@ -460,7 +460,7 @@ namespace App {
 			markTile.TitleColor = SingletonHolder1172.Invoke();
 			markTile.ValueColor = InstanceHolder136.Invoke(ResourceLookup.GetFlag(3628), ResourceLookup.GetFlag(3632), ResourceLookup.GetFlag(3636));
 			StaticHolder47.Apply(markTile, new Point(ResourceLookup.GetFlag(3640), ResourceLookup.GetFlag(3644)));
-			CaptionSetter.Apply(markTile, StringTable.GetString(3386));
+			NameSetter.Apply(markTile, StringTable.GetString(3386));
 			markTile.Step = ResourceLookup.GetNumber(3648);
 			markTile.Alignment = (ImageTile.ImageAlignment)ResourceLookup.GetFlag(3656);
 			markTile.Selectable = ResourceLookup.GetFlag(3660) != 0;
@@ -474,21 +474,21 @@ namespace App {
 			Holder119.Apply(stepCombo, FontFactory.Invoke(StringTable.GetString(2197), ResourceLookup.GetSingle(3688), (FontStyle)ResourceLookup.GetFlag(3692), (GraphicsUnit)ResourceLookup.GetFlag(3696), (byte)ResourceLookup.GetFlag(3700)));
 			SingletonHolder116.Apply(stepCombo, ResourceLookup.GetFlag(3704) != 0);
 			StaticHolder47.Apply(stepCombo, new Point(ResourceLookup.GetFlag(3708), ResourceLookup.GetFlag(3712)));
-			CaptionSetter.Apply(stepCombo, StringTable.GetString(3421));
+			NameSetter.Apply(stepCombo, StringTable.GetString(3421));
 			SingletonHolder086.Apply(stepCombo, new Size(ResourceLookup.GetFlag(3716), ResourceLookup.GetFlag(3720)));
 			SingletonHolder0782.Apply(stepCombo, ResourceLookup.GetFlag(3724));
 			InstanceHolder114.Apply(stepCombo, new EventHandler(OnStepSelected));
 			moveUpButton.Sticky = ResourceLookup.GetFlag(3728) != 0;
 			moveUpButton.ShowFrame = ResourceLookup.GetFlag(3732) != 0;
 			BackgroundLayout.Apply(moveUpButton, (ImageLayout)ResourceLookup.GetFlag(3736));
-			FlagSetter.Apply(moveUpButton, ResourceLookup.GetFlag(3740) != 0);
+			CausesValidationSetter.Apply(moveUpButton, ResourceLookup.GetFlag(3740) != 0);
 			moveUpButton.Flat = ResourceLookup.GetFlag(3744) != 0;
 			moveUpButton.IsEnabled = ResourceLookup.GetFlag(3748) != 0;
 			moveUpButton.ImageLayoutMode = (ImageLayout)ResourceLookup.GetFlag(3752);
 			moveUpButton.Images = null;
 			StaticHolder47.Apply(moveUpButton, new Point(ResourceLookup.GetFlag(3756), ResourceLookup.GetFlag(3760)));
 			SingletonHolder0922.Apply(moveUpButton, new Padding(ResourceLookup.GetFlag(3764)));
-			CaptionSetter.Apply(moveUpButton, StringTable.GetString(3440));
+			NameSetter.Apply(moveUpButton, StringTable.GetString(3440));
 			moveUpButton.IsPressed = ResourceLookup.GetFlag(3768) != 0;
 			SingletonHolder086.Apply(moveUpButton, new Size(ResourceLookup.GetFlag(3772), ResourceLookup.GetFlag(3776)));
 			SingletonHolder0782.Apply(moveUpButton, ResourceLookup.GetFlag(3780));
@@ -497,14 +497,14 @@ namespace App {
 			moveDownButton.Sticky = ResourceLookup.GetFlag(3788) != 0;
 			moveDownButton.ShowFrame = ResourceLookup.GetFlag(3792) != 0;
 			BackgroundLayout.Apply(moveDownButton, (ImageLayout)ResourceLookup.GetFlag(3796));
-			FlagSetter.Apply(moveDownButton, ResourceLookup.GetFlag(3800) != 0);
+			CausesValidationSetter.Apply(moveDownButton, ResourceLookup.GetFlag(3800) != 0);
 			moveDownButton.Flat = ResourceLookup.GetFlag(3804) != 0;
 			moveDownButton.IsEnabled = ResourceLookup.GetFlag(3808) != 0;
 			moveDownButton.ImageLayoutMode = (ImageLayout)ResourceLookup.GetFlag(3812);
 			moveDownButton.Images = null;
 			StaticHolder47.Apply(moveDownButton, new Point(ResourceLookup.GetFlag(3816), ResourceLookup.GetFlag(3820)));
 			SingletonHolder0922.Apply(moveDownButton, new Padding(ResourceLookup.GetFlag(3824)));
-			CaptionSetter.Apply(moveDownButton, StringTable.GetString(3453));
+			NameSetter.Apply(moveDownButton, StringTable.GetString(3453));
 			moveDownButton.IsPressed = ResourceLookup.GetFlag(3828) != 0;
 			SingletonHolder086.Apply(moveDownButton, new Size(ResourceLookup.GetFlag(3832), ResourceLookup.GetFlag(3836)));
 			SingletonHolder0782.Apply(moveDownButton, ResourceLookup.GetFlag(3840));
@@ -513,14 +513,14 @@ namespace App {
 			addButton.Sticky = ResourceLookup.GetFlag(3848) != 0;
 			addButton.ShowFrame = ResourceLookup.GetFlag(3852) != 0;
 			BackgroundLayout.Apply(addButton, (ImageLayout)ResourceLookup.GetFlag(3856));
-			FlagSetter.Apply(addButton, ResourceLookup.GetFlag(3860) != 0);
+			CausesValidationSetter.Apply(addButton, ResourceLookup.GetFlag(3860) != 0);
 			addButton.Flat = ResourceLookup.GetFlag(3864) != 0;
 			addButton.IsEnabled = ResourceLookup.GetFlag(3868) != 0;
 			addButton.ImageLayoutMode = (ImageLayout)ResourceLookup.GetFlag(3872);
 			addButton.Images = null;
 			StaticHolder47.Apply(addButton, new Point(ResourceLookup.GetFlag(3876), ResourceLookup.GetFlag(3880)));
 			SingletonHolder0922.Apply(addButton, new Padding(ResourceLookup.GetFlag(3884)));
-			CaptionSetter.Apply(addButton, StringTable.GetString(3470));
+			NameSetter.Apply(addButton, StringTable.GetString(3470));
 			addButton.IsPressed = ResourceLookup.GetFlag(3888) != 0;
 			SingletonHolder086.Apply(addButton, new Size(ResourceLookup.GetFlag(3892), ResourceLookup.GetFlag(3896)));
 			SingletonHolder0782.Apply(addButton, ResourceLookup.GetFlag(3900));
@@ -529,14 +529,14 @@ namespace App {
 			deleteButton.Sticky = ResourceLookup.GetFlag(3908) != 0;
 			deleteButton.ShowFrame = ResourceLookup.GetFlag(3912) != 0;
 			BackgroundLayout.Apply(deleteButton, (ImageLayout)ResourceLookup.GetFlag(3916));
-			FlagSetter.Apply(deleteButton, ResourceLookup.GetFlag(3920) != 0);
+			CausesValidationSetter.Apply(deleteButton, ResourceLookup.GetFlag(3920) != 0);
 			deleteButton.Flat = ResourceLookup.GetFlag(3924) != 0;
 			deleteButton.IsEnabled = ResourceLookup.GetFlag(3928) != 0;
 			deleteButton.ImageLayoutMode = (ImageLayout)ResourceLookup.GetFlag(3932);
 			deleteButton.Images = null;
 			StaticHolder47.Apply(deleteButton, new Point(ResourceLookup.GetFlag(3936), ResourceLookup.GetFlag(3940)));
 			SingletonHolder0922.Apply(deleteButton, new Padding(ResourceLookup.GetFlag(3944)));
-			CaptionSetter.Apply(deleteButton, StringTable.GetString(3477));
+			NameSetter.Apply(deleteButton, StringTable.GetString(3477));
 			deleteButton.IsPressed = ResourceLookup.GetFlag(3948) != 0;
 			SingletonHolder086.Apply(deleteButton, new Size(ResourceLookup.GetFlag(3952), ResourceLookup.GetFlag(3956)));
 			SingletonHolder0782.Apply(deleteButton, ResourceLookup.GetFlag(3960));
@@ -550,7 +550,7 @@ namespace App {
 			timeBTile.TitleColor = SingletonHolder1172.Invoke();
 			timeBTile.ValueColor = InstanceHolder136.Invoke(ResourceLookup.GetFlag(3980), ResourceLookup.GetFlag(3984), ResourceLookup.GetFlag(3988));
 			StaticHolder47.Apply(timeBTile, new Point(ResourceLookup.GetFlag(3992), ResourceLookup.GetFlag(3996)));
-			CaptionSetter.Apply(timeBTile, StringTable.GetString(3490));
+			NameSetter.Apply(timeBTile, StringTable.GetString(3490));
 			timeBTile.Step = ResourceLookup.GetNumber(4000);
 			timeBTile.Alignment = (ImageTile.ImageAlignment)ResourceLookup.GetFlag(4008);
 			timeBTile.Selectable = ResourceLookup.GetFlag(4012) != 0;
@@ -561,15 +561,15 @@ namespace App {
 			timeBTile.AllowEdit = ResourceLookup.GetFlag(4028) != 0;
 			timeBTile.Value = ResourceLookup.GetNumber(4032);
 			timeBTile.ValueText = StringTable.GetString(240);
-			InstanceHolder003.Apply(activeCheck, AnchorStylesFactory.Invoke());
-			ColorSetter.Apply(activeCheck, (Image)StaticHolder33.Apply(resources, StringTable.GetString(3523)));
+			InstanceHolder003.Apply(activeCheck, TransparentColor.Invoke());
+			BackgroundImageSetter.Apply(activeCheck, (Image)StaticHolder33.Apply(resources, StringTable.GetString(3523)));
 			BackgroundLayout.Apply(activeCheck, (ImageLayout)ResourceLookup.GetFlag(4040));
 			activeCheck.Checked = ResourceLookup.GetFlag(4044) != 0;
 			Holder119.Apply(activeCheck, FontFactory.Invoke(StringTable.GetString(504), ResourceLookup.GetSingle(4048), (FontStyle)ResourceLookup.GetFlag(4052), (GraphicsUnit)ResourceLookup.GetFlag(4056), (byte)ResourceLookup.GetFlag(4060)));
 			InstanceHolder1002.Apply(activeCheck, SingletonHolder1172.Invoke());
 			activeCheck.CheckImage = null;
 			StaticHolder47.Apply(activeCheck, new Point(ResourceLookup.GetFlag(4064), ResourceLookup.GetFlag(4068)));
-			CaptionSetter.Apply(activeCheck, StringTable.GetString(3596));
+			NameSetter.Apply(activeCheck, StringTable.GetString(3596));
 			SingletonHolder086.Apply(activeCheck, new Size(ResourceLookup.GetFlag(4072), ResourceLookup.GetFlag(4076)));
 			SingletonHolder0782.Apply(activeCheck, ResourceLookup.GetFlag(4080));
 			InstanceHolder0832.Apply(activeCheck, StringTable.GetString(562));
@@ -581,7 +581,7 @@ namespace App {
 			timeCTile.TitleColor = SingletonHolder1172.Invoke();
 			timeCTile.ValueColor = InstanceHolder136.Invoke(ResourceLookup.GetFlag(4096), ResourceLookup.GetFlag(4100), ResourceLookup.GetFlag(4104));
 			StaticHolder47.Apply(timeCTile, new Point(ResourceLookup.GetFlag(4108), ResourceLookup.GetFlag(4112)));
-			CaptionSetter.Apply(timeCTile, StringTable.GetString(3637));
+			NameSetter.Apply(timeCTile, StringTable.GetString(3637));
 			timeCTile.Step = ResourceLookup.GetNumber(4116);
 			timeCTile.Alignment = (ImageTile.ImageAlignment)ResourceLookup.GetFlag(4124);
 			timeCTile.Selectable = ResourceLookup.GetFlag(4128) != 0;
@@ -600,7 +600,7 @@ namespace App {
 			timeDTile.TitleColor = SingletonHolder1172.Invoke();
 			timeDTile.ValueColor = InstanceHolder136.Invoke(ResourceLookup.GetFlag(4168), ResourceLookup.GetFlag(4172), ResourceLookup.GetFlag(4176));
 			StaticHolder47.Apply(timeDTile, new Point(ResourceLookup.GetFlag(4180), ResourceLookup.GetFlag(4184)));
-			CaptionSetter.Apply(timeDTile, StringTable.GetString(3693));
+			NameSetter.Apply(timeDTile, StringTable.GetString(3693));
 			timeDTile.Step = ResourceLookup.GetNumber(4188);
 			timeDTile.Alignment = (ImageTile.ImageAlignment)ResourceLookup.GetFlag(4196);
 			timeDTile.Selectable = ResourceLookup.GetFlag(4200) != 0;
@@ -613,7 +613,7 @@ namespace App {
 			timeDTile.ValueText = StringTable.GetString(2560);
 			Holder1282.Invoke(this, new System.Drawing.SizeF(ResourceLookup.GetSingle(4228), ResourceLookup.GetSingle(4232)));
 			AutoScaleModeSetter.Invoke(this, (AutoScaleMode)ResourceLookup.GetFlag(4236));
-			InstanceHolder003.Apply(this, BindingCollection.Invoke());
+			InstanceHolder003.Apply(this, WhiteColor.Invoke());
 			InstanceHolder0412.Apply(InstanceHolder094.Invoke(this), timeDTile);
 			InstanceHolder0412.Apply(InstanceHolder094.Invoke(this), timeCTile);
 			InstanceHolder0412.Apply(InstanceHolder094.Invoke(this), activeCheck);
@@ -631,9 +631,9 @@ namespace App {
 			InstanceHolder0412.Apply(InstanceHolder094.Invoke(this), upperTile);
 			InstanceHolder0412.Apply(InstanceHolder094.Invoke(this), lowerTile);
 			InstanceHolder0412.Apply(InstanceHolder094.Invoke(this), markTile);
-			CaptionSetter.Invoke(this, StringTable.GetString(3716));
+			NameSetter.Invoke(this, StringTable.GetString(3716));
 			SingletonHolder086.Invoke(this, new Size(ResourceLookup.GetFlag(4240), ResourceLookup.GetFlag(4244)));
-			AutoScrollSetter.Invoke(this, ResourceLookup.GetFlag(4248) != 0);
+			LayoutResumer.Invoke(this, ResourceLookup.GetFlag(4248) != 0);
 		}
 	}
 }

@@ -424,17 +424,17 @@ namespace App
             this.guidePictureBox = Holder0512.Run();
             this.timeField = new FieldBox();
             this.reloadButton = new NavigationButton();
-            PanelControlsHost.Apply( this.statusPictureBox );
-            PanelControlsHost.Apply( this.guidePlayer );
-            PanelControlsHost.Apply( this.guidePictureBox );
+            InitBeginner.Apply( this.statusPictureBox );
+            InitBeginner.Apply( this.guidePlayer );
+            InitBeginner.Apply( this.guidePictureBox );
             InstanceHolder1202.Run( this );
             //
             // statusPictureBox
             //
-            InstanceHolder003.Apply( this.statusPictureBox, BindingCollection.Run() );
+            InstanceHolder003.Apply( this.statusPictureBox, WhiteColor.Run() );
             BackgroundLayout.Apply( this.statusPictureBox, ( System.Windows.Forms.ImageLayout )ResourceLookup.GetFlag( 24256 ) );
             StaticHolder47.Apply( this.statusPictureBox, new System.Drawing.Point( ResourceLookup.GetFlag( 24260 ), ResourceLookup.GetFlag( 24264 ) ) );
-            CaptionSetter.Apply( this.statusPictureBox, StringTable.GetString( 13429 ) );
+            NameSetter.Apply( this.statusPictureBox, StringTable.GetString( 13429 ) );
             SingletonHolder086.Apply( this.statusPictureBox, new System.Drawing.Size( ResourceLookup.GetFlag( 24268 ), ResourceLookup.GetFlag( 24272 ) ) );
             InstanceHolder034.Apply( this.statusPictureBox, ResourceLookup.GetFlag( 24276 ) );
             InstanceHolder1412.Apply( this.statusPictureBox, ResourceLookup.GetFlag( 24280 ) != 0 );
@@ -448,7 +448,7 @@ namespace App
                                                                  ( byte )ResourceLookup.GetFlag( 24296 ) ) );
             InstanceHolder1002.Apply( this.messageLabel, SingletonHolder1172.Run() );
             StaticHolder47.Apply( this.messageLabel, new System.Drawing.Point( ResourceLookup.GetFlag( 24300 ), ResourceLookup.GetFlag( 24304 ) ) );
-            CaptionSetter.Apply( this.messageLabel, StringTable.GetString( 13408 ) );
+            NameSetter.Apply( this.messageLabel, StringTable.GetString( 13408 ) );
             SingletonHolder086.Apply( this.messageLabel, new System.Drawing.Size( ResourceLookup.GetFlag( 24308 ), ResourceLookup.GetFlag( 24312 ) ) );
             SingletonHolder0782.Apply( this.messageLabel, ResourceLookup.GetFlag( 24316 ) );
             InstanceHolder015.Apply( this.messageLabel, ( System.Drawing.ContentAlignment )ResourceLookup.GetFlag( 24320 ) );
@@ -457,7 +457,7 @@ namespace App
             //
             InstanceHolder0652.Apply( this.guidePlayer, ResourceLookup.GetFlag( 24324 ) != 0 );
             StaticHolder47.Apply( this.guidePlayer, new System.Drawing.Point( ResourceLookup.GetFlag( 24328 ), ResourceLookup.GetFlag( 24332 ) ) );
-            CaptionSetter.Apply( this.guidePlayer, StringTable.GetString( 17342 ) );
+            NameSetter.Apply( this.guidePlayer, StringTable.GetString( 17342 ) );
             Holder131.Apply( this.guidePlayer, ( System.Windows.Forms.AxHost.State )StaticHolder33.Apply( resources, StringTable.GetString( 17365 ) ) );
             SingletonHolder086.Apply( this.guidePlayer, new System.Drawing.Size( ResourceLookup.GetFlag( 24336 ), ResourceLookup.GetFlag( 24340 ) ) );
             SingletonHolder0782.Apply( this.guidePlayer, ResourceLookup.GetFlag( 24344 ) );
@@ -474,7 +474,7 @@ namespace App
             this.secondaryGauge.TextColor = SingletonHolder1172.Run();
             this.secondaryGauge.MarkerColor = SingletonHolder122.Run();
             StaticHolder47.Apply( this.secondaryGauge, new System.Drawing.Point( ResourceLookup.GetFlag( 24364 ), ResourceLookup.GetFlag( 24368 ) ) );
-            CaptionSetter.Apply( this.secondaryGauge, StringTable.GetString( 6068 ) );
+            NameSetter.Apply( this.secondaryGauge, StringTable.GetString( 6068 ) );
             this.secondaryGauge.BaseValue = ResourceLookup.GetDouble( 24372 );
             this.secondaryGauge.NeedleColor = SingletonHolder122.Run();
             this.secondaryGauge.DisplayMode = ( ImageSource.GaugeMode )ResourceLookup.GetFlag( 24380 );
@@ -506,7 +506,7 @@ namespace App
             this.okButton.ButtonImageLayout = ( System.Windows.Forms.ImageLayout )ResourceLookup.GetFlag( 24464 );
             this.okButton.ButtonImages = null;
             StaticHolder47.Apply( this.okButton, new System.Drawing.Point( ResourceLookup.GetFlag( 24468 ), ResourceLookup.GetFlag( 24472 ) ) );
-            CaptionSetter.Apply( this.okButton, StringTable.GetString( 17729 ) );
+            NameSetter.Apply( this.okButton, StringTable.GetString( 17729 ) );
             this.okButton.IsSelected = ResourceLookup.GetFlag( 24476 ) != 0;
             SingletonHolder086.Apply( this.okButton, new System.Drawing.Size( ResourceLookup.GetFlag( 24480 ), ResourceLookup.GetFlag( 24484 ) ) );
             SingletonHolder0782.Apply( this.okButton, ResourceLookup.GetFlag( 24488 ) );
@@ -519,7 +519,7 @@ namespace App
             this.ngButton.ButtonImageLayout = ( System.Windows.Forms.ImageLayout )ResourceLookup.GetFlag( 24500 );
             this.ngButton.ButtonImages = null;
             StaticHolder47.Apply( this.ngButton, new System.Drawing.Point( ResourceLookup.GetFlag( 24504 ), ResourceLookup.GetFlag( 24508 ) ) );
-            CaptionSetter.Apply( this.ngButton, StringTable.GetString( 17738 ) );
+            NameSetter.Apply( this.ngButton, StringTable.GetString( 17738 ) );
             this.ngButton.IsSelected = ResourceLookup.GetFlag( 24512 ) != 0;
             SingletonHolder086.Apply( this.ngButton, new System.Drawing.Size( ResourceLookup.GetFlag( 24516 ), ResourceLookup.GetFlag( 24520 ) ) );
             SingletonHolder0782.Apply( this.ngButton, ResourceLookup.GetFlag( 24524 ) );
@@ -530,7 +530,7 @@ namespace App
             Holder108.Apply( this.guidePictureBox, ( System.Windows.Forms.AnchorStyles )ResourceLookup.GetFlag( 24528 ) );
             BackgroundLayout.Apply( this.guidePictureBox, ( System.Windows.Forms.ImageLayout )ResourceLookup.GetFlag( 24532 ) );
             StaticHolder47.Apply( this.guidePictureBox, new System.Drawing.Point( ResourceLookup.GetFlag( 24536 ), ResourceLookup.GetFlag( 24540 ) ) );
-            CaptionSetter.Apply( this.guidePictureBox, StringTable.GetString( 16002 ) );
+            NameSetter.Apply( this.guidePictureBox, StringTable.GetString( 16002 ) );
             SingletonHolder086.Apply( this.guidePictureBox, new System.Drawing.Size( ResourceLookup.GetFlag( 24544 ), ResourceLookup.GetFlag( 24548 ) ) );
             InstanceHolder034.Apply( this.guidePictureBox, ResourceLookup.GetFlag( 24552 ) );
             InstanceHolder1412.Apply( this.guidePictureBox, ResourceLookup.GetFlag( 24556 ) != 0 );
@@ -543,7 +543,7 @@ namespace App
             this.timeField.DecimalPlaces = ResourceLookup.GetFlag( 24568 );
             this.timeField.FrameColor = InstanceHolder038.Run();
             StaticHolder47.Apply( this.timeField, new System.Drawing.Point( ResourceLookup.GetFlag( 24572 ), ResourceLookup.GetFlag( 24576 ) ) );
-            CaptionSetter.Apply( this.timeField, StringTable.GetString( 13623 ) );
+            NameSetter.Apply( this.timeField, StringTable.GetString( 13623 ) );
             this.timeField.BaseValue = ResourceLookup.GetDouble( 24580 );
             this.timeField.DisplayMode = ( FieldBox.ButtonDisplayMode )ResourceLookup.GetFlag( 24588 );
             this.timeField.ShowBorder = ResourceLookup.GetFlag( 24592 ) != 0;
@@ -568,7 +568,7 @@ namespace App
             this.reloadButton.ButtonImageLayout = ( System.Windows.Forms.ImageLayout )ResourceLookup.GetFlag( 24648 );
             this.reloadButton.ButtonImages = null;
             StaticHolder47.Apply( this.reloadButton, new System.Drawing.Point( ResourceLookup.GetFlag( 24652 ), ResourceLookup.GetFlag( 24656 ) ) );
-            CaptionSetter.Apply( this.reloadButton, StringTable.GetString( 17406 ) );
+            NameSetter.Apply( this.reloadButton, StringTable.GetString( 17406 ) );
             this.reloadButton.IsSelected = ResourceLookup.GetFlag( 24660 ) != 0;
             SingletonHolder086.Apply( this.reloadButton, new System.Drawing.Size( ResourceLookup.GetFlag( 24664 ), ResourceLookup.GetFlag( 24668 ) ) );
             SingletonHolder0782.Apply( this.reloadButton, ResourceLookup.GetFlag( 24672 ) );
@@ -577,8 +577,8 @@ namespace App
             // PlayerControl
             //
             AutoScaleModeSetter.Run( this, ( System.Windows.Forms.AutoScaleMode )ResourceLookup.GetFlag( 24676 ) );
-            InstanceHolder003.Apply( this, AnchorStylesFactory.Run() );
-            ColorSetter.Apply( this, SingletonHolder058.Run() );
+            InstanceHolder003.Apply( this, TransparentColor.Run() );
+            BackgroundImageSetter.Apply( this, SingletonHolder058.Run() );
             BackgroundLayout.Apply( this, ( System.Windows.Forms.ImageLayout )ResourceLookup.GetFlag( 24680 ) );
             InstanceHolder0412.Apply( InstanceHolder094.Run( this ), this.timeField );
             InstanceHolder0412.Apply( InstanceHolder094.Run( this ), this.guidePictureBox );
@@ -590,12 +590,12 @@ namespace App
             InstanceHolder0412.Apply( InstanceHolder094.Run( this ), this.reloadButton );
             InstanceHolder0412.Apply( InstanceHolder094.Run( this ), this.ngButton );
             InstanceHolder073.Apply( this, ResourceLookup.GetFlag( 24684 ) != 0 );
-            CaptionSetter.Run( this, StringTable.GetString( 17776 ) );
+            NameSetter.Run( this, StringTable.GetString( 17776 ) );
             SingletonHolder086.Run( this, new System.Drawing.Size( ResourceLookup.GetFlag( 24688 ), ResourceLookup.GetFlag( 24692 ) ) );
             SingletonHolder1202.Apply( this.statusPictureBox );
             SingletonHolder1202.Apply( this.guidePlayer );
             SingletonHolder1202.Apply( this.guidePictureBox );
-            AutoScrollSetter.Run( this, ResourceLookup.GetFlag( 24696 ) != 0 );
+            LayoutResumer.Run( this, ResourceLookup.GetFlag( 24696 ) != 0 );
         }
         #endregion WINFORM (COMPONENTS AND BASE CLASSES)
     }

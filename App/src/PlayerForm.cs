@@ -98,39 +98,39 @@ private void InitializeComponent()  // Suggested by IDE
     player = SingletonHolder130.Run();
     pictureBox = Holder0512.Run();
 
-    PanelControlsHost.Invoke(player);
-    PanelControlsHost.Invoke(pictureBox);
+    InitBeginner.Invoke(player);
+    InitBeginner.Invoke(pictureBox);
     InstanceHolder1202.Run(this);
 
     InstanceHolder0652.Invoke(player, ResourceLookup.GetFlag(51656) != 0);
     StaticHolder47.Invoke(player, new System.Drawing.Point(ResourceLookup.GetFlag(51660), ResourceLookup.GetFlag(51664)));
-    CaptionSetter.Invoke(player, StringTable.GetString(17342));
+    NameSetter.Invoke(player, StringTable.GetString(17342));
     Holder131.Invoke(player, (System.Windows.Forms.AxHost.State)StaticHolder33.Invoke(resources, StringTable.GetString(17365)));
     SingletonHolder086.Invoke(player, new System.Drawing.Size(ResourceLookup.GetFlag(51668), ResourceLookup.GetFlag(51672)));
     SingletonHolder0782.Invoke(player, ResourceLookup.GetFlag(51676));
 
-    InstanceHolder003.Invoke(pictureBox, AnchorStylesFactory.Run());
+    InstanceHolder003.Invoke(pictureBox, TransparentColor.Run());
     BackgroundLayout.Invoke(pictureBox, (System.Windows.Forms.ImageLayout)ResourceLookup.GetFlag(51680));
     StaticHolder47.Invoke(pictureBox, new System.Drawing.Point(ResourceLookup.GetFlag(51684), ResourceLookup.GetFlag(51688)));
-    CaptionSetter.Invoke(pictureBox, StringTable.GetString(20448));
+    NameSetter.Invoke(pictureBox, StringTable.GetString(20448));
     SingletonHolder086.Invoke(pictureBox, new System.Drawing.Size(ResourceLookup.GetFlag(51692), ResourceLookup.GetFlag(51696)));
     SingletonHolder126.Invoke(pictureBox, (System.Windows.Forms.PictureBoxSizeMode)ResourceLookup.GetFlag(51700));
     InstanceHolder034.Invoke(pictureBox, ResourceLookup.GetFlag(51704));
     InstanceHolder1412.Invoke(pictureBox, ResourceLookup.GetFlag(51708) != 0);
 
     AutoScaleModeSetter.Run(this, (System.Windows.Forms.AutoScaleMode)ResourceLookup.GetFlag(51712));
-    InstanceHolder003.Invoke(this, AnchorStylesFactory.Run());
+    InstanceHolder003.Invoke(this, TransparentColor.Run());
 
     InstanceHolder0412.Invoke(InstanceHolder094.Run(this), player);
     InstanceHolder0412.Invoke(InstanceHolder094.Run(this), pictureBox);
-    CaptionSetter.Run(this, StringTable.GetString(7634));
+    NameSetter.Run(this, StringTable.GetString(7634));
     SingletonHolder086.Run(this, new System.Drawing.Size(ResourceLookup.GetFlag(51716), ResourceLookup.GetFlag(51720)));
     ChildIndexSetter.Invoke(InstanceHolder094.Run(this), pictureBox, ResourceLookup.GetFlag(51724));
     ChildIndexSetter.Invoke(InstanceHolder094.Run(this), player, ResourceLookup.GetFlag(51728));
 
     SingletonHolder1202.Invoke(player);
     SingletonHolder1202.Invoke(pictureBox);
-    AutoScrollSetter.Run(this, ResourceLookup.GetFlag(51732) != 0);
+    LayoutResumer.Run(this, ResourceLookup.GetFlag(51732) != 0);
 }
 #endregion
 }

@@ -452,14 +452,14 @@ private void InitializeComponent()
     modeCheck = new CheckPanel();
     errorPicture = Holder0512.Invoke();
     errorLabel = Holder0712.Invoke();
-    PanelControlsHost.Apply(errorPicture);
+    InitBeginner.Apply(errorPicture);
     InstanceHolder1202.Invoke(this);
     // stepList
-    FlagSetter.Apply(stepList, ResourceLookup.GetFlag(16180) != 0);
+    CausesValidationSetter.Apply(stepList, ResourceLookup.GetFlag(16180) != 0);
     stepList.FullRowSelect = ResourceLookup.GetFlag(16184) != 0;
-    MetricSetter.Apply(stepList, ResourceLookup.GetFlag(16188));
+    ViewSetter.Apply(stepList, ResourceLookup.GetFlag(16188));
     StaticHolder47.Apply(stepList, new global::System.Drawing.Point(ResourceLookup.GetFlag(16192), ResourceLookup.GetFlag(16196)));
-    CaptionSetter.Apply(stepList, StringTable.GetString(14625));
+    NameSetter.Apply(stepList, StringTable.GetString(14625));
     stepList.GridVisible = ResourceLookup.GetFlag(16200) != 0;
     stepList.SelectedIndex = ResourceLookup.GetFlag(16204);
     Holder0562.Apply(stepList, null);
@@ -477,7 +477,7 @@ private void InitializeComponent()
     sourcePlot.LabelColor = SingletonHolder1172.Invoke();
     sourcePlot.PlotColor = SingletonHolder122.Invoke();
     StaticHolder47.Apply(sourcePlot, new global::System.Drawing.Point(ResourceLookup.GetFlag(16236), ResourceLookup.GetFlag(16240)));
-    CaptionSetter.Apply(sourcePlot, StringTable.GetString(14658));
+    NameSetter.Apply(sourcePlot, StringTable.GetString(14658));
     sourcePlot.MinimumSpan = ResourceLookup.GetDouble(16244);
     sourcePlot.LineColor = SingletonHolder122.Invoke();
     sourcePlot.Orientation = ((global::App.ImageSource.GaugeOrientation)(ResourceLookup.GetFlag(16252)));
@@ -511,7 +511,7 @@ private void InitializeComponent()
     surfacePlot.Tolerance = ResourceLookup.GetDouble(16336);
     surfacePlot.ValueFormat = StringTable.GetString(14053);
     surfacePlot.ShowFrame = ResourceLookup.GetFlag(16344) != 0;
-    InstanceHolder003.Apply(surfacePlot, AnchorStylesFactory.Invoke());
+    InstanceHolder003.Apply(surfacePlot, TransparentColor.Invoke());
     surfacePlot.DecimalPlaces = ResourceLookup.GetFlag(16348);
     surfacePlot.AxisColor = InstanceHolder038.Invoke();
     surfacePlot.ShowGrid = ResourceLookup.GetFlag(16352) != 0;
@@ -521,7 +521,7 @@ private void InitializeComponent()
     surfacePlot.PlotColor = SingletonHolder122.Invoke();
     StaticHolder47.Apply(surfacePlot, new global::System.Drawing.Point(ResourceLookup.GetFlag(16364), ResourceLookup.GetFlag(16368)));
     SingletonHolder0922.Apply(surfacePlot, new global::System.Windows.Forms.Padding(ResourceLookup.GetFlag(16372)));
-    CaptionSetter.Apply(surfacePlot, StringTable.GetString(14891));
+    NameSetter.Apply(surfacePlot, StringTable.GetString(14891));
     surfacePlot.SampleCount = ((uint)(ResourceLookup.GetFlag(16376)));
     surfacePlot.MinimumSpan = ResourceLookup.GetDouble(16380);
     surfacePlot.LineColor = SingletonHolder122.Invoke();
@@ -540,17 +540,17 @@ private void InitializeComponent()
     surfacePlot.Scale = ResourceLookup.GetDouble(16428);
     surfacePlot.Caption = StringTable.GetString(14127);
     // modeCheck
-    InstanceHolder003.Apply(modeCheck, BindingCollection.Invoke());
+    InstanceHolder003.Apply(modeCheck, WhiteColor.Invoke());
     modeCheck.Selected = ResourceLookup.GetFlag(16436) != 0;
     modeCheck.Checked = ResourceLookup.GetFlag(16440) != 0;
     StaticHolder47.Apply(modeCheck, new global::System.Drawing.Point(ResourceLookup.GetFlag(16444), ResourceLookup.GetFlag(16448)));
-    CaptionSetter.Apply(modeCheck, StringTable.GetString(14922));
+    NameSetter.Apply(modeCheck, StringTable.GetString(14922));
     SingletonHolder086.Apply(modeCheck, new global::System.Drawing.Size(ResourceLookup.GetFlag(16452), ResourceLookup.GetFlag(16456)));
     SingletonHolder0782.Apply(modeCheck, ResourceLookup.GetFlag(16460));
     // errorPicture
     BackgroundLayout.Apply(errorPicture, ((global::System.Windows.Forms.ImageLayout)(ResourceLookup.GetFlag(16464))));
     StaticHolder47.Apply(errorPicture, new global::System.Drawing.Point(ResourceLookup.GetFlag(16468), ResourceLookup.GetFlag(16472)));
-    CaptionSetter.Apply(errorPicture, StringTable.GetString(13429));
+    NameSetter.Apply(errorPicture, StringTable.GetString(13429));
     SingletonHolder086.Apply(errorPicture, new global::System.Drawing.Size(ResourceLookup.GetFlag(16476), ResourceLookup.GetFlag(16480)));
     InstanceHolder034.Apply(errorPicture, ResourceLookup.GetFlag(16484));
     InstanceHolder1412.Apply(errorPicture, ResourceLookup.GetFlag(16488) != 0);
@@ -558,14 +558,14 @@ private void InitializeComponent()
     Holder119.Apply(errorLabel, FontFactory.Invoke(StringTable.GetString(2197), ResourceLookup.GetSingle(16492), ((global::System.Drawing.FontStyle)(ResourceLookup.GetFlag(16496))), ((global::System.Drawing.GraphicsUnit)(ResourceLookup.GetFlag(16500))), ((byte)(ResourceLookup.GetFlag(16504)))));
     InstanceHolder1002.Apply(errorLabel, SingletonHolder1172.Invoke());
     StaticHolder47.Apply(errorLabel, new global::System.Drawing.Point(ResourceLookup.GetFlag(16508), ResourceLookup.GetFlag(16512)));
-    CaptionSetter.Apply(errorLabel, StringTable.GetString(13408));
+    NameSetter.Apply(errorLabel, StringTable.GetString(13408));
     SingletonHolder086.Apply(errorLabel, new global::System.Drawing.Size(ResourceLookup.GetFlag(16516), ResourceLookup.GetFlag(16520)));
     SingletonHolder0782.Apply(errorLabel, ResourceLookup.GetFlag(16524));
     InstanceHolder015.Apply(errorLabel, ((global::System.Drawing.ContentAlignment)(ResourceLookup.GetFlag(16528))));
     // PlotForm
     AutoScaleModeSetter.Invoke(this, ((global::System.Windows.Forms.AutoScaleMode)(ResourceLookup.GetFlag(16532))));
-    InstanceHolder003.Apply(this, AnchorStylesFactory.Invoke());
-    ColorSetter.Apply(this, SingletonHolder058.Invoke());
+    InstanceHolder003.Apply(this, TransparentColor.Invoke());
+    BackgroundImageSetter.Apply(this, SingletonHolder058.Invoke());
     BackgroundLayout.Apply(this, ((global::System.Windows.Forms.ImageLayout)(ResourceLookup.GetFlag(16536))));
     InstanceHolder0412.Apply(InstanceHolder094.Invoke(this), errorLabel);
     InstanceHolder0412.Apply(InstanceHolder094.Invoke(this), errorPicture);
@@ -574,10 +574,10 @@ private void InitializeComponent()
     InstanceHolder0412.Apply(InstanceHolder094.Invoke(this), sourcePlot);
     InstanceHolder0412.Apply(InstanceHolder094.Invoke(this), surfacePlot);
     InstanceHolder073.Apply(this, ResourceLookup.GetFlag(16540) != 0);
-    CaptionSetter.Invoke(this, StringTable.GetString(14949));
+    NameSetter.Invoke(this, StringTable.GetString(14949));
     SingletonHolder086.Invoke(this, new global::System.Drawing.Size(ResourceLookup.GetFlag(16544), ResourceLookup.GetFlag(16548)));
     SingletonHolder1202.Apply(errorPicture);
-    AutoScrollSetter.Invoke(this, ResourceLookup.GetFlag(16552) != 0);
+    LayoutResumer.Invoke(this, ResourceLookup.GetFlag(16552) != 0);
 }
 }
 }

@@ -26,7 +26,6 @@ namespace App
     internal static class ActivityCheck { internal static bool Invoke(CalibrationController c) => c.AbortCal; }
     internal static class AddImages { internal static Image[] Frames => new Image[0]; }
     internal static class AnchorFactory { internal static Accumulator GetDefault() => default; }
-    internal static class AnchorStylesFactory { internal static Color Invoke() => Color.Transparent; internal static Color Run() => Invoke(); internal static Color Get() => Invoke(); }
     internal static class ArgbColor { internal static Color FromValue(uint argb) => Color.FromArgb((int)argb); }
     internal static class ArgumentList { internal static string Invoke(params string[] parts) => string.Concat(parts); internal static string Call(params string[] parts) => Invoke(parts); internal static string Format(params string[] parts) => Invoke(parts); }
     internal static class AutoScaleModeSetter
@@ -35,22 +34,23 @@ namespace App
         internal static void Call(ContainerControl c, AutoScaleMode mode) => Invoke(c, mode);
         internal static void Run(ContainerControl c, AutoScaleMode mode) => Invoke(c, mode);
     }
-    internal static class AutoScrollSetter
+    internal static class AutoSizeSetter
     {
-        internal static void Invoke(Control c, bool performLayout) => c.ResumeLayout(performLayout);
-        internal static void Apply(Control c, bool performLayout) => Invoke(c, performLayout);
-        internal static void Call(Control c, bool performLayout) => Invoke(c, performLayout);
-        internal static void Run(Control c, bool performLayout) => Invoke(c, performLayout);
+        internal static void Invoke(Control c, bool autoSize) => c.AutoSize = autoSize;
+        internal static void Apply(Control c, bool autoSize) => Invoke(c, autoSize);
     }
+    internal static class BackgroundImageSetter { internal static void Invoke(Control c, Image image) => c.BackgroundImage = image; internal static void Apply(Control c, Image image) => Invoke(c, image); internal static void Invoke(Control c, Color color) => c.BackColor = color; }
     internal static class BackgroundLayout
     {
         internal static void Invoke(Control c, ImageLayout layout) => c.BackgroundImageLayout = layout;
         internal static void Apply(Control c, ImageLayout layout) => Invoke(c, layout);
     }
     internal static class BackKey { internal static Image[] Value => new Image[0]; }
-    internal static class BindingCollection { internal static Color Invoke() => Color.White; internal static Color Call() => Invoke(); internal static Color Run() => Invoke(); internal static Color Get() => Invoke(); internal static Color GetColor() => Invoke(); }
     internal sealed class BindingFieldStyle { internal static readonly BindingFieldStyle Instance = new BindingFieldStyle(); }
+    internal static class BitmapFactory { internal static Bitmap Create(Image image) => new Bitmap(image); }
     internal static class BoolEquality { internal static bool Call(bool b) => b.Equals(true); }
+    internal static class BorderColorSetter { internal static void Invoke(FlatButtonAppearance a, Color color) => a.BorderColor = color; }
+    internal static class BorderSizeSetter { internal static void Invoke(FlatButtonAppearance a, int size) => a.BorderSize = size; }
     internal static class BorderStyleSetter
     {
         internal static void Invoke(TextBoxBase box, BorderStyle style) => box.BorderStyle = style;
@@ -59,8 +59,6 @@ namespace App
     internal static class Bounds { internal static ItemCache<CacheKey> GetInstance() => ControlHost.GetInstance().CurrentLimits; internal static ItemCache<CacheKey> GetValue() => GetInstance(); }
     internal static class BrushSet { internal static Image Image { get; } = new Bitmap(1, 1); }
     internal static class ButtonImages { internal static Image[] Images => new Image[0]; }
-    internal static class ButtonLayout { internal static void Invoke(FlatButtonAppearance a, Color color) => a.BorderColor = color; }
-    internal static class ButtonSizeSetter { internal static void Invoke(FlatButtonAppearance a, int size) => a.BorderSize = size; }
     internal static class CacheService
     {
         internal static void Refresh()
@@ -70,20 +68,11 @@ namespace App
         }
         internal static void Clear() => Refresh();
     }
-    internal static class CallProxy { internal static void Invoke(System.Windows.Forms.Timer timer) => timer.Start(); }
-    internal static class CaptionSetter
+    internal static class CausesValidationSetter
     {
-        internal static void Invoke(Control c, string name) => c.Name = name;
-        internal static void Apply(Control c, string name) => Invoke(c, name);
-        internal static void Call(Control c, string name) => Invoke(c, name);
-        internal static void Run(Control c, string name) => Invoke(c, name);
+        internal static void Apply(Control c, bool causesValidation) => c.CausesValidation = causesValidation;
     }
     internal sealed class ChangeFieldStyle { internal static readonly ChangeFieldStyle Instance = new ChangeFieldStyle(); }
-    internal static class CheckedSetter
-    {
-        internal static void Invoke(Control c, bool autoSize) => c.AutoSize = autoSize;
-        internal static void Apply(Control c, bool autoSize) => Invoke(c, autoSize);
-    }
     internal static class ChildIndexSetter { internal static void Invoke(Control.ControlCollection controls, Control c, int index) => controls.SetChildIndex(c, index); }
     internal static class ChoiceAccessor { internal static ControlBindingsCollection Get(Control c) => c.DataBindings; }
     internal static class ChoiceChangedInvoker { internal static void Apply(QuestionForm.ChoiceGroup.ChoiceChangedHandler handler, object sender, QuestionForm.ChoiceGroup.ChoiceChangedEventArgs e) => handler(sender, e); }
@@ -92,7 +81,6 @@ namespace App
     internal static class CloseHolder { internal static void Call(RegistryKey key) => key.Close(); }
     internal static class CodeCharGetter { internal static char Invoke(RequestBase r) => r.ISACode; }
     internal static class CodeDescriptor { internal static object Instance { get; } = new object(); }
-    internal static class ColorSetter { internal static void Invoke(Control c, Image image) => c.BackgroundImage = image; internal static void Apply(Control c, Image image) => Invoke(c, image); internal static void Invoke(Control c, Color color) => c.BackColor = color; }
     internal static class CommandKeys
     {
         internal static Image[] Images { get; } = new Image[0];
@@ -104,13 +92,11 @@ namespace App
         internal static void Apply(IContainer components) => Invoke(components);
         internal static void Dispose(IContainer components) => Invoke(components);
     }
-    internal static class ConfigReader { internal static ItemCache<ChangeNotice> GetInstance() => ControlHost.GetInstance().PressureRange; internal static ItemCache<ChangeNotice> Resolve() => GetInstance(); internal static ItemCache<ChangeNotice> Invoke() => GetInstance(); }
     internal static class ContainerFactory
     {
         internal static Container Invoke() => new Container();
     }
     internal static class ContentMode { internal static object Instance { get; } = new object(); internal static object Default => Instance; }
-    internal static class ControlFactory { internal static Bitmap Create(Image image) => new Bitmap(image); }
     internal static class ControlKeyCheck { internal static bool Invoke(KeyEventArgs e) => e.Control; }
     internal static class Converter { internal static string Invoke(ref float value) => value.ToString(); internal static string ToText(ref float value) => Invoke(ref value); internal static string Convert(ref float value) => Invoke(ref value); }
     internal static class CountReader { internal static int Invoke(ICollection<int> keys) => keys.Count; }
@@ -142,10 +128,7 @@ namespace App
     internal static class ExportKeys { internal static Image[] Images { get; } = new Image[0]; }
     internal static class FileRemover { internal static void Invoke(string path) => File.Delete(path); }
     internal static class FillSet { internal static Image Image { get; } = new Bitmap(1, 1); }
-    internal static class FlagSetter
-    {
-        internal static void Apply(Control c, bool causesValidation) => c.CausesValidation = causesValidation;
-    }
+    internal static class Focuser { internal static bool Invoke(Control c) => c.Focus(); internal static bool Apply(Control c) => Invoke(c); }
     internal static class FontFactory
     {
         internal static Font Invoke(string family, float size, FontStyle style, GraphicsUnit unit, byte charSet) => new Font(family, size, style, unit, charSet);
@@ -156,6 +139,7 @@ namespace App
     internal static class FooterImages { internal static Image Footer => new Bitmap(1, 1); }
     internal static class Formatter { internal static string Invoke(string a, string b) => string.Concat(a, b); internal static string Call(string a, string b) => Invoke(a, b); internal static string Format(string a, string b) => Invoke(a, b); internal static string Resolve(string a, string b) => Invoke(a, b); }
     internal static class Formatter2 { internal static string Format(ref int value, string format) => value.ToString(format); internal static string ToText(ref int value, string format) => Format(ref value, format); }
+    internal static class FormattingEnabledSetter { internal static void Apply(ListControl c, bool value) => c.FormattingEnabled = value; }
     internal static class ForwardKeys { internal static Image[] Key => new Image[0]; }
     internal static class GaugeDescriptor { internal static object Instance { get; } = new object(); }
     internal static class GaugeImageSet { internal static Image[] Images { get; } = new Image[0]; }
@@ -172,6 +156,7 @@ namespace App
         internal static Image RightImage { get; } = new Bitmap(1, 1);
         internal static Image Title { get; } = new Bitmap(1, 1);
     }
+    internal static class HideSelectionSetter { internal static void Apply(ListView list, bool hide) => list.HideSelection = hide; }
     internal static class HintKeys { internal static Image[] Key { get; } = new Image[0]; }
     internal static class Holder0019 { internal static Anchor Invoke() => FlowSettings.DrainThreshold; }
     internal static class Holder0024 { internal static void Invoke(Label2 value) => FlowSettings.MaximumDrainTime = value; }
@@ -378,10 +363,13 @@ namespace App
     internal static class Holder141 { internal static void Invoke(TestStep step, Context context) => step.Context = context; internal static void Call(TestStep step, Context context) => Invoke(step, context); internal static void Apply(TestStep step, Context context) => Invoke(step, context); internal static void Attach(TestStep step, Context context) => Invoke(step, context); internal static void Get(TestStep step, Context context) => Invoke(step, context); }
     internal static class Holder142 { internal static void Run(IMessageFilter filter) => Application.RemoveMessageFilter(filter); }
     internal static class Holder146 { internal static void Invoke(PageStateProvider.StateCallback d) => d.Invoke(); }
-    internal static class HostInfo { internal static string Invoke() => Environment.NewLine; }
     internal static class IconSet { internal static Image Image { get; } = new Bitmap(1, 1); }
     internal static class ImageHolder0680 { internal static object Invoke() => new Bitmap(1, 1); }
-    internal static class ImageQuery { internal static bool Invoke(Control c) => c.Focus(); }
+    internal static class InitBeginner
+    {
+        internal static void Invoke(ISupportInitialize c) => c.BeginInit();
+        internal static void Apply(ISupportInitialize c) => Invoke(c);
+    }
     internal static class InjectorListGetter { internal static List<string> Invoke(RequestBase r) => r.injRefList; }
     internal static class InstanceHolder0012 { internal static void Call(RegistryKey key, string name, string value) => key.SetValue(name, value); }
     internal static class InstanceHolder002 { internal static void Invoke(IDisposable d) => d.Dispose(); }
@@ -624,25 +612,22 @@ namespace App
     internal static class ItemsClearer { internal static void Apply(ComboBox.ObjectCollection items) => items.Clear(); }
     internal static class ItemWriter { internal static void Apply<T>(IList<T> list, int index, T item) => list[index] = item; }
     internal static class KeyCodeReader { internal static Keys Invoke(KeyEventArgs e) => e.KeyCode; }
-    internal static class KeyDispatcher { internal static void Invoke(KeyEventArgs e, bool suppress) => e.SuppressKeyPress = suppress; }
     internal sealed class KeyFieldStyle { internal static readonly KeyFieldStyle Instance = new KeyFieldStyle(); }
-    internal static class LabelFactory
-    {
-        internal static Panel Invoke() => new Panel();
-        internal static Panel Call() => Invoke();
-    }
     internal static class LabelKeys { internal static Image[] Key { get; } = new Image[0]; }
     internal static class LargestKey { internal static int Invoke(IEnumerable<int> keys) => keys.Max(); }
+    internal static class LayoutResumer
+    {
+        internal static void Invoke(Control c, bool performLayout) => c.ResumeLayout(performLayout);
+        internal static void Apply(Control c, bool performLayout) => Invoke(c, performLayout);
+        internal static void Call(Control c, bool performLayout) => Invoke(c, performLayout);
+        internal static void Run(Control c, bool performLayout) => Invoke(c, performLayout);
+    }
     internal static class LicenseKeyHolder { internal static double GetValue() => CalibrationStore.Slope; }
     internal static class LimitHolder { internal static ItemCache<ChangeNotice> GetInstance() => ControlHost.GetInstance().PressureLimits; internal static ItemCache<CacheKey> Call() => ControlHost.GetInstance().CurrentLimits; }
     internal static class LineSet { internal static Image Image { get; } = new Bitmap(1, 1); }
     internal static class LinkValues { internal static CacheKey Get(IEnumerable<CacheKey> d, int e) => d.ElementAt(e); }
     internal static class ListAccess { internal static T Get<T>(List<T> list, int index) => list[index]; internal static T Call<T>(List<T> list, int index) => Get(list, index); internal static T Find<T>(List<T> list, int index) => Get(list, index); internal static T GetAt<T>(List<T> list, int index) => Get(list, index); }
-    internal static class ListFlagSetter { internal static void Apply(ListControl c, bool value) => c.FormattingEnabled = value; }
     internal static class ListIndexer { internal static T Call<T>(IList<T> list, int index) => list[index]; }
-    internal static class ListOptionSetter { internal static void Apply(ListView list, bool hide) => list.HideSelection = hide; }
-    internal static class ListStateStore { internal static bool Apply(Control c) => c.Focus(); }
-    internal static class ListValueSetter { internal static void Apply(ListView list, int view) => list.View = (View)view; }
     internal static class LockFactory { internal static object Invoke() => new object(); internal static object Create() => Invoke(); internal static object Run() => Invoke(); }
     internal static class Logger2 { internal static bool Enabled => ControlHost.GetInstance().IsConnected; internal static bool IsAvailable => Enabled; }
     internal static class LogPathSetter { internal static void Invoke(RequestBase r, string value) => r.logPath = value; }
@@ -652,25 +637,31 @@ namespace App
     internal static class MatchCountHolder { internal static int Invoke(MatchCollection matches) => matches.Count; }
     internal static class MathHelper { internal static double Abs(double value) => Math.Abs(value); internal static double Invoke(double value) => Abs(value); }
     internal static class MeasurementLimits { internal static ItemCache<ChangeNotice> Range => LimitHolder.GetInstance(); }
-    internal static class MeasurementSettings { internal static ItemCache<ChangeNotice> Current => ConfigReader.Resolve(); }
+    internal static class MeasurementSettings { internal static ItemCache<ChangeNotice> Current => PressureRangeReader.Resolve(); }
     internal static class MenuKeys { internal static Image[] Key { get; } = new Image[0]; }
     internal static class MessageCode { internal static int Run(ref Message m) => m.Msg; }
-    internal static class MetricSetter { internal static void Apply(ListView list, int view) => list.View = (View)view; }
     internal static class MoveDownImages { internal static Image[] Frames => new Image[0]; }
     internal static class MoveUpImages { internal static Image[] Frames => new Image[0]; }
+    internal static class NameSetter
+    {
+        internal static void Invoke(Control c, string name) => c.Name = name;
+        internal static void Apply(Control c, string name) => Invoke(c, name);
+        internal static void Call(Control c, string name) => Invoke(c, name);
+        internal static void Run(Control c, string name) => Invoke(c, name);
+    }
     internal static class NavigationImages { internal static Image Next => new Bitmap(1, 1); }
+    internal static class NewLineText { internal static string Invoke() => Environment.NewLine; }
     internal static class NextKey { internal static Image[] Value => new Image[0]; }
     internal static class NgButtonImageSet { internal static Image[] Images { get; } = new Image[0]; }
     internal static class NumberParser { internal static int Parse(string s) => int.Parse(s); }
     internal static class OffsetSetter { internal static void Invoke(ExportRequestBase r, double value) => r.machineDeliveryOffset = value; }
     internal static class OkButtonImageSet { internal static Image[] Images { get; } = new Image[0]; }
-    internal static class OptionSetter { internal static void Apply(TextBoxBase box, bool readOnly) => box.ReadOnly = readOnly; }
     internal static class PageDownKeys { internal static Image[] Key => new Image[0]; }
     internal static class PageUpKeys { internal static Image[] Key => new Image[0]; }
-    internal static class PanelControlsHost
+    internal static class PanelFactory
     {
-        internal static void Invoke(ISupportInitialize c) => c.BeginInit();
-        internal static void Apply(ISupportInitialize c) => Invoke(c);
+        internal static Panel Invoke() => new Panel();
+        internal static Panel Call() => Invoke();
     }
     internal static class PathBuilder { internal static string Invoke(string path, string name) => Path.Combine(path, name); }
     internal static class PathHelper { internal static string GetFileName(string path) => Path.GetFileName(path); }
@@ -683,7 +674,9 @@ namespace App
     }
     internal static class PlayerControls { internal static WmpControls Invoke(AxWindowsMediaPlayer player) => player.Ctlcontrols; }
     internal static class PointHolder { internal static Point Call(Control c, Point p) => c.PointToScreen(p); }
+    internal static class PressureRangeReader { internal static ItemCache<ChangeNotice> GetInstance() => ControlHost.GetInstance().PressureRange; internal static ItemCache<ChangeNotice> Resolve() => GetInstance(); internal static ItemCache<ChangeNotice> Invoke() => GetInstance(); }
     internal static class PressureSetpoint { internal static ChangeNotice Call() => ControlHost.GetInstance().CurrentItem.Primary.Target; }
+    internal static class PressureStabTimeReader { internal static Label2 Invoke() => DocumentStore.PressureStabTime; }
     internal static class PreviewDescriptor { internal static object Instance { get; } = new object(); }
     internal static class PreviewImages
     {
@@ -701,7 +694,7 @@ namespace App
     internal static class ProcessTerminator { internal static void Call(Process process) => process.Kill(); }
     internal static class QueueReader { internal static IEnumerable<string> Consume(BlockingCollection<string> queue) => queue.GetConsumingEnumerable(); }
     internal static class RangeAdder { internal static void Apply(Control.ControlCollection controls, Control[] items) => controls.AddRange(items); }
-    internal static class ReadOnlySetter { internal static void Invoke(TextBoxBase box, bool readOnly) => box.ReadOnly = readOnly; }
+    internal static class ReadOnlySetter { internal static void Invoke(TextBoxBase box, bool readOnly) => box.ReadOnly = readOnly; internal static void Apply(TextBoxBase box, bool readOnly) => Invoke(box, readOnly); }
     internal static class ReloadButtonImageSet { internal static Image[] Images { get; } = new Image[0]; }
     internal static class RemainingCycleImages { internal static Image[] Value => new Image[0]; }
     internal static class ReportClock { internal static DateTime Call() => DateTime.Now; }
@@ -1008,18 +1001,15 @@ namespace App
     internal static class StatusKeys { internal static Image[] Key { get; } = new Image[0]; }
     internal static class StopImages { internal static Image[] Images { get; } = new Image[0]; }
     internal static class SubstringHolder { internal static string Invoke(string text, int start, int length) => text.Substring(start, length); }
+    internal static class SuppressKeyPressSetter { internal static void Invoke(KeyEventArgs e, bool suppress) => e.SuppressKeyPress = suppress; }
     internal static class TertiaryStampHolder { internal static Label2 GetValue() => FlowSettings.MinimumDrainTime; }
-    internal static class TextBoxFactory { internal static RichTextBox Call() => new RichTextBox(); }
-    internal static class TextBoxFlagSetter
-    {
-        internal static void Invoke(TextBoxBase box, bool readOnly) => box.ReadOnly = readOnly;
-    }
     internal static class TextDescriptor { internal static object Instance { get; } = new object(); }
     internal sealed class TextFieldStyle { internal static readonly TextFieldStyle Instance = new TextFieldStyle(); }
     internal static class TextLength { internal static int Invoke(string s) => s.Length; internal static int Call(string s) => Invoke(s); }
     internal static class TextSet { internal static Image Image { get; } = new Bitmap(1, 1); }
     internal static class TimeFieldImageSet { internal static Image[] Images { get; } = new Image[0]; }
     internal static class TimeGaugeImages { internal static Image[] Images => new Image[0]; }
+    internal static class TimerStarter { internal static void Invoke(System.Windows.Forms.Timer timer) => timer.Start(); }
     internal static class TintSet { internal static Image Image { get; } = new Bitmap(1, 1); }
     internal static class TitleKeys
     {
@@ -1030,10 +1020,12 @@ namespace App
     internal static class ToneSet { internal static Image Image { get; } = new Bitmap(1, 1); }
     internal static class ToolKeys { internal static Image[] Key { get; } = new Image[0]; }
     internal static class TraceLog { internal static void Write(Action<string> log, string text) => log.Invoke(text); }
+    internal static class TransparentColor { internal static Color Invoke() => Color.Transparent; internal static Color Run() => Invoke(); internal static Color Get() => Invoke(); }
     internal sealed class UpperLimitStyle { internal static readonly UpperLimitStyle Instance = new UpperLimitStyle(); }
-    internal static class ValueFactory { internal static Label2 Invoke() => DocumentStore.PressureStabTime; }
     internal static class ValueReader { internal static double Invoke(CalibrationController c) => c.UpperValue; }
     internal static class ValuesGetter { internal static double[] Invoke(CodeResult r) => r.Values; }
+    internal static class ViewSetter { internal static void Apply(ListView list, int view) => list.View = (View)view; }
     internal static class VisibilityRule { internal static bool Invoke(StateSnapshot item) => item is TestStep step && step.IsVisible; }
+    internal static class WhiteColor { internal static Color Invoke() => Color.White; internal static Color Call() => Invoke(); internal static Color Run() => Invoke(); internal static Color Get() => Invoke(); internal static Color GetColor() => Invoke(); }
     internal static class WriterOpener { internal static StreamWriter Invoke(string path, bool append) => new StreamWriter(path, append); }
 }

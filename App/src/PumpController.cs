@@ -227,7 +227,7 @@ namespace App
 			// ACB3駆動クラス
 			this.data.Bypass = SingletonHolder1162.Invoke();
 			// ACB3監視クラス
-			this.data.Target = ConfigReader.Invoke().Value;
+			this.data.Target = PressureRangeReader.Invoke().Value;
 			// 設定値保存用
 			this.data.Ceiling = InstanceHolder0032.Invoke();
 			// モータ状態信号保存用

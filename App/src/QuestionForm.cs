@@ -110,7 +110,7 @@ namespace App
 				//save pos of data checkbox click
 				choiceList.LastClickedIndex = index;
 				//Save data checkbox in memory
-				bool saved = ListStateStore.Apply(choiceList);
+				bool saved = Focuser.Apply(choiceList);
 				//Configure controls
 				ConfigureControls();
 				//Set state of controls
@@ -129,11 +129,11 @@ namespace App
 
 		private void SetupControls()
 		{
-			ColorSetter.Apply(nextPicture, NavigationImages.Next);
-			ColorSetter.Apply(pictureBox2, HeaderImages.Title);
-			ColorSetter.Apply(pictureBox1, HeaderImages.Logo);
-			ColorSetter.Apply(pictureBox3, PreviewImages.Preview);
-			ColorSetter.Apply(pictureBox5, FooterImages.Footer);
+			BackgroundImageSetter.Apply(nextPicture, NavigationImages.Next);
+			BackgroundImageSetter.Apply(pictureBox2, HeaderImages.Title);
+			BackgroundImageSetter.Apply(pictureBox1, HeaderImages.Logo);
+			BackgroundImageSetter.Apply(pictureBox3, PreviewImages.Preview);
+			BackgroundImageSetter.Apply(pictureBox5, FooterImages.Footer);
 			standardCyclesStrip.Images = StandardCycleImages.Value;
 			selectedCyclesStrip.Images = SelectedCycleImages.Value;
 			remainingCyclesStrip.Images = RemainingCycleImages.Value;
@@ -293,12 +293,12 @@ namespace App
             this.selectedCyclesStrip = new ImageStrip();
             this.remainingCyclesStrip = new ImageStrip();
             this.actionButton = new ActionButton();
-            PanelControlsHost.Apply(this.pictureBox1);
-            PanelControlsHost.Apply(this.pictureBox2);
-            PanelControlsHost.Apply(this.nextPicture);
-            PanelControlsHost.Apply(this.pictureBox3);
-            PanelControlsHost.Apply(this.pictureBox4);
-            PanelControlsHost.Apply(this.pictureBox5);
+            InitBeginner.Apply(this.pictureBox1);
+            InitBeginner.Apply(this.pictureBox2);
+            InitBeginner.Apply(this.nextPicture);
+            InitBeginner.Apply(this.pictureBox3);
+            InitBeginner.Apply(this.pictureBox4);
+            InitBeginner.Apply(this.pictureBox5);
             InstanceHolder1202.Invoke(this);
 
             // 
@@ -306,7 +306,7 @@ namespace App
             // 
             BackgroundLayout.Apply(this.pictureBox1, (System.Windows.Forms.ImageLayout) ResourceLookup.GetFlag(42804));
             StaticHolder47.Apply(this.pictureBox1, new System.Drawing.Point(ResourceLookup.GetFlag(42808), ResourceLookup.GetFlag(42812)));
-            CaptionSetter.Apply(this.pictureBox1, StringTable.GetString(32864));
+            NameSetter.Apply(this.pictureBox1, StringTable.GetString(32864));
             SingletonHolder086.Apply(this.pictureBox1, new System.Drawing.Size(ResourceLookup.GetFlag(42816), ResourceLookup.GetFlag(42820)));
             InstanceHolder034.Apply(this.pictureBox1, ResourceLookup.GetFlag(42824));
             InstanceHolder1412.Apply(this.pictureBox1, ResourceLookup.GetFlag(42828) != 0);
@@ -315,7 +315,7 @@ namespace App
             // 
             BackgroundLayout.Apply(this.pictureBox2, (System.Windows.Forms.ImageLayout) ResourceLookup.GetFlag(42832));
             StaticHolder47.Apply(this.pictureBox2, new System.Drawing.Point(ResourceLookup.GetFlag(42836), ResourceLookup.GetFlag(42840)));
-            CaptionSetter.Apply(this.pictureBox2, StringTable.GetString(32883));
+            NameSetter.Apply(this.pictureBox2, StringTable.GetString(32883));
             SingletonHolder086.Apply(this.pictureBox2, new System.Drawing.Size(ResourceLookup.GetFlag(42844), ResourceLookup.GetFlag(42848)));
             InstanceHolder034.Apply(this.pictureBox2, ResourceLookup.GetFlag(42852));
             InstanceHolder1412.Apply(this.pictureBox2, ResourceLookup.GetFlag(42856) != 0);
@@ -323,11 +323,11 @@ namespace App
             // serialNumberButton
             // 
             this.serialNumberButton.Selectable = ResourceLookup.GetFlag(42860) != 0;
-            ColorSetter.Apply(this.serialNumberButton, ((System.Drawing.Image) StaticHolder33.Apply(resources, StringTable.GetString(32900))));
+            BackgroundImageSetter.Apply(this.serialNumberButton, ((System.Drawing.Image) StaticHolder33.Apply(resources, StringTable.GetString(32900))));
             BackgroundLayout.Apply(this.serialNumberButton, (System.Windows.Forms.ImageLayout) ResourceLookup.GetFlag(42864));
             StaticHolder47.Apply(this.serialNumberButton, new System.Drawing.Point(ResourceLookup.GetFlag(42868), ResourceLookup.GetFlag(42872)));
             this.serialNumberButton.ButtonId = (uint) ResourceLookup.GetFlag(42876);
-            CaptionSetter.Apply(this.serialNumberButton, StringTable.GetString(32959));
+            NameSetter.Apply(this.serialNumberButton, StringTable.GetString(32959));
             SingletonHolder1042.Apply(this.serialNumberButton, new System.Windows.Forms.Padding(ResourceLookup.GetFlag(42880), ResourceLookup.GetFlag(42884), ResourceLookup.GetFlag(42888), ResourceLookup.GetFlag(42892)));
             this.serialNumberButton.Latching = ResourceLookup.GetFlag(42896) != 0;
             this.serialNumberButton.ShowFrame = ResourceLookup.GetFlag(42900) != 0;
@@ -337,11 +337,11 @@ namespace App
             // deviceNameButton
             // 
             this.deviceNameButton.Selectable = ResourceLookup.GetFlag(42916) != 0;
-            ColorSetter.Apply(this.deviceNameButton, ((System.Drawing.Image) StaticHolder33.Apply(resources, StringTable.GetString(32986))));
+            BackgroundImageSetter.Apply(this.deviceNameButton, ((System.Drawing.Image) StaticHolder33.Apply(resources, StringTable.GetString(32986))));
             BackgroundLayout.Apply(this.deviceNameButton, (System.Windows.Forms.ImageLayout) ResourceLookup.GetFlag(42920));
             StaticHolder47.Apply(this.deviceNameButton, new System.Drawing.Point(ResourceLookup.GetFlag(42924), ResourceLookup.GetFlag(42928)));
             this.deviceNameButton.ButtonId = (uint) ResourceLookup.GetFlag(42932);
-            CaptionSetter.Apply(this.deviceNameButton, StringTable.GetString(33049));
+            NameSetter.Apply(this.deviceNameButton, StringTable.GetString(33049));
             SingletonHolder1042.Apply(this.deviceNameButton, new System.Windows.Forms.Padding(ResourceLookup.GetFlag(42936), ResourceLookup.GetFlag(42940), ResourceLookup.GetFlag(42944), ResourceLookup.GetFlag(42948)));
             this.deviceNameButton.Latching = ResourceLookup.GetFlag(42952) != 0;
             this.deviceNameButton.ShowFrame = ResourceLookup.GetFlag(42956) != 0;
@@ -352,18 +352,18 @@ namespace App
             // 
             BackgroundLayout.Apply(this.nextPicture, (System.Windows.Forms.ImageLayout) ResourceLookup.GetFlag(42972));
             StaticHolder47.Apply(this.nextPicture, new System.Drawing.Point(ResourceLookup.GetFlag(42976), ResourceLookup.GetFlag(42980)));
-            CaptionSetter.Apply(this.nextPicture, StringTable.GetString(33080));
+            NameSetter.Apply(this.nextPicture, StringTable.GetString(33080));
             SingletonHolder086.Apply(this.nextPicture, new System.Drawing.Size(ResourceLookup.GetFlag(42984), ResourceLookup.GetFlag(42988)));
             InstanceHolder034.Apply(this.nextPicture, ResourceLookup.GetFlag(42992));
             InstanceHolder1412.Apply(this.nextPicture, ResourceLookup.GetFlag(42996) != 0);
             // 
             // choiceList
             // 
-            ListFlagSetter.Apply(this.choiceList, ResourceLookup.GetFlag(43000) != 0);
+            FormattingEnabledSetter.Apply(this.choiceList, ResourceLookup.GetFlag(43000) != 0);
             this.choiceList.CheckOnClick = ResourceLookup.GetFlag(43004) != 0;
             SingletonHolder083.Apply(this.choiceList, ResourceLookup.GetFlag(43008));
             StaticHolder47.Apply(this.choiceList, new System.Drawing.Point(ResourceLookup.GetFlag(43012), ResourceLookup.GetFlag(43016)));
-            CaptionSetter.Apply(this.choiceList, StringTable.GetString(33103));
+            NameSetter.Apply(this.choiceList, StringTable.GetString(33103));
             this.choiceList.Sorted = ResourceLookup.GetFlag(43020) != 0;
             this.choiceList.LastClickedIndex = ResourceLookup.GetFlag(43024);
             SingletonHolder038.Apply(this.choiceList, null);
@@ -376,7 +376,7 @@ namespace App
             // 
             BackgroundLayout.Apply(this.pictureBox3, (System.Windows.Forms.ImageLayout) ResourceLookup.GetFlag(43044));
             StaticHolder47.Apply(this.pictureBox3, new System.Drawing.Point(ResourceLookup.GetFlag(43048), ResourceLookup.GetFlag(43052)));
-            CaptionSetter.Apply(this.pictureBox3, StringTable.GetString(33126));
+            NameSetter.Apply(this.pictureBox3, StringTable.GetString(33126));
             SingletonHolder086.Apply(this.pictureBox3, new System.Drawing.Size(ResourceLookup.GetFlag(43056), ResourceLookup.GetFlag(43060)));
             InstanceHolder034.Apply(this.pictureBox3, ResourceLookup.GetFlag(43064));
             InstanceHolder1412.Apply(this.pictureBox3, ResourceLookup.GetFlag(43068) != 0);
@@ -385,7 +385,7 @@ namespace App
             // 
             Holder119.Apply(this.label1, FontFactory.Invoke(StringTable.GetString(2197), ResourceLookup.GetSingle(43072), (System.Drawing.FontStyle) ResourceLookup.GetFlag(43076), (System.Drawing.GraphicsUnit) ResourceLookup.GetFlag(43080), (byte) ResourceLookup.GetFlag(43084)));
             StaticHolder47.Apply(this.label1, new System.Drawing.Point(ResourceLookup.GetFlag(43088), ResourceLookup.GetFlag(43092)));
-            CaptionSetter.Apply(this.label1, StringTable.GetString(33155));
+            NameSetter.Apply(this.label1, StringTable.GetString(33155));
             SingletonHolder086.Apply(this.label1, new System.Drawing.Size(ResourceLookup.GetFlag(43096), ResourceLookup.GetFlag(43100)));
             SingletonHolder0782.Apply(this.label1, ResourceLookup.GetFlag(43104));
             InstanceHolder0832.Apply(this.label1, StringTable.GetString(33182));
@@ -395,7 +395,7 @@ namespace App
             // 
             Holder119.Apply(this.label2, FontFactory.Invoke(StringTable.GetString(2197), ResourceLookup.GetSingle(43112), (System.Drawing.FontStyle) ResourceLookup.GetFlag(43116), (System.Drawing.GraphicsUnit) ResourceLookup.GetFlag(43120), (byte) ResourceLookup.GetFlag(43124)));
             StaticHolder47.Apply(this.label2, new System.Drawing.Point(ResourceLookup.GetFlag(43128), ResourceLookup.GetFlag(43132)));
-            CaptionSetter.Apply(this.label2, StringTable.GetString(33185));
+            NameSetter.Apply(this.label2, StringTable.GetString(33185));
             SingletonHolder086.Apply(this.label2, new System.Drawing.Size(ResourceLookup.GetFlag(43136), ResourceLookup.GetFlag(43140)));
             SingletonHolder0782.Apply(this.label2, ResourceLookup.GetFlag(43144));
             InstanceHolder0832.Apply(this.label2, StringTable.GetString(33210));
@@ -403,10 +403,10 @@ namespace App
             // 
             // pictureBox4
             // 
-            ColorSetter.Apply(this.pictureBox4, ((System.Drawing.Image) StaticHolder33.Apply(resources, StringTable.GetString(13502))));
+            BackgroundImageSetter.Apply(this.pictureBox4, ((System.Drawing.Image) StaticHolder33.Apply(resources, StringTable.GetString(13502))));
             BackgroundLayout.Apply(this.pictureBox4, (System.Windows.Forms.ImageLayout) ResourceLookup.GetFlag(43152));
             StaticHolder47.Apply(this.pictureBox4, new System.Drawing.Point(ResourceLookup.GetFlag(43156), ResourceLookup.GetFlag(43160)));
-            CaptionSetter.Apply(this.pictureBox4, StringTable.GetString(13557));
+            NameSetter.Apply(this.pictureBox4, StringTable.GetString(13557));
             SingletonHolder086.Apply(this.pictureBox4, new System.Drawing.Size(ResourceLookup.GetFlag(43164), ResourceLookup.GetFlag(43168)));
             InstanceHolder034.Apply(this.pictureBox4, ResourceLookup.GetFlag(43172));
             InstanceHolder1412.Apply(this.pictureBox4, ResourceLookup.GetFlag(43176) != 0);
@@ -415,17 +415,17 @@ namespace App
             // 
             BackgroundLayout.Apply(this.pictureBox5, (System.Windows.Forms.ImageLayout) ResourceLookup.GetFlag(43180));
             StaticHolder47.Apply(this.pictureBox5, new System.Drawing.Point(ResourceLookup.GetFlag(43184), ResourceLookup.GetFlag(43188)));
-            CaptionSetter.Apply(this.pictureBox5, StringTable.GetString(33213));
+            NameSetter.Apply(this.pictureBox5, StringTable.GetString(33213));
             SingletonHolder086.Apply(this.pictureBox5, new System.Drawing.Size(ResourceLookup.GetFlag(43192), ResourceLookup.GetFlag(43196)));
             InstanceHolder034.Apply(this.pictureBox5, ResourceLookup.GetFlag(43200));
             InstanceHolder1412.Apply(this.pictureBox5, ResourceLookup.GetFlag(43204) != 0);
             // 
             // standardCyclesStrip
             // 
-            InstanceHolder003.Apply(this.standardCyclesStrip, BindingCollection.Invoke());
+            InstanceHolder003.Apply(this.standardCyclesStrip, WhiteColor.Invoke());
             InstanceHolder1002.Apply(this.standardCyclesStrip, SingletonHolder1172.Invoke());
             StaticHolder47.Apply(this.standardCyclesStrip, new System.Drawing.Point(ResourceLookup.GetFlag(43208), ResourceLookup.GetFlag(43212)));
-            CaptionSetter.Apply(this.standardCyclesStrip, StringTable.GetString(33246));
+            NameSetter.Apply(this.standardCyclesStrip, StringTable.GetString(33246));
             SingletonHolder086.Apply(this.standardCyclesStrip, new System.Drawing.Size(ResourceLookup.GetFlag(43216), ResourceLookup.GetFlag(43220)));
             SingletonHolder0782.Apply(this.standardCyclesStrip, ResourceLookup.GetFlag(43224));
             InstanceHolder0832.Apply(this.standardCyclesStrip, StringTable.GetString(33283));
@@ -440,10 +440,10 @@ namespace App
             // 
             // selectedCyclesStrip
             // 
-            InstanceHolder003.Apply(this.selectedCyclesStrip, BindingCollection.Invoke());
+            InstanceHolder003.Apply(this.selectedCyclesStrip, WhiteColor.Invoke());
             InstanceHolder1002.Apply(this.selectedCyclesStrip, SingletonHolder1172.Invoke());
             StaticHolder47.Apply(this.selectedCyclesStrip, new System.Drawing.Point(ResourceLookup.GetFlag(43252), ResourceLookup.GetFlag(43256)));
-            CaptionSetter.Apply(this.selectedCyclesStrip, StringTable.GetString(33518));
+            NameSetter.Apply(this.selectedCyclesStrip, StringTable.GetString(33518));
             SingletonHolder086.Apply(this.selectedCyclesStrip, new System.Drawing.Size(ResourceLookup.GetFlag(43260), ResourceLookup.GetFlag(43264)));
             SingletonHolder0782.Apply(this.selectedCyclesStrip, ResourceLookup.GetFlag(43268));
             InstanceHolder0832.Apply(this.selectedCyclesStrip, StringTable.GetString(33283));
@@ -458,10 +458,10 @@ namespace App
             // 
             // remainingCyclesStrip
             // 
-            InstanceHolder003.Apply(this.remainingCyclesStrip, BindingCollection.Invoke());
+            InstanceHolder003.Apply(this.remainingCyclesStrip, WhiteColor.Invoke());
             InstanceHolder1002.Apply(this.remainingCyclesStrip, SingletonHolder1172.Invoke());
             StaticHolder47.Apply(this.remainingCyclesStrip, new System.Drawing.Point(ResourceLookup.GetFlag(43296), ResourceLookup.GetFlag(43300)));
-            CaptionSetter.Apply(this.remainingCyclesStrip, StringTable.GetString(33691));
+            NameSetter.Apply(this.remainingCyclesStrip, StringTable.GetString(33691));
             SingletonHolder086.Apply(this.remainingCyclesStrip, new System.Drawing.Size(ResourceLookup.GetFlag(43304), ResourceLookup.GetFlag(43308)));
             SingletonHolder0782.Apply(this.remainingCyclesStrip, ResourceLookup.GetFlag(43312));
             InstanceHolder0832.Apply(this.remainingCyclesStrip, StringTable.GetString(33283));
@@ -479,7 +479,7 @@ namespace App
             this.actionButton.Option1 = ResourceLookup.GetFlag(43340) != 0;
             this.actionButton.Option3 = ResourceLookup.GetFlag(43344) != 0;
             StaticHolder47.Apply(this.actionButton, new System.Drawing.Point(ResourceLookup.GetFlag(43348), ResourceLookup.GetFlag(43352)));
-            CaptionSetter.Apply(this.actionButton, StringTable.GetString(33934));
+            NameSetter.Apply(this.actionButton, StringTable.GetString(33934));
             this.actionButton.ItemsFocused = ResourceLookup.GetFlag(43356) != 0;
             this.actionButton.ItemsVisible = ResourceLookup.GetFlag(43360) != 0;
             this.actionButton.ItemsEnabled = ResourceLookup.GetFlag(43364) != 0;
@@ -489,7 +489,7 @@ namespace App
             SingletonHolder0782.Apply(this.actionButton, ResourceLookup.GetFlag(43384));
             this.actionButton.Option4 = ResourceLookup.GetFlag(43388) != 0;
             AutoScaleModeSetter.Invoke(this, (System.Windows.Forms.AutoScaleMode) ResourceLookup.GetFlag(43392));
-            InstanceHolder003.Apply(this, BindingCollection.Invoke());
+            InstanceHolder003.Apply(this, WhiteColor.Invoke());
             InstanceHolder0412.Apply(InstanceHolder094.Invoke(this), this.pictureBox5);
             InstanceHolder0412.Apply(InstanceHolder094.Invoke(this), this.actionButton);
             InstanceHolder0412.Apply(InstanceHolder094.Invoke(this), this.remainingCyclesStrip);
@@ -506,7 +506,7 @@ namespace App
             InstanceHolder0412.Apply(InstanceHolder094.Invoke(this), this.nextPicture);
             InstanceHolder0412.Apply(InstanceHolder094.Invoke(this), this.pictureBox4);
             InstanceHolder1002.Apply(this, SingletonHolder1172.Invoke());
-            CaptionSetter.Invoke(this, StringTable.GetString(33965));
+            NameSetter.Invoke(this, StringTable.GetString(33965));
             SingletonHolder086.Invoke(this, new System.Drawing.Size(ResourceLookup.GetFlag(43396), ResourceLookup.GetFlag(43400)));
             SingletonHolder1202.Apply(this.pictureBox1);
             SingletonHolder1202.Apply(this.pictureBox2);
@@ -514,7 +514,7 @@ namespace App
             SingletonHolder1202.Apply(this.pictureBox3);
             SingletonHolder1202.Apply(this.pictureBox4);
             SingletonHolder1202.Apply(this.pictureBox5);
-            AutoScrollSetter.Invoke(this, false);
+            LayoutResumer.Invoke(this, false);
 		}
 
 		/// <summary>
@@ -689,7 +689,7 @@ namespace App
 					&& (!selectable || (extendedMode && (AppState.Items.AllowChanges || primarySensorPresent)))
 					&& !step.IsMandatory
 					&& (!step.NeedsSecondarySensor || secondarySensorPresent)
-					&& ChangeNotice.Contains(step.AllowedLevels, ConfigReader.Invoke().Level)
+					&& ChangeNotice.Contains(step.AllowedLevels, PressureRangeReader.Invoke().Level)
 					&& ChangeNotice.Contains(step.AllowedLevels, step.Group.Level)
 					&& (!step.RequiresConfirmation || (ConfirmState.Confirmed ? (TrialState2.Active ? 1 : 0) == ResourceLookup.GetFlag(89180) : ResourceLookup.GetFlag(89184) == 1));
 				if (!allowed)
@@ -717,7 +717,7 @@ namespace App
 					&& !IsSelectable(step)
 					&& (!step.NeedsSecondarySensor || secondarySensorPresent)
 					&& !step.IsHidden
-					&& ChangeNotice.Contains(step.AllowedLevels, ConfigReader.Invoke().Level)
+					&& ChangeNotice.Contains(step.AllowedLevels, PressureRangeReader.Invoke().Level)
 					&& ChangeNotice.Contains(step.AllowedLevels, step.Group.Level)
 					&& !IsPageGrid(step)
 					&& (!step.RequiresConfirmation || (ConfirmState.Confirmed ? (TrialState2.Active ? 1 : 0) == ResourceLookup.GetFlag(89196) : ResourceLookup.GetFlag(89200) == 1));

@@ -142,8 +142,7 @@ namespace App
 		/// </summary>
 		public void Start()
 		{	// 初期化
-			// Initializing already builds a new ReconnectHandler and resumes it once, so the
-			// Resume below acts on the state it returned.
+			// Initializing builds a new ReconnectHandler, and the Resume below runs it once.
 			this.Initializing();
 			this.isCompleted = false;
 			// Every state call returns the next state, and it must be stored back or the
@@ -247,7 +246,6 @@ namespace App
 			this.host.StateChanged += new ControlHost.StateChangedHandler(this.Cancel);
 
 			this.state = new ReconnectHandler(this.data);
-			this.state = this.state.Resume();	// 初期処理実行
 		}
 
 		/// <summary>

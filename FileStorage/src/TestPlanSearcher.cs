@@ -281,13 +281,12 @@ namespace FileStorage {
             return count;
         }
         /// <summary>
-        /// With neither option set, this returns the builder's initial text and not fileStr. With
-        /// only ignoredCharacters set, it filters that initial text, because whitespace stripping
-        /// is what copies fileStr into result.
+        /// With neither option set, this returns fileStr as it is. With only ignoredCharacters
+        /// set, it filters fileStr.
         /// </summary>
         public string NormalizePartNumber(string fileStr) {
             StringBuilder builder = SingletonHolder33.Invoke();
-            string result = SharedHolder48.Invoke(builder);
+            string result = fileStr;
             if (this.ignoreWhitespace) {
                 // A null separator array splits on whitespace. Joining the pieces with an empty
                 // string removes all whitespace, for example "AB 12\t3" becomes "AB123".

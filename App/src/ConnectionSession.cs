@@ -366,6 +366,7 @@ namespace App{
 			// The state machine must exist before any handler is attached, because every handler
 			// dereferences currentState.
 			currentState=new StartState3(state);
+			DetachHandlers();
 			Scheduler.Register(new Scheduler.ScheduleTask(StepDown));
 			Host.ResetRequested+=new ControlHost.ResetHandler(Retreat);
 			Host.Completed+=new ControlHost.CompleteHandler(SeekEnd);

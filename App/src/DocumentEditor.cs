@@ -514,6 +514,7 @@ namespace App {
             // the state.
             this.Reset();
             this.parser = new InitialState4(this.state);
+            this.Detach();
             Scheduler.Register(new Scheduler.ScheduleTask(this.RefreshState));
             this.Host.ResetRequested += new ControlHost.ResetHandler(this.ConfirmState);
             this.Host.Completed += new ControlHost.CompleteHandler(this.OpenState);

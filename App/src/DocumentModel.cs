@@ -833,6 +833,7 @@ namespace App
             this.state = new InitialState(this.session);
             // Every call here adds one subscription of each handler. DetachHandlers removes one of
             // each, so the two have to stay paired per run.
+            this.DetachHandlers();
             Scheduler.Register(new Scheduler.ScheduleTask(this.HandleUpdate));
             this.Host.ResetRequested += new ControlHost.ResetHandler(this.HandleNavigation);
             this.Host.Completed += new ControlHost.CompleteHandler(this.HandleSelection);

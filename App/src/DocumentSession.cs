@@ -362,6 +362,7 @@ namespace App {
 			this.state = new InitialState3(this.contextData);
 			// These subscriptions drive the state machine from outside: each scheduler tick or
 			// host event moves state by one step.
+			this.Detach();
 			Scheduler.Register(new Scheduler.ScheduleTask(this.MoveToLast));
 			this.Host.ResetRequested += new ControlHost.ResetHandler(this.MoveToNext);
 			this.Host.Completed += new ControlHost.CompleteHandler(this.MoveToPrevious);

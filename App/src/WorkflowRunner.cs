@@ -626,6 +626,7 @@ namespace App
 			// replaces stepState through a call on it, so an event that arrived earlier would hit
 			// null.
 			this.stepState = new ExpressionState(this.context);
+			this.EndRun();
 			Scheduler.Register(new Scheduler.ScheduleTask(this.OnShutdown));
 			this.Host.ResetRequested += new ControlHost.ResetHandler(this.OnProgress);
 			this.Host.Completed += new ControlHost.CompleteHandler(this.OnChange);

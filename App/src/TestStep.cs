@@ -935,8 +935,8 @@ namespace App
 
         /// <summary>
         /// The target must be a TestStep. Plain properties are copied by assignment. Settings is
-        /// assigned first and then replaced with its own clone when cloneSettings is set, and that
-        /// path needs Settings to be non-null.
+        /// assigned first and then replaced with its own clone when cloneSettings is set and there
+        /// are settings to clone.
         /// </summary>
         public virtual StateSnapshot Clone(StateSnapshot target)
         {
@@ -958,7 +958,7 @@ namespace App
             step.Target = this.Target;
             step.LowerTarget = this.LowerTarget;
             step.UpperTarget = this.UpperTarget;
-            if (this.cloneSettings.Value)
+            if (this.cloneSettings.Value && this.Settings != null)
             {
                 step.Settings = this.Settings.Clone();
             }
